@@ -9,15 +9,15 @@ namespace DALVOVIK.ScreenShare
         public static StreamingGateResult CanStartSharing(IScreenShareHost host)
         {
             if (!host.IsDeviceConnected)
-                return StreamingGateResult.WifiNotConnected;
+                return StreamingGateResult.NotConnectedToProbeWifi;
 
             if (!host.IsProbeSessionActive)
-                return StreamingGateResult.RequiresAppConnect;
+                return StreamingGateResult.MissingProjectAppConnection;
 
             if (host.GetProbeWiFiGeneration() != 2)
                 return StreamingGateResult.Requires5G;
 
-            return StreamingGateResult.Ok;
+            return StreamingGateResult.OK;
         }
     }
 }

@@ -6,12 +6,11 @@ using System.Threading;
 using System.Text;
 using DALVOVIK.Utility;
 using System.Runtime.CompilerServices;
-using Probe;
+using static Ultrasound.Probe;
 using Ultrasound.Tools;
 using System.Drawing;
 using FontStyle = System.Drawing.FontStyle;
 using Color = System.Drawing.Color;
-using Ultrasound.EmrIntegration;
 using static Ultrasound.Listener;
 
 using static System.Convert;
@@ -25,7 +24,7 @@ namespace Ultrasound
     /// A few start a thread and then Join it, so they still block. Only the direct and joined
     /// wrappers guarantee the native call has finished when they return.
     /// </summary>
-    static class LibManager
+    static partial class LibManager
     {
         public static int img_index = 0;
 

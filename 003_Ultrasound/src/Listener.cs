@@ -1038,6 +1038,27 @@ namespace Ultrasound
         }
 
         /// <summary>
+        /// The parameter bank of an overlay, passed where DalvovikGetParam takes the mode. The
+        /// needle guide is a B-mode overlay.
+        /// </summary>
+        public enum TypeFlag
+        {
+            FLAG_NEEDLE_GUIDE = EnumMode.MODE_B
+        }
+
+        /// <summary>
+        /// The parameter ids of each bank (the needle guide's sit in ExtraParamId's free range).
+        /// </summary>
+        public static class BankOption
+        {
+            public static class NeedleGuidePara
+            {
+                public const int BGNEEDLEGUIDE_ON_OFF = (int)ExtraParamId.NEEDLE_GUIDE_ON_OFF;
+                public const int BGNEEDLEGUIDE_CORRESPOND_XY = (int)ExtraParamId.NEEDLE_GUIDE_CORRESPOND_XY;
+            }
+        }
+
+        /// <summary>
         /// Only the start and end states are defined, at 0 and 10.
         /// </summary>
         public enum EnumThreadStatus

@@ -11,16 +11,10 @@ using AForge.Video.DirectShow;
 using Ultrasound.Properties;
 using System.Security.Policy;
 using Ultrasound.Tools;
-using Ultrasound.StructureHelper;
-using Ultrasound.Mode;
-using Ultrasound.Ultrasounds;
-using Ultrasound.Login;
-using UsImageView;
+using static Ultrasound.UsImageView;
 using DALVOVIK;
 using Microsoft.Web.WebView2.WinForms;
-using Ultrasound.AIHelper;
 
-using XHelper = Ultrasound.Others.XHelper;
 using Newtonsoft.Json.Serialization;
 using ZXing.QrCode;
 using ZXing;
@@ -31,9 +25,7 @@ using Label = System.Windows.Forms.Label;
 using Image = System.Drawing.Image;
 using Button = System.Windows.Forms.Button;
 using MathNet.Numerics.LinearAlgebra;
-using Ultrasound.Ultrasounds.Mode;
-using Listener;
-using Ultrasound.RadiologyModeFiles;
+using static Ultrasound.Listener;
 
 namespace Ultrasound
 {

@@ -7,28 +7,17 @@ using System.Windows.Controls;
 using System.Windows.Forms;
 using Accord.Video.FFMPEG;
 using AForge.Video.DirectShow;
-using Listener;
-using Microsoft.Office.Interop.Word;
+using static Ultrasound.Listener;
 using Newtonsoft.Json;
-using Ookii.Dialogs.WinForms;
 using Ultrasound.Constant;
 using Ultrasound.CustomView;
 using Ultrasound.CustomView.AI_Measure;
 using Ultrasound.CustomView.BladderMeas;
-using Ultrasound.CustomView.Dialog;
 using Ultrasound.CustomView.Measure_Window;
-using Ultrasound.CustomView.Preset_Management;
-using Ultrasound.CustomView.Setting;
-using Ultrasound.CustomView.VideoReview;
-using Ultrasound.Emr;
-using Ultrasound.screen;
 using Ultrasound.Utils;
-using Utility;
-using Utility.Model;
-using WK.Libraries.SharpClipboardNS;
 using Microsoft.AppCenter.Analytics;
 using Microsoft.AppCenter.Crashes;
-using UsImageView;
+using static Ultrasound.UsImageView;
 using Image = System.Drawing.Image;
 using Point = System.Drawing.Point;
 using Screen = System.Windows.Forms.Screen;
@@ -467,7 +456,7 @@ namespace Ultrasound
                         // Within a supported mode, isGeneral chooses the tab. When true, the
                         // generic list is shown but the preset name is still passed, so the preset
                         // tab stays available.
-                        if (LibManager.libGetMode() == EnumMode.MODE_NORMAL || LibManager.libGetMode() == EnumMode.MODE_C || LibManager.libGetMode() == EnumMode.MODE_PD)
+                        if (LibManager.libGetMode() == EnumMode.MODE_B || LibManager.libGetMode() == EnumMode.MODE_C || LibManager.libGetMode() == EnumMode.MODE_PD)
                         {
                             if (isGeneral)
                                 StartMeasureWindowView(AppConstant.MeasureType.MEASURE, label_RP_Curr_Preset.Text);
@@ -479,7 +468,7 @@ namespace Ultrasound
                     }
                     else if (mUIFeature.isOBEarly())
                     {
-                        if (LibManager.libGetMode() == EnumMode.MODE_NORMAL || LibManager.libGetMode() == EnumMode.MODE_C || LibManager.libGetMode() == EnumMode.MODE_PD)
+                        if (LibManager.libGetMode() == EnumMode.MODE_B || LibManager.libGetMode() == EnumMode.MODE_C || LibManager.libGetMode() == EnumMode.MODE_PD)
                         {
                             if (isGeneral)
                                 StartMeasureWindowView(AppConstant.MeasureType.MEASURE, label_RP_Curr_Preset.Text);
@@ -491,7 +480,7 @@ namespace Ultrasound
                     }
                     else if (mUIFeature.isMSK())
                     {
-                        if (LibManager.libGetMode() == EnumMode.MODE_NORMAL || LibManager.libGetMode() == EnumMode.MODE_C || LibManager.libGetMode() == EnumMode.MODE_PD)
+                        if (LibManager.libGetMode() == EnumMode.MODE_B || LibManager.libGetMode() == EnumMode.MODE_C || LibManager.libGetMode() == EnumMode.MODE_PD)
                         {
                             if (isGeneral)
                                 StartMeasureWindowView(AppConstant.MeasureType.MEASURE, label_RP_Curr_Preset.Text);
@@ -507,7 +496,7 @@ namespace Ultrasound
                         // Cardiac is stricter than the others. It needs B mode and a normal
                         // screen, so colour, PD and dual or frozen layouts fall back to the
                         // generic menu.
-                        if (LibManager.libGetMode() == EnumMode.MODE_NORMAL && mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_NORMAL)
+                        if (LibManager.libGetMode() == EnumMode.MODE_B && mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_SINGLE)
                         {
                             if (isGeneral)
                                 StartMeasureWindowView(AppConstant.MeasureType.MEASURE, label_RP_Curr_Preset.Text);
@@ -519,7 +508,7 @@ namespace Ultrasound
                     }
                     else if (mUIFeature.isPelvisGYN())
                     {
-                        if (LibManager.libGetMode() == EnumMode.MODE_NORMAL || LibManager.libGetMode() == EnumMode.MODE_C || LibManager.libGetMode() == EnumMode.MODE_PD)
+                        if (LibManager.libGetMode() == EnumMode.MODE_B || LibManager.libGetMode() == EnumMode.MODE_C || LibManager.libGetMode() == EnumMode.MODE_PD)
                         {
                             if (isGeneral)
                                 StartMeasureWindowView(AppConstant.MeasureType.MEASURE, label_RP_Curr_Preset.Text);
@@ -532,7 +521,7 @@ namespace Ultrasound
                     else if(mUIFeature.isCarotid())
                     {
                         // Carotid stenosis is offered only in B mode, not in colour or PD.
-                        if (LibManager.libGetMode() == EnumMode.MODE_NORMAL)
+                        if (LibManager.libGetMode() == EnumMode.MODE_B)
                         {
                             if (isGeneral)
                                 StartMeasureWindowView(AppConstant.MeasureType.MEASURE, label_RP_Curr_Preset.Text);
@@ -544,7 +533,7 @@ namespace Ultrasound
                     }
                     else if(mUIFeature.isOBCanine())
                     {
-                        if (LibManager.libGetMode() == EnumMode.MODE_NORMAL || LibManager.libGetMode() == EnumMode.MODE_C || LibManager.libGetMode() == EnumMode.MODE_PD)
+                        if (LibManager.libGetMode() == EnumMode.MODE_B || LibManager.libGetMode() == EnumMode.MODE_C || LibManager.libGetMode() == EnumMode.MODE_PD)
                         {
                             if (isGeneral)
                                 StartMeasureWindowView(AppConstant.MeasureType.MEASURE, label_RP_Curr_Preset.Text);
@@ -556,7 +545,7 @@ namespace Ultrasound
                     }
                     else if(mUIFeature.isOBFeline())
                     {
-                        if (LibManager.libGetMode() == EnumMode.MODE_NORMAL || LibManager.libGetMode() == EnumMode.MODE_C || LibManager.libGetMode() == EnumMode.MODE_PD)
+                        if (LibManager.libGetMode() == EnumMode.MODE_B || LibManager.libGetMode() == EnumMode.MODE_C || LibManager.libGetMode() == EnumMode.MODE_PD)
                         {
                             if (isGeneral)
                                 StartMeasureWindowView(AppConstant.MeasureType.MEASURE, label_RP_Curr_Preset.Text);
@@ -568,7 +557,7 @@ namespace Ultrasound
                     }
                     else if(mUIFeature.isOBBovine())
                     {
-                        if (LibManager.libGetMode() == EnumMode.MODE_NORMAL || LibManager.libGetMode() == EnumMode.MODE_C || LibManager.libGetMode() == EnumMode.MODE_PD)
+                        if (LibManager.libGetMode() == EnumMode.MODE_B || LibManager.libGetMode() == EnumMode.MODE_C || LibManager.libGetMode() == EnumMode.MODE_PD)
                         {
                             if (isGeneral)
                                 StartMeasureWindowView(AppConstant.MeasureType.MEASURE, label_RP_Curr_Preset.Text);
@@ -580,7 +569,7 @@ namespace Ultrasound
                     }
                     else if (mUIFeature.isOBOvine())
                     {
-                        if (LibManager.libGetMode() == EnumMode.MODE_NORMAL || LibManager.libGetMode() == EnumMode.MODE_C || LibManager.libGetMode() == EnumMode.MODE_PD)
+                        if (LibManager.libGetMode() == EnumMode.MODE_B || LibManager.libGetMode() == EnumMode.MODE_C || LibManager.libGetMode() == EnumMode.MODE_PD)
                         {
                             if (isGeneral)
                                 StartMeasureWindowView(AppConstant.MeasureType.MEASURE, label_RP_Curr_Preset.Text);
@@ -592,7 +581,7 @@ namespace Ultrasound
                     }
                     else if (mUIFeature.isOBPorcine())
                     {
-                        if (LibManager.libGetMode() == EnumMode.MODE_NORMAL || LibManager.libGetMode() == EnumMode.MODE_C || LibManager.libGetMode() == EnumMode.MODE_PD)
+                        if (LibManager.libGetMode() == EnumMode.MODE_B || LibManager.libGetMode() == EnumMode.MODE_C || LibManager.libGetMode() == EnumMode.MODE_PD)
                         {
                             if (isGeneral)
                                 StartMeasureWindowView(AppConstant.MeasureType.MEASURE, label_RP_Curr_Preset.Text);
@@ -605,7 +594,7 @@ namespace Ultrasound
                     }
                     else if (mUIFeature.isOBEquine())
                     {
-                        if (LibManager.libGetMode() == EnumMode.MODE_NORMAL || LibManager.libGetMode() == EnumMode.MODE_C || LibManager.libGetMode() == EnumMode.MODE_PD)
+                        if (LibManager.libGetMode() == EnumMode.MODE_B || LibManager.libGetMode() == EnumMode.MODE_C || LibManager.libGetMode() == EnumMode.MODE_PD)
                         {
                             if (isGeneral)
                                 StartMeasureWindowView(AppConstant.MeasureType.MEASURE, label_RP_Curr_Preset.Text);

@@ -14,26 +14,15 @@ using NAudio.CoreAudioApi.Interfaces;
 using DALVOVIK.Utility;
 using System.Diagnostics;
 
-using Ultrasound.Config;
-using Ultrasound.DB;
 using Ultrasound.Model;
-using UsImageView;
+using static Ultrasound.UsImageView;
 using Ultrasound.Utils;
 using System.Numerics;
 using Ultrasound.Constant;
 using Ultrasound.Tools;
-using Listener;
-using Ultrasound.Framework.Helpers;
-using Ultrasound.Dialog;
+using static Ultrasound.Listener;
 using AForge.Video.DirectShow;
-using Ultrasound.DicomActivity;
-using UsImageView.Tools;
-using Ultrasound.Pacs.Request;
-using ScreenShare.API;
 using DALVOVIK.ScreenShare;
-using Ultrasound.Device;
-using Ultrasound.Searcher;
-using Ultrasound.Report;
 
 namespace Ultrasound
 {
@@ -59,7 +48,7 @@ namespace Ultrasound
 
                 // Only dual mode has two independently measured sides. Every other mode clears
                 // without a side.
-                if (this.mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_DUAL)
+                if (mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_DUAL)
                 {
                     ClearMeasurement(whichside);
                 }

@@ -16,10 +16,7 @@ using NAudio.Wave;
 
 using DALVOVIK.ScreenShare;
 
-using Ultrasound.HTTP;
-using Ultrasound.Config;
-using UsImageView;
-using Ultrasound.CustomView.Common;
+using static Ultrasound.UsImageView;
 
 namespace Ultrasound {
     public partial class MainActivity2 : Form, CommonCallback, IReturnToParentForm {
@@ -581,7 +578,7 @@ namespace Ultrasound {
             // The LA/AO ratio depends on the current scan mode: in 2D it runs as cardiac
             // measurement 45 on view 0, in M mode it runs on view 4 after resetting the M
             // distances. In any other mode it starts nothing but still closes the menu.
-            if (LibManager.libGetMode() == Listener.EnumMode.MODE_2D)
+            if (LibManager.libGetMode() == Listener.EnumMode.MODE_B)
             {
                 mUsImgVList[0].StartCardiac(45);
             }

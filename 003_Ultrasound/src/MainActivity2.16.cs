@@ -9,17 +9,7 @@ using Microsoft.Win32;
 using Accord.Video.FFMPEG;
 
 using Ultrasound.CustomView;
-using Ultrasound.Mselect;
-using Ultrasound.Bladder;
-using Ultrasound.AutoIMT;
-using Ultrasound.Df;
-using Ultrasound.Tir;
 using Ultrasound.Utils;
-using Ultrasound.HiAngle;
-using Ultrasound.HiPlus;
-using Ultrasound.Med;
-using Ultrasound.Setting;
-using Ultrasound.Tki;
 
 using Image = System.Drawing.Image;
 using Point = System.Drawing.Point;
@@ -29,27 +19,14 @@ using Color = System.Drawing.Color;
 using Microsoft.AppCenter.Analytics;
 using Microsoft.AppCenter.Crashes;
 using Font = System.Drawing.Font;
-using HermeticSoft;
-using DALVOVIK.Qrcode;
-using Microsoft.WindowsAPICodePack.Shell;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
-using Document = Microsoft.Office.Interop.Word.Document;
 
-using LidarExtension;
-using Microsoft.Office.Interop.Word;
-using Ultrasound.Add;
-using Ultrasound.Dicom;
-using Ultrasound.Freethy;
-using Ultrasound.Lmd;
-using Ultrasound.Map;
-using Ultrasound.Check;
 
 using Newtonsoft.Json;
-using static Listener;
+using static Ultrasound.Listener;
 using System.Drawing.Printing;
 
 using static Ultrasound.MainActivity2;
-using static UsImageView;
+using static Ultrasound.UsImageView;
 
 namespace Ultrasound
 {
@@ -82,7 +59,7 @@ namespace Ultrasound
 
             int x = 0;
             int y = 0;
-            if (mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_NORMAL || mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_BLADDER_SINGLE)
+            if (mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_SINGLE || mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_BLADDER_SINGLE)
             {
                 x = panel_Modes.Width;
                 y = panel_Modes.Location.Y;
@@ -619,7 +596,7 @@ namespace Ultrasound
             // In the single-pane layouts (normal, bladder single, dual unfold) only pane 0 follows
             // the shared slider. In every other layout pane 1 gets the same event with its own
             // zoom state, so both panes stay in step.
-            if (mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_NORMAL && mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_BLADDER_SINGLE && mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_DUAL_UNFOLD)
+            if (mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_SINGLE && mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_BLADDER_SINGLE && mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_DUAL_UNFOLD)
             {
                 mUsImgVList[1].trackBar_zoom_MouseUp(mZoomList[1]);
             }
@@ -629,7 +606,7 @@ namespace Ultrasound
         {
             mUsImgVList[0].trackBar_zoom_MouseDown(mZoomList[0]);
 
-            if (mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_NORMAL && mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_BLADDER_SINGLE && mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_DUAL_UNFOLD)
+            if (mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_SINGLE && mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_BLADDER_SINGLE && mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_DUAL_UNFOLD)
             {
                 mUsImgVList[1].trackBar_zoom_MouseDown(mZoomList[1]);
             }
@@ -660,7 +637,7 @@ namespace Ultrasound
 
             mUsImgVList[0].trackBar_zoom_Scroll(mZoomList[0], trackBar_zoom.Value, mUIFeature!);
 
-            if (mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_NORMAL && mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_BLADDER_SINGLE && mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_DUAL_UNFOLD)
+            if (mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_SINGLE && mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_BLADDER_SINGLE && mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_DUAL_UNFOLD)
             {
                 mUsImgVList[1].trackBar_zoom_Scroll(mZoomList[1], trackBar_zoom.Value, mUIFeature!);
             }
@@ -675,7 +652,7 @@ namespace Ultrasound
         {
             mUsImgVList[0].us_image_MouseUpCallBack(mZoomList[0]);
             
-            if (mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_NORMAL && mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_BLADDER_SINGLE && mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_DUAL_UNFOLD)
+            if (mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_SINGLE && mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_BLADDER_SINGLE && mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_DUAL_UNFOLD)
             {
                 mUsImgVList[1].us_image_MouseUpCallBack(mZoomList[1]);
             }

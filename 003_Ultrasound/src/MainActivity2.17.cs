@@ -259,7 +259,7 @@ namespace Ultrasound
 
         // The event listener of 'UsImageView.DualScrFunc_Click'.
         private void UsImageViewDualScrUnfold_Click() {
-            split_screen_Click(sync: true, setFreeze: false, nowMode: mUIFeature.GetScreenMode() );
+            split_screen_Click(isUnfoldControl: true, isForceSet: false, forceScrMode: mUIFeature.GetScreenMode() );
         }
 
         // The event listener of 'UsImageView.DualScrCopy_Click'.
@@ -289,11 +289,11 @@ namespace Ultrasound
             // The tracker bar is shown only when frozen. The two calls differ only in that flag.
             if (bIsFreeze)
             {
-                ShowUltraSoundImage(Istriplex, getTrackerBarIsVisible: true, isDualSplit2Mode: true, isDualScrImport: false, isSettingFromJsonAndReDraw: false, isSaveClick: false, isTrackerBarScroll: false, isBladderMeasureCached: false, zoomSourceAndScaled: -1);
+                ShowUltraSoundImage(Istriplex, isShowTrackerBar: true, isDualModeCopy: true, isDualModeLoad: false, isClearSPLIT2: false, isSaveClick: false, isTrackerBarScroll: false, isShowBladderAIResult: false, forceShowbyUsImageMode: -1);
             }
             else
             {
-                ShowUltraSoundImage(Istriplex, getTrackerBarIsVisible: false, isDualSplit2Mode: true, isDualScrImport: false, isSettingFromJsonAndReDraw: false, isSaveClick: false, isTrackerBarScroll: false, isBladderMeasureCached: false, zoomSourceAndScaled: -1);
+                ShowUltraSoundImage(Istriplex, isShowTrackerBar: false, isDualModeCopy: true, isDualModeLoad: false, isClearSPLIT2: false, isSaveClick: false, isTrackerBarScroll: false, isShowBladderAIResult: false, forceShowbyUsImageMode: -1);
             }
 
             ResetUsImage(false, false); // display accrodinng to screen size setting. New image is set to the freeze status
@@ -510,11 +510,11 @@ namespace Ultrasound
 
                 if (bIsFreeze)
                 {
-                    ShowUltraSoundImage(Istriplex, getTrackerBarIsVisible: true, isDualSplit2Mode: false, isDualScrImport: true, isSettingFromJsonAndReDraw: false, isSaveClick: false, isTrackerBarScroll: false, isBladderMeasureCached: false, zoomSourceAndScaled: -1);
+                    ShowUltraSoundImage(Istriplex, isShowTrackerBar: true, isDualModeCopy: false, isDualModeLoad: true, isClearSPLIT2: false, isSaveClick: false, isTrackerBarScroll: false, isShowBladderAIResult: false, forceShowbyUsImageMode: -1);
                 }
                 else
                 {
-                    ShowUltraSoundImage(Istriplex, getTrackerBarIsVisible: false, isDualSplit2Mode: false, isDualScrImport: true, isSettingFromJsonAndReDraw: false, isSaveClick: false, isTrackerBarScroll: false, isBladderMeasureCached: false, zoomSourceAndScaled: -1);
+                    ShowUltraSoundImage(Istriplex, isShowTrackerBar: false, isDualModeCopy: false, isDualModeLoad: true, isClearSPLIT2: false, isSaveClick: false, isTrackerBarScroll: false, isShowBladderAIResult: false, forceShowbyUsImageMode: -1);
                 }
                 fileStream.Flush();
             }
@@ -534,7 +534,7 @@ namespace Ultrasound
         private void UsImageViewBladderCancel_Click() {
             // Always switches to the frozen bladder mode first. The notice below then depends on
             // the mode that results.
-            split_screen_Click(sync: false, setFreeze: true,nowMode: UIFeature.ScreenMode.MODE_BLADDER_FREEZE);
+            split_screen_Click(isUnfoldControl: false, isForceSet: true, forceScrMode: UIFeature.ScreenMode.MODE_BLADDER_FREEZE);
 
             if (mUIFeature.isBladderMeasure())
             {

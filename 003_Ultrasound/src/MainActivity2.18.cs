@@ -8,8 +8,7 @@ using Ultrasound.CustomView.Measure_Window;
 using Ultrasound.Sources.CustomView.Measure_Window;
 using Ultrasound.Tools;
 using Ultrasound.Utils;
-using UsImageView;
-using DALVOVIK_Core;
+using static Ultrasound.UsImageView;
 
 namespace Ultrasound
 {
@@ -111,7 +110,7 @@ namespace Ultrasound
                     // In dual screen only B stays visible, so it takes the whole Freeze width.
                     button_B.Size = new Size(button_Freeze.Width, button_Freeze.Height);
                 }
-                else if (MainActivity2.mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_DEFAULT)
+                else if (MainActivity2.mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_SINGLE)
                 {
                     button_B.Show();
                     button_M.Show();
@@ -141,7 +140,7 @@ namespace Ultrasound
                     button_PD.Hide();
                     button_B.Size = new Size(button_Freeze.Width, button_Freeze.Height);
                 }
-                else if (MainActivity2.mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_DEFAULT)
+                else if (MainActivity2.mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_SINGLE)
                 {
                     button_B.Show();
                     button_M.Show();
@@ -167,7 +166,7 @@ namespace Ultrasound
                     button_CF.Size = new Size((button_Freeze.Width * 9 / 20), button_Freeze.Height);
                     button_CF.Location = new Point(button_Freeze.Location.X + button_Freeze.Width - button_CF.Width, button_B.Location.Y);
                 }
-                else if (MainActivity2.mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_DEFAULT)
+                else if (MainActivity2.mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_SINGLE)
                 {// B, M, C, PW, PD
                     button_B.Show();
                     button_M.Show();
@@ -262,7 +261,7 @@ namespace Ultrasound
             mOBPorcineTable.OBPorcineTableValueReset();
             mOBEquineTable.OBEquineTableValueReset();
 
-            DualFreezeUIStatus(true);
+            DualFreezeUIStatus(true, -1);
             // Layout is recomputed with the B button font and the screen DPI factor, so the tables
             // scale along with the mode buttons.
             mOBEarlyTable.InitialLayout(button_B.Font, ScrScaleFactor.GetScrDPIFactor());
@@ -302,7 +301,7 @@ namespace Ultrasound
             {
                 if (LibManager.GetMode() == Listener.EnumMode.MODE_B)
                 {
-                    if (mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_DEFAULT)
+                    if (mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_SINGLE)
                     {
                         mFreezeLeftView.panel_ai_measure.Visible = true;
                     }
@@ -312,7 +311,7 @@ namespace Ultrasound
                         // first so the overlay is removed before the AI state is cleared.
                         if (mAIMode.bFAT_MEASURE || mAIMode.bIMT_MEASURE)
                         {
-                            CineBufShowUltrasoundImage(mUsImgVList[0].GetCurrCinbufferIndex());
+                            CineBufShowUltrasoundImage(mUsImgVList[0].GetCurrCinbufferIndex(), true, false, false, -1);
                         }
                         mFreezeLeftView.pictureBox_ai_measure.BackgroundImage = Image.FromFile(".\\Resource\\AI\\ic_AIMeasure_off.png");
                         mFreezeLeftView.label_ai_measure.Text = Properties.Resources.ai_measure_off;
@@ -326,7 +325,7 @@ namespace Ultrasound
             {
                 if (LibManager.GetMode() == Listener.EnumMode.MODE_B)
                 {
-                    if (mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_DEFAULT)
+                    if (mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_SINGLE)
                     {
                         mFreezeLeftView.panel_ai_measure.Visible = true;
                     }
@@ -334,7 +333,7 @@ namespace Ultrasound
                     {
                         if (mAIMode.bFAT_MEASURE || mAIMode.bIMT_MEASURE)
                         {
-                            CineBufShowUltrasoundImage((mUsImgVList[0].GetCurrCinbufferIndex()));
+                            CineBufShowUltrasoundImage((mUsImgVList[0].GetCurrCinbufferIndex()), true, false, false, -1);
                         }
                         mFreezeLeftView.pictureBox_ai_measure.BackgroundImage = Image.FromFile(".\\Resource\\AI\\ic_AIMeasure_off.png");
                         mFreezeLeftView.label_ai_measure.Text = Properties.Resources.ai_measure_off;

@@ -7,31 +7,17 @@ using Ultrasound.Tools;
 using Ultrasound.Utils;
 using Ultrasound.CustomView;
 using ZXing;
-using ExtTgc;
 using System.Drawing.Imaging;
-using Ultrasound.DataStorage;
-using Microsoft.Office.Interop.Word;
 using Newtonsoft.Json;
 using Ultrasound;
-using Word = Microsoft.Office.Interop.Word;
-using ExtTgc.Driver;
-using ExtTgc.GlobalConstants;
-using Ultrasound.utils;
 using Microsoft.AppCenter.Analytics;
 using MathNet.Numerics.LinearAlgebra.Double;
 using MathNet.Numerics.LinearAlgebra;
-using Ultrasound.Layout;
-using Ultrasound.Loading.LoginPresenter.Interface;
-using Ultrasound.TGCs;
-using ConfirmationDialog = Ultrasound.User_Interface.User_Setting.ConfirmationDialog;
 
 namespace Ultrasound
 {
-    using Ultrasound.DataStorage;
-    using Ultrasound.Loading.LoginPresenter;
-    using Ultrasound.Loading.LoginPresenter.Impl;
     using Ultrasound.Tools;
-    using Listener;
+    using static Ultrasound.Listener;
 
     public partial class MainActivity2 : Form, UsImageView.CommonCallback, Ultrasound.Utils.IReturnToParentForm
     {
@@ -769,7 +755,7 @@ namespace Ultrasound
                     mUsImgVList[0].usLineView.OnTouchEvent(e, AppConstant.MotionEvent.Up, matrixValues);
                 }
 
-                LibManager.libSwitchToPWMode(IsCalcMode:true);
+                LibManager.libSwitchToPWMode(duplex: true);
                 if(!enableTDI)
                     AddToastLabel(Ultrasound.Properties.Resources.sw_to_pw);
             }

@@ -22,19 +22,13 @@ using Ultrasound.CustomView.Bodymark;
 using Ultrasound.CustomView.BladderMeas;
 using Ultrasound.CustomView.Measure;
 using Ultrasound.CustomView.Measure_Window;
-using Ultrasound.Network;
 using Ultrasound.Sources.CustomView;
 using Ultrasound.Sources.CustomView.Annotate;
 using Ultrasound.Sources.CustomView.Measure_Window;
 using Ultrasound.Sources.Model;
 using Ultrasound.Tools;
-using Ultrasound.Tools.Archive;
-using Ultrasound.Tools.DigitalWatermark;
-using Ultrasound.Tools.ProductDesign;
 using Ultrasound.Utils;
-using Ultrasound.VO;
-using UsImage;
-using UsImageView;
+using static Ultrasound.UsImageView;
 
 using Clipboard = System.Windows.Forms.Clipboard;
 using Point = System.Drawing.Point;
@@ -95,14 +89,14 @@ namespace Ultrasound
         List<Zoom> mZoomList = new List<Zoom>();
 
         // 自訂義 Us Image class
-        UsImageView.UsImageView mUsImgV1 = new UsImageView.UsImageView(0);
-        UsImageView.UsImageView mUsImgV2 = new UsImageView.UsImageView(1);
-        UsImageView.UsImageView mUsImgV3 = new UsImageView.UsImageView(2);
-        UsImageView.UsImageView mUsImgV4 = new UsImageView.UsImageView(3);
-        UsImageView.UsImageView mUsImgV5 = new UsImageView.UsImageView(4);
-        UsImageView.UsImageView mUsImgV6 = new UsImageView.UsImageView(5);
+        UsImageView mUsImgV1 = new UsImageView(0);
+        UsImageView mUsImgV2 = new UsImageView(1);
+        UsImageView mUsImgV3 = new UsImageView(2);
+        UsImageView mUsImgV4 = new UsImageView(3);
+        UsImageView mUsImgV5 = new UsImageView(4);
+        UsImageView mUsImgV6 = new UsImageView(5);
 
-        List<UsImageView.UsImageView> mUsImgVList = new List<UsImageView.UsImageView>();
+        List<UsImageView> mUsImgVList = new List<UsImageView>();
 
         // Multi focus & Color Packet Frame
 

@@ -2,44 +2,23 @@ using System;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Drawing;
-using Ultrasound.Resource.Layer;
 using System.Threading;
 using Ultrasound.Utils;
 using System.Globalization;
-using LibUltrasound;
 using Microsoft.Win32;
 using System.Management;
 using DALVOVIK.ScreenShare;
 using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json.Linq;
-using Ultrasound.CustomView.Tgc;
 using Ultrasound.CustomView.Bodymark;
-using Ultrasound.CustomView.Measurement;
 using System.Runtime.InteropServices.ComTypes;
-using Ultrasound.CustomView.Twsp.Twsp;
-using DALVOVIK.Utility.RestClient;
-using DALVOVIK.Utility.RestClient.Model;
-using Ultrasound.CustomView.ExamPreset;
 using MathNet.Numerics;
 using MathNet.Numerics.Statistics;
-using DALVOVIK.Utility.Utility;
-using Ultrasound.Core.Model.Configuration;
-using Ultrasound.Core.Enums;
 using Ultrasound.CustomView;
-using Ultrasound.Infrastructure.Device.Controllers;
-using Ultrasound.Globalization;
 using System.Security.Policy;
 using System.Net.Sockets;
 using MathNet.Numerics.Distributions;
-using SpanishResource = Ultrasound.Resource.Language.Resources;
-using MandarinResource = Ultrasound.Resource.Language.Res_Chin;
 using System.Net.NetworkInformation;
-using Ultrasound.AIMeasure;
-using Ultrasound.CustomView.QrCode;
-using Ultrasound.Device;
-using Ultrasound.Utility;
-using Ultrasound.ViewModel;
-using Ultrasound.Operation;
 
 namespace Ultrasound
 {
@@ -178,7 +157,7 @@ namespace Ultrasound
                     // Shows the newest frame, max-1, as the frozen image so the display matches
                     // the slider position set above.
                     LibManager.img_index = LibManager.libGetMaxFrame() - 1;
-                    CineBufShowUltrasoundImage(LibManager.libGetMaxFrame() - 1, true);
+                    CineBufShowUltrasoundImage(LibManager.libGetMaxFrame() - 1, true, false, false, -1);
                     mUsImgVList[0].mUsImageFull.pictureBox_BP.Visible = false;
                     mUsImgVList[1].mUsImageFull.pictureBox_BP.Visible = false;
                     pictureBox_bladder_meas.Visible = false;
@@ -568,7 +547,7 @@ namespace Ultrasound
                     pictureBox_bladder_meas.BackgroundImage = Image.FromFile(@"" + ".\\Resource\\Bladder Meas\\btn_screenshotForBladder2_0.png");
                 }
 
-                ResetUsImage();
+                ResetUsImage(false, false);
                 mUsImgVList[0].SetScreenState();
                 mUsImgVList[1].SetScreenState();
                 isScreenModeClicked = false;
@@ -592,7 +571,7 @@ namespace Ultrasound
                 }
 
                 RefreshControlsPanelLayoutAfterContentChange();
-                ResetUsImage();
+                ResetUsImage(false, false);
                 mUsImgVList[0].SetScreenState();
                 mUsImgVList[1].SetScreenState();
                 isScreenModeClicked = false;

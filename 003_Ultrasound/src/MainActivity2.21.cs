@@ -7,8 +7,8 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Media;
-using UsImageView;
-using Listener;
+using static Ultrasound.UsImageView;
+using static Ultrasound.Listener;
 using Ultrasound.Utils;
 using Ultrasound.Properties;
 using Color = System.Drawing.Color;
@@ -146,8 +146,8 @@ namespace Ultrasound
         {
             // The new mirror state is the inverse of the view's static flag. This method does not
             // write that flag itself.
-            bool setMirrorMode = !UsImageView.UsImageView.mirrorOn;
-            Log.i($"[Mirror] ui_mirrorOn={UsImageView.UsImageView.mirrorOn} → newMirror={setMirrorMode}");
+            bool setMirrorMode = !UsImageView.mirrorOn;
+            Log.i($"[Mirror] ui_mirrorOn={UsImageView.mirrorOn} → newMirror={setMirrorMode}");
 
             // The direction mark is redrawn before the library mirror is changed.
             mUsImgVList[0].DrawDirectionMark(setMirrorMode);
@@ -184,7 +184,7 @@ namespace Ultrasound
             {
                 mUsImgVList.ForEach(usImgV =>
                 {
-                    if (!usImgV.GetUsImgType().Contains(((int)UsImageView.UsImageView.EnumViewType.TYPE_SPLITED_VIEW_TITLE_BAR_AREA).ToString()))
+                    if (!usImgV.GetUsImgType().Contains(((int)UsImageView.EnumViewType.TYPE_SPLITED_VIEW_TITLE_BAR_AREA).ToString()))
                     {
                         usImgV.setMirrorUpDownStatus(true);
                     }
@@ -196,7 +196,7 @@ namespace Ultrasound
             {
                 mUsImgVList.ForEach(usImgV =>
                 {
-                    if (!usImgV.GetUsImgType().Contains(((int)UsImageView.UsImageView.EnumViewType.TYPE_SPLITED_VIEW_TITLE_BAR_AREA).ToString()))
+                    if (!usImgV.GetUsImgType().Contains(((int)UsImageView.EnumViewType.TYPE_SPLITED_VIEW_TITLE_BAR_AREA).ToString()))
                     {
                         usImgV.setMirrorUpDownStatus(false);
                     }
@@ -721,7 +721,7 @@ namespace Ultrasound
                     LibManager.libDalvovikSetParam(2, (int)LibManager.EnumParam.STEERING_ANGLE, data, 0);
                     // Sets the static flag so the image view refreshes its scan line after the
                     // steering change.
-                    UsImageView.UsImageView.bNotifyUsLineUpdate = true;
+                    UsImageView.bNotifyUsLineUpdate = true;
                     CSBar.label_name.Text = Resources.c_angle + " : " + data.ToString();
                 }
             }
@@ -758,9 +758,9 @@ namespace Ultrasound
                 LibManager.libDalvovikSetParam((int)LibManager.libGetMode(), (int)LibManager.EnumParam.ENG_MODE, 1f, 0);
                 // The frame-rate choices for B and C mode are reloaded after engineering mode is
                 // set, and each array is cut to the length the library reported.
-                LibManager.libDalvovikGetParamArray((int)LibManager.EnumMode.MODE_B, (int)LibManager.EnumParam.FRAME_RATE, frameRateBmodeArray, ref frameRateBmodeArray_len);
+                LibManager.libDalvovikGetParamArray((int)Listener.EnumMode.MODE_B, (int)LibManager.EnumParam.FRAME_RATE, frameRateBmodeArray, ref frameRateBmodeArray_len);
                 Array.Resize(ref frameRateBmodeArray, frameRateBmodeArray_len);
-                LibManager.libDalvovikGetParamArray((int)LibManager.EnumMode.MODE_C, (int)LibManager.EnumParam.FRAME_RATE, frameRateCmodeArray, ref frameRateCmodeArray_len);
+                LibManager.libDalvovikGetParamArray((int)Listener.EnumMode.MODE_C, (int)LibManager.EnumParam.FRAME_RATE, frameRateCmodeArray, ref frameRateCmodeArray_len);
                 Array.Resize(ref frameRateCmodeArray, frameRateCmodeArray_len);
 
                 // A state of health of -1 hides the battery rows in the about view.

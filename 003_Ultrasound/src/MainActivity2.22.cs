@@ -15,12 +15,10 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Ultrasound.CustomView;
 using Ultrasound.Model;
-using Ultrasound.Services;
 using Ultrasound.Sources.Model;
 using Ultrasound.Tools;
 using Ultrasound.Utils;
 using static Ultrasound.Utils.LibDefine;
-using MeasureData = Ultrasound.Model.MeasureData;
 using PatientInfo = Ultrasound.Model.PatientInfo;
 using PatientModel = Ultrasound.Model.PatientModel;
 using Timer = System.Windows.Forms.Timer;
@@ -143,9 +141,9 @@ namespace Ultrasound
         {
             if (ON)
             {
-                if (LibManager.libDalvovikGetParam((int)LibManager.libGetMode(), (long)E_PARAM_INDEX.PARAM_2D_THI_INDEX) != (int)E_THI_INDEX.THI_INDEX_LOW)
+                if (LibManager.libDalvovikGetParam((int)LibManager.libGetMode(), (int)E_PARAM_INDEX.PARAM_2D_THI_INDEX) != (int)E_THI_INDEX.THI_INDEX_LOW)
                 {
-                    LibManager.libDalvovikSetParam((int)Listener.EnumMode.MODE_B, (long)E_PARAM_INDEX.PARAM_2D_THI_INDEX, (int)E_THI_INDEX.THI_INDEX_LOW, (int)eUSParamApplyMode.VIEW_ONLY);
+                    LibManager.libDalvovikSetParam((int)Listener.EnumMode.MODE_B, (int)E_PARAM_INDEX.PARAM_2D_THI_INDEX, (int)E_THI_INDEX.THI_INDEX_LOW, (int)eUSParamApplyMode.VIEW_ONLY);
                 }
             }
             else
@@ -153,7 +151,7 @@ namespace Ultrasound
                 float depthIndex = LibManager.libDalvovikGetParam((int)Listener.EnumMode.MODE_B, (int)E_PARAM_INDEX.BMODE_DEPTH);
 
                 // Off is encoded as the B-mode depth plus 10000, sent as the THI index.
-                LibManager.libDalvovikSetParam((int)Listener.EnumMode.MODE_B, (long)E_PARAM_INDEX.PARAM_2D_THI_INDEX, depthIndex + 10000, (int)eUSParamApplyMode.VIEW_ONLY);
+                LibManager.libDalvovikSetParam((int)Listener.EnumMode.MODE_B, (int)E_PARAM_INDEX.PARAM_2D_THI_INDEX, depthIndex + 10000, (int)eUSParamApplyMode.VIEW_ONLY);
             }
         }
 
@@ -733,7 +731,7 @@ namespace Ultrasound
         /// per-image lists in the current patient record. These lists are then persisted. For mp4
         /// it returns the video path and the encoder writes the file; otherwise it returns null.
         /// </summary>
-        private string saveImage(bool isFullScreen, string mediaDir, Bitmap saveBitmap, Bitmap saveBitmap_base, string format)
+        private unsafe string saveImage(bool isFullScreen, string mediaDir, Bitmap saveBitmap, Bitmap saveBitmap_base, string format)
         {
             long examId = DeviceConnActivity.curPM.get_patientId();
             long currentTimeMillis = AndroidSystem.currentTimeMillis();

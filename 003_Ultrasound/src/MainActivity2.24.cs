@@ -9,13 +9,12 @@ using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 
 
-using DALVOVIK_ScreenRecord;
 using Microsoft.Win32;
 using Ultrasound.CustomView;
 using Ultrasound.Model;
 using Ultrasound.Tools;
 using Ultrasound.Utils;
-using UsImageView;
+using static Ultrasound.UsImageView;
 
 namespace  Ultrasound
 {
@@ -57,12 +56,12 @@ namespace  Ultrasound
             // Exam duration is in milliseconds, the same unit as startTime. For example, a start
             // of 1,000,000 and a now of 1,600,000 give 600,000 ms, which is 10 minutes.
             long now = AndroidSystem.currentTimeMillis();
-            long create = DeviceConnActivity.curPM.startTime;
+            long create = DeviceConnActivity.curPM.get_startTime();
             long duration = now - create;
-            DeviceConnActivity.curPM.duration = duration;
+            DeviceConnActivity.curPM.set_duration(duration);
 
             PatientInfo patientInfo = new PatientInfo();
-            long pId = DeviceConnActivity.curPM.patientId;
+            long pId = DeviceConnActivity.curPM.get_patientId();
             // The record for the current patient id is rewritten with the updated duration.
             patientInfo.updatePatientInfo(pId, DeviceConnActivity.curPM);
 
@@ -70,8 +69,8 @@ namespace  Ultrasound
             nIsPWmode = 0;
             // Both split-screen flags are static, so they are cleared here for every image view,
             // not just this form's.
-            UsImageView.UsImageView.isCopiedToSplit2Screen = false;
-            UsImageView.UsImageView.isLoadedToSplit2Screen = false;
+            UsImageView.isCopiedToSplit2Screen = false;
+            UsImageView.isLoadedToSplit2Screen = false;
 
             // Control returns to the calling form only when one was set. Otherwise the form stays
             // and isScanMode is left as it was.
@@ -112,21 +111,21 @@ namespace  Ultrasound
             ClearMeasurement();
 
             long now = AndroidSystem.currentTimeMillis();
-            long create = DeviceConnActivity.curPM.startTime;
+            long create = DeviceConnActivity.curPM.get_startTime();
             long duration = now - create;
-            DeviceConnActivity.curPM.duration = duration;
+            DeviceConnActivity.curPM.set_duration(duration);
 
             PatientInfo patientInfo = new PatientInfo();
-            long pId = DeviceConnActivity.curPM.patientId;
+            long pId = DeviceConnActivity.curPM.get_patientId();
             patientInfo.updatePatientInfo(pId, DeviceConnActivity.curPM);
             // The next patient takes the current id plus one, so ids rise by one for each exam
             // started this way.
-            patientInfo.createCurrentPatient(DeviceConnActivity.curPM.patientId + 1);
+            patientInfo.createCurrentPatient(DeviceConnActivity.curPM.get_patientId() + 1);
 
             mUsImgVList[0].isCenterLineOn = false;
             nIsPWmode = 0;
-            UsImageView.UsImageView.isCopiedToSplit2Screen = false;
-            UsImageView.UsImageView.isLoadedToSplit2Screen = false;
+            UsImageView.isCopiedToSplit2Screen = false;
+            UsImageView.isLoadedToSplit2Screen = false;
 
             if (mCallingForm != null)
             {

@@ -14,11 +14,10 @@ using System.Net.NetworkInformation;
 
 using NAudio.Wave;
 
-using UsImageView;
+using static Ultrasound.UsImageView;
 
 using AeU = Ultrasound.Utils;
 
-using ScreenController;
 
 using Microsoft.Web.WebView2.WinForms;
 

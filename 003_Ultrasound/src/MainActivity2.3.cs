@@ -5,10 +5,7 @@ using System;
 using System.Drawing;
 using System.Management;
 using System.Windows.Forms;
-using Ultrasound.Algorithms;
-using Ultrasound.Protocol;
 using Ultrasound.Sources;
-using Ultrasound.Sources.FileTransport.Client;
 using Ultrasound.Sources.UI;
 using Ultrasound.Tools;
 using Ultrasound.Utils;
@@ -44,7 +41,7 @@ namespace Ultrasound
             mResizeControl.SetTag(this);
 
             isActivityLoaded = true;
-            Ultrasound.Sources.UI.DeviceConnActivity.isScanMode = true;
+            DeviceConnActivity.isScanMode = true;
 
             //Add invisible panel to keep space with Button_Gain
             Panel panel = new System.Windows.Forms.Panel();
@@ -82,6 +79,10 @@ namespace Ultrasound
 
         public void FormInitialize(string callingActivityName)
         {
+            //Initial params: first, since setting the size below raises Resize, whose relayout
+            // needs the UI feature that InitialParameter creates.
+            InitialParameter(callingActivityName);
+
             // A stored style of 2 means maximized. Any other value restores the saved size and
             // position.
             if (InitFormPosScaleControl.GetCurrFormPosScale(InitFormPosScaleControl.EnumFormPosScale.CURR_FORM_STYLE) == 2)
@@ -95,12 +96,10 @@ namespace Ultrasound
                 this.Location = new System.Drawing.Point(InitFormPosScaleControl.GetCurrFormPosScale(InitFormPosScaleControl.EnumFormPosScale.CURR_FORM_POS_X), InitFormPosScaleControl.GetCurrFormPosScale(InitFormPosScaleControl.EnumFormPosScale.CURR_FORM_POS_Y)); //注:先设置大小，再设置位置，不然位置会叠加上窗体的大小
             }
 
-            //Initial params
-            InitialParameter(callingActivityName);
             // Coming back to a normal-mode screen with dual on restores the dual layout, unfolded
             // or not, from the shared UsImageView flag. Coming from DeviceConnActivity always
             // resets to single view.
-            if (DualIsOn && mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_NORMAL && callingActivityName != "DeviceConnActivity")
+            if (DualIsOn && mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_SINGLE && callingActivityName != "DeviceConnActivity")
             {
                 if (UsImageView.isDualScrUnfolded)
                 {

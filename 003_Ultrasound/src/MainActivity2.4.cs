@@ -17,7 +17,7 @@ using System.Web;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
-using UsImageView;
+using static Ultrasound.UsImageView;
 using Ultrasound.CustomView;
 using Ultrasound.CustomView.AI_Measure;
 using Ultrasound.CustomView.Measure;
@@ -30,18 +30,14 @@ using Ultrasound.Utils;
 using Application = System.Windows.Forms.Application;
 using Button = System.Windows.Forms.Button;
 using MessageBox = System.Windows.Forms.MessageBox;
-using Listener;
+using static Ultrasound.Listener;
 using AForge.Video;
 using System.Net.Sockets;
 using static System.Net.Mime.MediaTypeNames;
 using System.Timers;
-using System.Speech.AudioFormat;
 using NAudio.Wave;
 using Timer = System.Windows.Forms.Timer;
 using Image = System.Drawing.Image;
-using Ultrasound.Sources.Data.Core.Measure.Gynecology;
-using Accord.Statistics.Analysis;
-using Accord.Math.Geometry;
 using System.Security.Policy;
 using Microsoft.Web.WebView2.WinForms;
 using Ultrasound.Sources.UI;
@@ -51,10 +47,8 @@ using System.Data.OleDb;
 using Control = System.Windows.Forms.Control;
 using Matrix = System.Drawing.Drawing2D.Matrix;
 using Accord;
-using Accord.Diagnostics;
 using Accord.Video;
 using MathNet.Numerics.LinearAlgebra.Double;
-using Accord.Video.VFW;
 using Microsoft.AppCenter.Crashes;
 
 namespace Ultrasound
@@ -721,7 +715,7 @@ namespace Ultrasound
                 bOnPWDuplexUpdateNotification = true;
                 float focusSetting_last = LibManager.libDalvovikGetParam(0, 52);
                 // The value is truncated to an int frame index for the duplex view.
-                UsImageView.UsImageView.SetBPWDuplexFrameSelected((int)focusSetting_last);
+                UsImageView.SetBPWDuplexFrameSelected((int)focusSetting_last);
             }
             else if (unEvent_ID == 457)
             {

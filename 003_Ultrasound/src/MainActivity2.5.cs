@@ -3,8 +3,6 @@ using AForge.Video.DirectShow;
 using Accord.Video.FFMPEG;
 using DALVOVIK.ScreenShare;
 using DALVOVIK.Utility;
-using Microsoft.Office.Interop.Word;
-using Microsoft.WindowsAPICodePack.Shell;
 using Newtonsoft.Json;
 using Ultrasound.Model;
 using Ultrasound.Properties;
@@ -122,7 +120,7 @@ namespace Ultrasound
 
                     // The reconnecting flag is what makes the connection-success branch skip
                     // default-preset selection.
-                    LibManager.libDalvovikSetParam(0, EnumParamId.PARAM_IDX_RECONNECTING, 1.0f);
+                    LibManager.libDalvovikSetParam(0, EnumParamId.PARAM_IDX_RECONNECTING, 1.0f, 0);
                     LibManager.libExeReConnect(IntPtr.Zero, true);
                 }
                 bOnConnectionErrorNotification = false;
@@ -140,7 +138,7 @@ namespace Ultrasound
                 if ((int)LibManager.libDalvovikGetParam((int)LibManager.libGetMode(), EnumParamId.PARAM_IDX_RECONNECTING_RESULT) == 1)
                 {
                     bIsReconnectInKernelSuccess = true;
-                    LibManager.libDalvovikSetParam(0, EnumParamId.PARAM_IDX_RECONNECTING, 0.0f);
+                    LibManager.libDalvovikSetParam(0, EnumParamId.PARAM_IDX_RECONNECTING, 0.0f, 0);
                     DeviceConnActivity.restorePresetOnNextConnect = false;
                     DeviceConnActivity.restoreSSID = "";
                     // Clearing isKeepInFreeze lets retries continue.
@@ -158,7 +156,7 @@ namespace Ultrasound
                 {
                     if (bIsFreeze == false)
                     {
-                        LibManager.libDalvovikSetParam(0, EnumParamId.PARAM_IDX_RECONNECTING, 0.0f);
+                        LibManager.libDalvovikSetParam(0, EnumParamId.PARAM_IDX_RECONNECTING, 0.0f, 0);
                         isKeepInFreeze = false; //keep retry
                         mDisconnectDialogView.textBox_disconnect.Text = Resources.disconnect_dlg_note0;
                         mDisconnectDialogView.textBox_disconnect.Visible = true;
@@ -272,14 +270,14 @@ namespace Ultrasound
 
                     if (mirrorUpDownStatus)                                                     //進入膀胱測量必關閉翻轉，膀胱關閉翻轉會關閉
                     {
-                        LibManager.libDalvovikSetParam((int)LibManager.libGetMode(), EnumParamId.PARAM_IDX_MIRROR_UP_DOWN, 0);
+                        LibManager.libDalvovikSetParam((int)LibManager.libGetMode(), EnumParamId.PARAM_IDX_MIRROR_UP_DOWN, 0, 0);
                         updateMirrorUpDownUI(0);
                     }
 
                     button_Mirror_Up_Down.Visible = false;
                 }
 
-                LibManager.libDalvovikSetParam(0, EnumParamId.PARAM_IDX_2DAUTOPP, 1);
+                LibManager.libDalvovikSetParam(0, EnumParamId.PARAM_IDX_2DAUTOPP, 1, 0);
 
                 updateMirrorUpDownUI(LibManager.libDalvovikGetParam((int)LibManager.libGetMode(), EnumParamId.PARAM_IDX_MIRROR_UP_DOWN));
 
@@ -492,7 +490,7 @@ namespace Ultrasound
                             nUIResOnModeSwitchSkipFrame_M = 0;
                         }
                     }
-                    ShowUltraSoundImage(Istriplex, false, false, false, false, false, false, false);
+                    ShowUltraSoundImage(Istriplex, false, false, false, false, false, false, false, -1);
                 }
             }
 
@@ -525,7 +523,7 @@ namespace Ultrasound
                     // reached zero at this point.
                     nUIResOnModeSwitchSkipFrame_M = 0;
                 }
-                ShowUltraSoundImage(Istriplex, false, false, false, false, false, false, false);
+                ShowUltraSoundImage(Istriplex, false, false, false, false, false, false, false, -1);
             }
 
             if (bOnDepthSetNotification)
@@ -946,7 +944,7 @@ namespace Ultrasound
 
             // The part id is pushed to the kernel before setProbeByPresetID applies the setting
             // id.
-            LibManager.libDalvovikSetParam(0, EnumParamId.PARAM_IDX_PRESET_SET, dalvovikDefault_partID);
+            LibManager.libDalvovikSetParam(0, EnumParamId.PARAM_IDX_PRESET_SET, dalvovikDefault_partID, 0);
 
             setProbeByPresetID(dalvovikDefault_settingID, applyDalvovikSetting);
 
@@ -991,7 +989,7 @@ namespace Ultrasound
             label_RP_Curr_Preset.Text = strCurrPresetNameTitle;
             // The part id goes to the kernel before the setting is applied, in the same order as
             // applyDalvovikDefaultSetting.
-            LibManager.libDalvovikSetParam(0, EnumParamId.PARAM_IDX_PRESET_SET, preset_partid);
+            LibManager.libDalvovikSetParam(0, EnumParamId.PARAM_IDX_PRESET_SET, preset_partid, 0);
             setProbeByPresetID(mSettingId, true);
 
             if (mUIFeature != null)
@@ -1071,7 +1069,7 @@ namespace Ultrasound
 
             SetParamAfterPresetOrMode();
             RefreshControlsPanelLayoutAfterContentChange();
-            LibManager.libDalvovikSetParam(0, EnumParamId.PARAM_IDX_2DAUTOPP, 1);
+            LibManager.libDalvovikSetParam(0, EnumParamId.PARAM_IDX_2DAUTOPP, 1, 0);
         }
 
         private void TryRestoreModeAfterReconnect(bool clearAfterApply)

@@ -75,7 +75,7 @@ namespace Ultrasound
         {
             // Modality 0 loads the preset's parameters; other modalities only read the parameter
             // array, and the method returns true in every case.
-            int nMode = (int)LibManager.DalvovikGetParam(0, (int)DALVOVIK.Utility.AppConstant.ru_modality);
+            int nMode = (int)LibManager.DalvovikGetParam(0, (int)ExtraParamId.MODALITY);
             if (nMode == 0)
             {
                 float[] params1;
@@ -89,7 +89,7 @@ namespace Ultrasound
                 int size = 0;
                 float[] parameters = new float[100];
                 Console.WriteLine("LibManager.libGetMode(): " + LibManager.libGetMode());
-                LibManager.DalvovikGetParamArray(0, (int)DALVOVIK.Utility.AppConstant.ru_modality, parameters, ref size);
+                LibManager.DalvovikGetParamArray(0, (int)ExtraParamId.MODALITY, parameters, ref size);
                 Console.WriteLine("LibManager.libGetMode(): " + LibManager.libGetMode());
             }
 
@@ -105,7 +105,7 @@ namespace Ultrasound
                 return;
             }
 
-            if ((((int)LibManager.libGetMode() == (int)Listener.EnumMode.MODE_BMODE || LibManager.libGetMode() == Listener.EnumMode.MODE_M || LibManager.libGetMode() == Listener.EnumMode.MODE_C || LibManager.libGetMode() == Listener.EnumMode.MODE_PD) && !isDuplex) || isDuplex)
+            if ((((int)LibManager.libGetMode() == (int)Listener.EnumMode.MODE_B || LibManager.libGetMode() == Listener.EnumMode.MODE_M || LibManager.libGetMode() == Listener.EnumMode.MODE_C || LibManager.libGetMode() == Listener.EnumMode.MODE_PD) && !isDuplex) || isDuplex)
             {
                 // Checked before the old bitmap is disposed, so the size log below is written only
                 // when the buffer dimensions change or on the first frame.
@@ -419,16 +419,16 @@ namespace Ultrasound
                     p_fParameterValue[i] = i;
                 }
                 int nSize = 0;
-                LibManager.libDalvovikGetParamArray((int)LibManager.libGetMode(), (int)DALVOVIK.Utility.AppConstant.ru_smpFqHop, p_fParameterValue, ref nSize);
+                LibManager.libDalvovikGetParamArray((int)LibManager.libGetMode(), (int)Listener.ParamId.PARAM_PRF, p_fParameterValue, ref nSize);
 
                 Array.Resize(ref p_fParameterValue, nSize);
                 // On first entry the sampling frequency is set to the third listed value, so the
                 // list must hold at least three entries.
-                LibManager.libDalvovikSetParam((int)LibManager.libGetMode(), (int)DALVOVIK.Utility.AppConstant.ru_smpFqHop, p_fParameterValue[2], (int)DALVOVIK.Utility.KeepType.LOCAL);
+                LibManager.libDalvovikSetParam((int)LibManager.libGetMode(), (int)Listener.ParamId.PARAM_PRF, p_fParameterValue[2], (int)Listener.UIEventCallbackId.NONE);
                 IsPWinitial = false;
             }
 
-            float fSwPrf = LibManager.libDalvovikGetParam((int)LibManager.libGetMode(), (int)DALVOVIK.Utility.AppConstant.ru_smpFqHop);
+            float fSwPrf = LibManager.libDalvovikGetParam((int)LibManager.libGetMode(), (int)Listener.ParamId.PARAM_PRF);
             // Line width scales with the view's aspect and the sampling frequency; for a 600 x 400
             // view at 6, 1.75 * 600 * 512 / 400 * 6 / 6 gives 1344.
             var nPW_LINE_WIDTH = (int)(1.75 * n_DisplayBufferWidth * nPW_LINE_HEIGHT / n_DisplayBufferHeight * fSwPrf / 6);
@@ -436,7 +436,7 @@ namespace Ultrasound
             // computed width differs from the buffer width.
             if (PWimage == null || nPW_LINE_WIDTH != LibManager.libGetPWBufferMax())
             {
-                LibManager.libDalvovikSetParam((int)Listener.EnumMode.MODE_PW, (int)DALVOVIK.Utility.AppConstant.ru_swLinesA, nPW_LINE_WIDTH, (int)DALVOVIK.Utility.KeepType.LOCAL);
+                LibManager.libDalvovikSetParam((int)Listener.EnumMode.MODE_PW, (int)Listener.ParamId.PARAM_PW_WIDTH, nPW_LINE_WIDTH, (int)Listener.UIEventCallbackId.NONE);
             }
             System.Threading.Thread.Sleep(5);
         }

@@ -5,21 +5,15 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Globalization;
 
-using NS_LELUTIL;
-using Listener;
+using static Ultrasound.Listener;
 using Microsoft.AppCenter.Crashes;
 using System.Linq;
 using NAudio.Wave;
 using Ultrasound.Sources.UI;
-using Ultrasound.Sources.Util;
-using Ultrasound.Sources.EventHandler;
 using System.Management;
 using System.Text;
-using Ultrasound.Network;
-using Microsoft.WindowsAPICodePack.Shell;
 using Microsoft.Web.WebView2.Core;
 using Ultrasound.Utils;
-using Ultrasound.Resource;
 using Ultrasound.CustomView.Bodymark;
 using System.Runtime.CompilerServices;
 
@@ -587,7 +581,7 @@ namespace Ultrasound
 				if (isAnnotationActivityOpening || (mAnnotationActivity != null && (!mAnnotationActivity.IsDisposed)))
 					return;
 				isAnnotationActivityOpening = true;
-				mAnnotationActivity = new Sources.UI.AnnotationActivity(this);
+				mAnnotationActivity = new Sources.UI.AnnotationActivity(this, null);
 
 				ActivityMonitorControl.AddActivity(mAnnotationActivity);
 				mAnnotationActivity.eventAnnotationActivityCheckClickHandler += new AnnotationActivity.AnnotationActivityCheckClickHandler(AnnotationActivity_CallBack);
@@ -606,7 +600,7 @@ namespace Ultrasound
 			mAnnotateSelectView.Visible = false;
 			mAnnotateSelectView.Hide();
 			isAnnotationActivityOpening = true;
-			mAnnotationActivity = new Sources.UI.AnnotationActivity(this);
+			mAnnotationActivity = new Sources.UI.AnnotationActivity(this, null);
 
 			ActivityMonitorControl.AddActivity(mAnnotationActivity);
 			mAnnotationActivity.eventAnnotationActivityCheckClickHandler += new AnnotationActivity.AnnotationActivityCheckClickHandler(AnnotationActivity_CallBack);
@@ -720,7 +714,7 @@ namespace Ultrasound
 					mUsImgVList[0].mUsImageFull.tracker_bar_Value = mUsImgVList[0].mUsImageFull.tracker_bar_Maximum - minFrames;
 				}
 				mUsImgVList[0].ClickedByTrackerBarArrow();
-				CineBufShowUltrasoundImage(mUsImgVList[0].mUsImageFull.tracker_bar_Value, true, false, false);
+				CineBufShowUltrasoundImage(mUsImgVList[0].mUsImageFull.tracker_bar_Value, true, false, false, -1);
 			}
 			videoFrames = mUsImgVList[0].mUsImageFull.tracker_bar_Maximum - mUsImgVList[0].mUsImageFull.tracker_bar_Value;
 

@@ -8,33 +8,18 @@ using System.Linq;
 using System.Management;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
-using Ultrasound.Listener;
+using static Ultrasound.Listener;
 using Ultrasound.Tools;
-using MpuInterface;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
 using Ultrasound.CustomView.AI_Measure;
-using Ultrasound.CustomView.SidePanel.PatientInformation;
-using Ultrasound.CustomView.SidePanel.RemoteAssistance;
 using Ultrasound.CustomView;
-using Ultrasound.CustomView.BMI_Table;
-using Ultrasound.CustomView.CalendarTable;
-using Ultrasound.CustomView.EfTable;
+using static Ultrasound.CustomView.CalendarTable;
 using System.Timers;
-using Ultrasound.CustomView.OB_Measure;
-using Ultrasound.Languages;
 using System.Threading;
-using Word = Microsoft.Office.Interop.Word;
-using Ultrasound.CalculationTool.OB;
 using Ultrasound.Model;
-using Ultrasound.Tools.Utils;
 using Ultrasound.Utils;
-using Ultrasound.Utils.ExceptionBug;
-using Ultrasound.HttpClient;
 using Newtonsoft.Json.Linq;
-using Ultrasound.CustomView.Metric;
-using Ultrasound.Tools.CombianTool;
-using Ultrasound.Measure_Tools;
 
 namespace Ultrasound {
     public partial class MainActivity2 : Form, UsImageView.CommonCallback, IReturnToParentForm {

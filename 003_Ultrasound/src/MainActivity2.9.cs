@@ -1,32 +1,21 @@
-using Accord.Controls;
 using Accord.Video.FFMPEG;
 using AForge.Video.DirectShow;
-using DALVOVIK_PadroneA1;
-using DALVOVIK.PDMonitorSDK.util;
 using DALVOVIK.ScreenShare;
 using MathNet.Numerics.Statistics;
-using Microsoft.Office.Interop.Word;
 using Microsoft.WindowsAPICodePack.Dialogs;
-using Microsoft.WindowsAPICodePack.Shell;
 using NAudio.Wave;
 using NAudio.Wave.SampleProviders;
 using Newtonsoft.Json;
 using System.Windows.Forms;
 using DALVOVIK;
-using Ultrasound.LoginFormSpace;
-using static Ultrasound.Utils.HttpHelper;
-using static Ultrasound.MainActivity;
 using System.IO.Ports;
 using Ultrasound.Utils;
 using MathNet.Numerics.LinearAlgebra.Double;
-using static DALVOVIK.ScreenShare.ScreenShare;
-using Ultrasound.EFVideo;
 using Microsoft.AppCenter.Crashes;
 using System.Management;
-using UsImageView;
-using Listener;
+using static Ultrasound.UsImageView;
+using static Ultrasound.Listener;
 using Microsoft.AppCenter.Analytics;
-using UsbUtility;
 
 namespace Ultrasound
 {

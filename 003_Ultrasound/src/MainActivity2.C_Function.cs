@@ -5,7 +5,6 @@ using Accord.Video.FFMPEG;
 using Microsoft.WindowsAPICodePack.Dialogs;
 using System.Threading;
 using System.Runtime.CompilerServices;
-using Word = Microsoft.Office.Interop.Word;
 using Timer = System.Windows.Forms.Timer;
 
 using Microsoft.AppCenter;
@@ -16,21 +15,14 @@ using Microsoft.AppCenter.Analytics;
 
 
 
-using Listener;
+using static Ultrasound.Listener;
 using DALVOVIK.Utility;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using ScreenShareSDK;
-using SplashScreenFromImage;
-using Ultrasound.ImagingModes;
 using Ultrasound.Model;
 using Ultrasound.Utils;
-using Mivador.Us.BaseControl;
-using Mivador.Us.BaseControl.Annotation;
-using static LibManager;
+using static Ultrasound.LibManager;
 using Image = System.Drawing.Image;
-using Gif.Components;
-using Ultrasound.Features.Presets;
 
 namespace Ultrasound
 {
@@ -47,10 +39,10 @@ namespace Ultrasound
             insertButtonName("button_Color_Threshold");
 
             int nLen = 0;
-            float arrCurParam = MainActivity2.LibManager.libDalvovikGetParam((int)LibManager.libGetMode(), (int)MainActivity2.LibManager.HelpValue.CODE_COLOR_THRESHOLD);
+            float arrCurParam = LibManager.libDalvovikGetParam((int)LibManager.libGetMode(), (int)LibManager.HelpValue.CODE_COLOR_THRESHOLD);
             // The native call fills colorThresholdArray and reports the count in nLen, so the
             // array must already be large enough for the native side to write into.
-            MainActivity2.LibManager.libDalvovikGetParamArray((int)LibManager.libGetMode(), (int)MainActivity2.LibManager.HelpValue.CODE_COLOR_THRESHOLD, colorThresholdArray, ref nLen);
+            LibManager.libDalvovikGetParamArray((int)LibManager.libGetMode(), (int)LibManager.HelpValue.CODE_COLOR_THRESHOLD, colorThresholdArray, ref nLen);
             // Trims the array to the count returned, so stale trailing entries from an earlier,
             // longer fill are dropped.
             Array.Resize<float>(ref colorThresholdArray, nLen);

@@ -5,44 +5,32 @@ using System.Media;
 using System.Threading;
 using System.Drawing;
 
-using Mivador.Controls;
-using Word = Microsoft.Office.Interop.Word;
 using Timer = System.Windows.Forms.Timer;
 
 
 using System.Threading.Tasks;
-using static LibManager;
-using Listener;
-using Mivador.Us.BaseControl;
+using static Ultrasound.LibManager;
+using static Ultrasound.Listener;
 using System.Drawing.Imaging;
 using Ultrasound.Utils;
-using SplashScreenFromImage;
-using ScreenShareSDK;
 using DALVOVIK.Utility;
 using Image = System.Drawing.Image;
 using System.IO;
 using Ultrasound.Model;
 using Newtonsoft.Json.Linq;
-using Ultrasound.AccoutUI;
-using Ultrasound.ImagingModes;
 using System.CodeDom;
-using Mivador.Us.BaseControl.Annotation;
 using AForge.Video.DirectShow;
 using Newtonsoft.Json;
 using System.Management;
 using Microsoft.Web.WebView2.WinForms;
 using System.Security.AccessControl;
-using Ultrasound.Features.Presets;
 
-using DALVOVIK.ScreenShare.Common;
 
 
 using Microsoft.AppCenter;
 using Microsoft.AppCenter.Crashes;
 using Microsoft.AppCenter.Analytics;
-using Gif.Components;
 
-using VideoSplitMethods;
 using Microsoft.Web.WebView2.Core;
 using NAudio;
 
@@ -111,10 +99,10 @@ namespace Ultrasound
             }
 
             int nArray = 0;
-            float PWGatePosition = MainActivity2.LibManager.libDalvovikGetParam((int)LibManager.EnumMode.MODE_PW, (int)LibManager.HelpValue.CODE_PW_GATE_POSITION);
-            decimationPW = (int)MainActivity2.LibManager.libDalvovikGetParam((int)LibManager.EnumMode.MODE_PW, (int)LibManager.HelpValue.CODE_DECIMATION);
-            samplenumPW = MainActivity2.LibManager.libGetSampleNum();
-            depthPW = MainActivity2.LibManager.libGetDepth();
+            float PWGatePosition = LibManager.libDalvovikGetParam((int)Listener.EnumMode.MODE_PW, (int)LibManager.HelpValue.CODE_PW_GATE_POSITION);
+            decimationPW = (int)LibManager.libDalvovikGetParam((int)Listener.EnumMode.MODE_PW, (int)LibManager.HelpValue.CODE_DECIMATION);
+            samplenumPW = LibManager.libGetSampleNum();
+            depthPW = LibManager.libGetDepth();
             // Converts the gate position to mm as position × decimation × depth × 10 / sample
             // count. For example, position 100, decimation 2, depth 4, 1024 samples gives about
             // 7.8 mm.
@@ -122,7 +110,7 @@ namespace Ultrasound
             // The visible depth is scaled by the ROI height over 512 pixels, so gates deeper than
             // the shown image can be cut off below.
             float MaxDepth = mUsImgVList[0].roiView.GetROIHeight() * depthPW / 512f;
-            MainActivity2.LibManager.libDalvovikGetParamArray((int)LibManager.libGetMode(), (int)MainActivity2.LibManager.HelpValue.CODE_PW_GATE_POSITION, pwGateRangeByAngle, ref nArray);
+            LibManager.libDalvovikGetParamArray((int)LibManager.libGetMode(), (int)LibManager.HelpValue.CODE_PW_GATE_POSITION, pwGateRangeByAngle, ref nArray);
             Array.Resize<float>(ref pwGateRangeByAngle, nArray);
 
             int index_BeyondDepth = 0;
@@ -221,7 +209,7 @@ namespace Ultrasound
                 pwAngleRange[j] = j;
             }
 
-            float lastData = MainActivity2.LibManager.libDalvovikGetParam((int)LibManager.libGetMode(), (int)MainActivity2.LibManager.HelpValue.CODE_DOPPLER_ANGLE);
+            float lastData = LibManager.libDalvovikGetParam((int)LibManager.libGetMode(), (int)LibManager.HelpValue.CODE_DOPPLER_ANGLE);
             // The angle steps run from -75 to 75: 151 entries, written at index j + 75. The
             // earlier 0..200 fill only sizes the buffer and is cut away by the resize below.
             int nLen = 150; // From -75 To 75
@@ -257,7 +245,7 @@ namespace Ultrasound
             // Shows two rates side by side: the library frame rate (suffix _K) and the frames
             // counted in the UI since the last tick (suffix _U). The counter is then reset so each
             // tick reports one interval.
-            this.label_fps.Text = Properties.Resources.b_frame_rate + " : " + MainActivity2.LibManager.libGetFrameRate().ToString() + "_K, " + fpsCount.ToString() + "_U";
+            this.label_fps.Text = Properties.Resources.b_frame_rate + " : " + LibManager.libGetFrameRate().ToString() + "_K, " + fpsCount.ToString() + "_U";
             fpsCount = 0;
         }
 
@@ -296,7 +284,7 @@ namespace Ultrasound
             {
                 this.pictureBox_WiFi.BackgroundImage = Image.FromFile(".\\Resource\\icon_USB_mode_512x512.png");
 
-                this.label_WiFi_Channel.Text = Properties.Resources.set_channel_title + " " + MainActivity2.LibManager.libGetWiFiChannel().ToString() + " (USB)";
+                this.label_WiFi_Channel.Text = Properties.Resources.set_channel_title + " " + LibManager.libGetWiFiChannel().ToString() + " (USB)";
             }
 
             UpdateTopBarInformationsAndLocations();
@@ -316,8 +304,8 @@ namespace Ultrasound
             CSBar.isInitial = false;
             insertButtonName("button_lineDensity");
 
-            lineDensityValue = MainActivity2.LibManager.libDalvovikGetParam((int)LibManager.libGetMode(), (int)LibManager.HelpValue.CODE_LINE_DENSITY);
-            MainActivity2.LibManager.libDalvovikGetParamArray((int)LibManager.libGetMode(), (int)LibManager.HelpValue.CODE_LINE_DENSITY, lineDensityArray, ref lineDensity_len);
+            lineDensityValue = LibManager.libDalvovikGetParam((int)LibManager.libGetMode(), (int)LibManager.HelpValue.CODE_LINE_DENSITY);
+            LibManager.libDalvovikGetParamArray((int)LibManager.libGetMode(), (int)LibManager.HelpValue.CODE_LINE_DENSITY, lineDensityArray, ref lineDensity_len);
 
             Array.Resize<float>(ref lineDensityArray, lineDensity_len);
 
@@ -409,7 +397,7 @@ namespace Ultrasound
 
                 bitmap_object = new Bitmap(mUsImgVList[0].Width, mUsImgVList[0].Height);
             }
-            else if (MainActivity2.LibManager.libGetMode() == 0 || MainActivity2.LibManager.libGetMode() == EnumMode.MODE_C || MainActivity2.LibManager.libGetMode() == EnumMode.MODE_PD)
+            else if (LibManager.libGetMode() == 0 || LibManager.libGetMode() == EnumMode.MODE_C || LibManager.libGetMode() == EnumMode.MODE_PD)
             {
                 bitmap_image = new Bitmap(mUsImgVList[0].Width + flowLayoutPanel_Right_Panel.Width, mUsImgVList[0].Height);
                 mUsImgVList[0].DrawToBitmap(bitmap_image, new Rectangle(0, 0, mUsImgVList[0].Width, mUsImgVList[0].Height));
@@ -443,7 +431,7 @@ namespace Ultrasound
                 // be tall enough for both.
                 bitmap_image = new Bitmap(mUsImgVList[0].Width + flowLayoutPanel_Right_Panel.Width, flowLayoutPanel_Right_Panel.Height);
 
-                if (MainActivity2.LibManager.libGetMode() == EnumMode.MODE_M)
+                if (LibManager.libGetMode() == EnumMode.MODE_M)
                 {
                     mUsImgVList[0].DrawToBitmap(bitmap_image, new Rectangle(0, 0, mUsImgVList[0].Width, mUsImgVList[0].Height));
                     mUsImgVList[4].DrawToBitmap(bitmap_image, new Rectangle(0, mUsImgVList[0].Height, mUsImgVList[4].Width, mUsImgVList[4].Height));
@@ -480,12 +468,12 @@ namespace Ultrasound
 
             saveImage(false, destPath, bitmap_image, bitmap_object, "bmp");
 
-            if (MainActivity2.LibManager.GetMode() == EnumMode.MODE_B)
+            if (LibManager.GetMode() == EnumMode.MODE_B)
             {
                 if (bIsFreeze == false)
                 {
                     // The split-screen button is shown only when dual use is below 1.
-                    if (LibManager.libDalvovikGetParam((int)LibManager.EnumMode.MODE_B, (int)LibManager.HelpValue.CODE_DUAL_USE) >= 1)
+                    if (LibManager.libDalvovikGetParam((int)Listener.EnumMode.MODE_B, (int)LibManager.HelpValue.CODE_DUAL_USE) >= 1)
                         pictureBox_split_screen.Visible = false;
                     else
                         pictureBox_split_screen.Visible = true;
@@ -521,14 +509,14 @@ namespace Ultrasound
                     comboBox_depth.BringToFront();
                 }
             }
-            else if (MainActivity2.LibManager.GetMode() == EnumMode.MODE_M)
+            else if (LibManager.GetMode() == EnumMode.MODE_M)
             {
                 pictureBox_screenShot.Visible = true;
                 pictureBox_video_record.Visible = true;
                 pictureBox_printer.Visible = true;
                 pictureBox_CenterLine.Visible = true;
             }
-            else if (MainActivity2.LibManager.GetMode() == EnumMode.MODE_C)
+            else if (LibManager.GetMode() == EnumMode.MODE_C)
             {
                 panel_zoom.Visible = true;
                 pictureBox_CenterLine.Visible = true;
@@ -572,7 +560,7 @@ namespace Ultrasound
                     comboBox_depth.BringToFront();
                 }
             }
-            else if (MainActivity2.LibManager.GetMode() == EnumMode.MODE_PW)
+            else if (LibManager.GetMode() == EnumMode.MODE_PW)
             {
                 pictureBox_screenShot.Visible = true;
                 pictureBox_video_record.Visible = true;
@@ -595,7 +583,7 @@ namespace Ultrasound
                     label_RP_ACCT.Visible = true;
                 }
             }
-            else if (MainActivity2.LibManager.GetMode() == EnumMode.MODE_PD)
+            else if (LibManager.GetMode() == EnumMode.MODE_PD)
             {
                 panel_zoom.Visible = true;
                 pictureBox_CenterLine.Visible = true;
@@ -619,7 +607,7 @@ namespace Ultrasound
             // or 0. The icon and toast follow the new state.
             b_use_IQ_updated_value = true;
             isIQscanOn = !isIQscanOn;
-            MainActivity2.LibManager.DalvovikSetParam((int)EnumMode.MODE_B, (int)HelpValue.CODE_USE_IQ, (isIQscanOn ? 1 : 0));
+            LibManager.DalvovikSetParam((int)EnumMode.MODE_B, (int)HelpValue.CODE_USE_IQ, (isIQscanOn ? 1 : 0), 0);
 
             pictureBox_IQscan.BackgroundImage = isIQscanOn ? Image.FromFile(".\\Resource\\icon - AutoIQ=ON.png") : Image.FromFile(".\\Resource\\icon - AutoIQ=Default.png");
 
@@ -700,7 +688,7 @@ namespace Ultrasound
                 baselineRange[j] = j;
             }
 
-            float lastData = MainActivity2.LibManager.libGetBaselinePWmode();
+            float lastData = LibManager.libGetBaselinePWmode();
 
             if (!CSBar.Visible)
             {
@@ -730,10 +718,10 @@ namespace Ultrasound
             }
 
             int nLen = 0;
-            float arrfCurParam = MainActivity2.LibManager.libDalvovikGetParam((int)LibManager.libGetMode(), (int)MainActivity2.LibManager.HelpValue.CODE_SWEEP_SPEED);
+            float arrfCurParam = LibManager.libDalvovikGetParam((int)LibManager.libGetMode(), (int)LibManager.HelpValue.CODE_SWEEP_SPEED);
             // The native fill overwrites the 0..100 preset. nLen sets the final length, and a
             // count of 0 leaves an empty list.
-            MainActivity2.LibManager.libDalvovikGetParamArray((int)LibManager.libGetMode(), (int)MainActivity2.LibManager.HelpValue.CODE_SWEEP_SPEED, sweepSpeedRange, ref nLen);
+            LibManager.libDalvovikGetParamArray((int)LibManager.libGetMode(), (int)LibManager.HelpValue.CODE_SWEEP_SPEED, sweepSpeedRange, ref nLen);
 
             Array.Resize<float>(ref sweepSpeedRange, nLen);
 
@@ -756,10 +744,10 @@ namespace Ultrasound
         {
             // Reads the reverse state back from the library before flipping it, so the button
             // stays in step with the library even if the state was changed elsewhere.
-            bBaselineReversePWmode = MainActivity2.LibManager.libGetBaselineReversePWmode();
+            bBaselineReversePWmode = LibManager.libGetBaselineReversePWmode();
             bBaselineReversePWmode = !bBaselineReversePWmode;
 
-            MainActivity2.LibManager.libSetBaselineReversePWmode(bBaselineReversePWmode);
+            LibManager.libSetBaselineReversePWmode(bBaselineReversePWmode);
 
             if (bBaselineReversePWmode == true)
             {
@@ -784,8 +772,8 @@ namespace Ultrasound
             }
 
             int nLen = 0;
-            float arrCurParam = MainActivity2.LibManager.libDalvovikGetParam((int)MainActivity2.LibManager.libGetMode(), (int)MainActivity2.LibManager.HelpValue.CODE_WALLFILTER);
-            MainActivity2.LibManager.libDalvovikGetParamArray((int)LibManager.libGetMode(), (int)MainActivity2.LibManager.HelpValue.CODE_WALLFILTER, wallFilterRange, ref nLen);
+            float arrCurParam = LibManager.libDalvovikGetParam((int)LibManager.libGetMode(), (int)LibManager.HelpValue.CODE_WALLFILTER);
+            LibManager.libDalvovikGetParamArray((int)LibManager.libGetMode(), (int)LibManager.HelpValue.CODE_WALLFILTER, wallFilterRange, ref nLen);
             Array.Resize<float>(ref wallFilterRange, nLen);
 
             if (!CSBar.Visible)
@@ -816,7 +804,7 @@ namespace Ultrasound
 
                 // The envelope line is switched in the library after the flag and button are
                 // updated, so all three agree after each click.
-                MainActivity2.LibManager.libOpenPWRealTimeEnvelopeLine_Ex(false);
+                LibManager.libOpenPWRealTimeEnvelopeLine_Ex(false);
             }
             else
             {
@@ -825,7 +813,7 @@ namespace Ultrasound
                 this.button_PW_Auto_Envelope.Text = Properties.Resources.pw_auto_envelope + "\r\n(" + Properties.Resources.parameter_on + ")";
                 this.button_PW_Auto_Envelope.ForeColor = DALVOVIKColors.Green;
 
-                MainActivity2.LibManager.libOpenPWRealTimeEnvelopeLine_Ex(true);
+                LibManager.libOpenPWRealTimeEnvelopeLine_Ex(true);
             }
 
         }

@@ -4,7 +4,6 @@ using Ultrasound.Utils;
 using System.Windows.Forms;
 using System.Drawing;
 using System;
-using UsImageViewNS;
 
 namespace Ultrasound
 {

@@ -3,7 +3,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Accord.Video.FFMPEG;
 using Ultrasound.Sources.UI;
-using UsImageView;
+using static Ultrasound.UsImageView;
 using Ultrasound.CustomView;
 
 namespace Ultrasound

@@ -6,19 +6,10 @@ using System.Linq;
 using System.Reflection.Emit;
 using System.Windows.Forms;
 using Ultrasound.CustomView.Bodymark;
-using Ultrasound.CustomView.EF;
 using Ultrasound.CustomView.Measure;
-using Ultrasound.CustomView.Measure.Table;
-using Ultrasound.CustomView.Orientation.Middle_Late;
-using Ultrasound.CustomView.WarningViews;
-using Ultrasound.DL.Bladder;
-using Ultrasound.DL.Orientation.First_Half;
-using Ultrasound.Service;
-using Ultrasound.StateMachine.States;
 using Ultrasound.Tools;
 using Ultrasound.Utils;
-using UsImageView;
-using LibManager = Ultrasound.Service.LibManager;
+using static Ultrasound.UsImageView;
 
 namespace Ultrasound
 {

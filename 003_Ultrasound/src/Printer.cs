@@ -23,7 +23,7 @@ namespace Ultrasound
                 PrintDocument printDocument = new PrintDocument();
                 printDocument.PrintPage += (sender, e) =>
                 {
-                    string patientId = pm.MRN + "_" + pm.lastName + "_" + pm.firstName + "_" + pm.middleName + "\\";
+                    string patientId = pm.get_MRN() + "_" + pm.get_lastName() + "_" + pm.get_firstName() + "_" + pm.get_middleName() + "\\";
                     // Load the image
                     System.Drawing.Bitmap imageOriginal = new System.Drawing.Bitmap(filePath);
                     // The canvas is 15% taller than the scan so there is room for the header. For
@@ -42,8 +42,8 @@ namespace Ultrasound
                         // 10. For a 920 px canvas that is y=56, which is still inside the 92 px
                         // band.
                         g.DrawString(time, new Font("微軟正黑體", 22), Brushes.White, 10, image.Height / 20 + 10);
-                        g.DrawString(pm.lastName + " " + pm.firstName + " " + pm.middleName, new Font("微軟正黑體", 22), Brushes.White, image.Width / 2, 10);
-                        g.DrawString(Properties.Resources.p_mrn + " " + pm.MRN, new Font("微軟正黑體", 22), Brushes.White, image.Width / 2, image.Height / 20 + 10);
+                        g.DrawString(pm.get_lastName() + " " + pm.get_firstName() + " " + pm.get_middleName(), new Font("微軟正黑體", 22), Brushes.White, image.Width / 2, 10);
+                        g.DrawString(Properties.Resources.p_mrn + " " + pm.get_MRN(), new Font("微軟正黑體", 22), Brushes.White, image.Width / 2, image.Height / 20 + 10);
                     }
                     //Thumbnail print start
                     Image bitmap = image;
@@ -94,7 +94,7 @@ namespace Ultrasound
                 PrintDocument printDocument = new PrintDocument();
                 printDocument.PrintPage += (sender, e) =>
                 {
-                    string patientId = pm.MRN + "_" + pm.lastName + "_" + pm.firstName + "_" + pm.middleName + "\\";
+                    string patientId = pm.get_MRN() + "_" + pm.get_lastName() + "_" + pm.get_firstName() + "_" + pm.get_middleName() + "\\";
                     // Draws from a copy of the caller's image. The copy, the header canvas and the
                     // thumbnail are disposed after each page.
                     Bitmap imageOriginal = new Bitmap(image);
@@ -107,8 +107,8 @@ namespace Ultrasound
                         Font font = new Font("微軟正黑體", 22);
                         g.DrawString(date, font, Brushes.White, 10, 10);
                         g.DrawString(time, font, Brushes.White, 10, imageWithHeader.Height / 20 + 10);
-                        g.DrawString(pm.lastName + " " + pm.firstName + " " + pm.middleName, font, Brushes.White, imageWithHeader.Width / 2, 10);
-                        g.DrawString(Properties.Resources.p_mrn + " " + pm.MRN, font, Brushes.White, imageWithHeader.Width / 2, imageWithHeader.Height / 20 + 10);
+                        g.DrawString(pm.get_lastName() + " " + pm.get_firstName() + " " + pm.get_middleName(), font, Brushes.White, imageWithHeader.Width / 2, 10);
+                        g.DrawString(Properties.Resources.p_mrn + " " + pm.get_MRN(), font, Brushes.White, imageWithHeader.Width / 2, imageWithHeader.Height / 20 + 10);
                     }
 
                     Image bitmap = imageWithHeader;
@@ -155,7 +155,7 @@ namespace Ultrasound
                     string date = dateList[currentIndex];
                     string time = timeList[currentIndex];
                     var pm = pmList[currentIndex];
-                    var patientId = pm.MRN + "_" + pm.lastName + "_" + pm.firstName + "_" + pm.middleName + "\\";
+                    var patientId = pm.get_MRN() + "_" + pm.get_lastName() + "_" + pm.get_firstName() + "_" + pm.get_middleName() + "\\";
 
                     Bitmap imageOriginal = new Bitmap(filePath);
                     Bitmap image = new Bitmap(imageOriginal.Width, imageOriginal.Height + (int)(imageOriginal.Height * 0.15));
@@ -165,8 +165,8 @@ namespace Ultrasound
                         g.DrawImage(imageOriginal, 0, image.Height / 10, imageOriginal.Width, imageOriginal.Height);
                         g.DrawString(date, new Font("微軟正黑體", 22), Brushes.White, 10, 10);
                         g.DrawString(time, new Font("微軟正黑體", 22), Brushes.White, 10, image.Height / 20 + 10);
-                        g.DrawString(pm.lastName + " " + pm.firstName + " " + pm.middleName, new Font("微軟正黑體", 22), Brushes.White, image.Width / 2, 10);
-                        g.DrawString(Properties.Resources.p_mrn + " " + pm.MRN, new Font("微軟正黑體", 22), Brushes.White, image.Width / 2, image.Height / 20 + 10);
+                        g.DrawString(pm.get_lastName() + " " + pm.get_firstName() + " " + pm.get_middleName(), new Font("微軟正黑體", 22), Brushes.White, image.Width / 2, 10);
+                        g.DrawString(Properties.Resources.p_mrn + " " + pm.get_MRN(), new Font("微軟正黑體", 22), Brushes.White, image.Width / 2, image.Height / 20 + 10);
                     }
 
                     Image bitmap = image;

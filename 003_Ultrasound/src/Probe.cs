@@ -39,8 +39,20 @@ namespace Ultrasound
         private static string hostName = "";
         public static string InfoListenerAlert = "";
 
+        /// <summary>
+        /// Starts the library once the machine has an address on the probe's network; each call
+        /// allows TIMER_GET_IP_COUNT more ticks of waiting.
+        /// </summary>
         public static void StartInitialize()
         {
+            timer_initialize_get_IP_loop = TIMER_GET_IP_COUNT;
+            if (timer_initialize == null)
+            {
+                timer_initialize = new System.Windows.Forms.Timer();
+                timer_initialize.Interval = 1000;
+                timer_initialize.Tick += timer_initialize_Tick;
+            }
+            timer_initialize.Start();
         }
 
         /// <summary>

@@ -10,7 +10,6 @@ using Ultrasound.Model;
 using Ultrasound.Properties;
 using ZXing;
 using AForge.Video.DirectShow;
-using Ultrasound.UIInfo;
 using Ultrasound.Tools;
 using AForgeDemo;
 
@@ -76,7 +75,7 @@ namespace Ultrasound {
         public QRScan() {
             InitializeComponent();
 
-            // onlyForMIBELIX update icon_MIBELIX, title & company_name
+            // onlyForALF update icon_Zentatro, title & company_name
             if (APIKey.GetAPIKey() == "ZENMERIO")
             {
                 using (FileStream iconStream = File.OpenRead(".\\Resource\\SONO USG\\icon_ZENMERIO.ico"))
@@ -85,14 +84,14 @@ namespace Ultrasound {
                 }
                 this.Text = "SONO USG";
             }
-            else if (APIKey.GetAPIKey() == "MIBELIX")
+            else if (APIKey.GetAPIKey() == "ALF")
             {
-                using (FileStream iconStream = File.OpenRead(".\\Resource\\MIBELIX\\icon_Zentatro.ico"))
+                using (FileStream iconStream = File.OpenRead(".\\Resource\\ALF\\icon_Zentatro.ico"))
                 {
                     this.Icon = new Icon(iconStream);
                 }
                 this.Text = "Zentatro";
-                label_company.Text = Resources.about_company_MIBELIX;
+                label_company.Text = Resources.about_company_ALF;
             } else if (APIKey.GetAPIKey() == "QUAVIZA")
             {
                 using (FileStream iconStream = File.OpenRead(".\\Resource\\QUAVIZA\\icon_QUAVIZA.ico"))

@@ -11,12 +11,8 @@ using System.Windows.Forms;
 using Ultrasound.Properties;
 using Ultrasound.Tools;
 using Ultrasound.Model;
-using Ultrasound.Activities;
 using Ultrasound.Utils;
 using Ultrasound.Sources.CustomView;
-using Ultrasound.Sources.Tools;
-using Ultrasound.Sources.Utils;
-using Microsoft.WindowsAPICodePack.Shell;
 
 namespace Ultrasound {
     public class SavedExamActivity2 : Form, IReturnToParentForm {
@@ -114,7 +110,7 @@ namespace Ultrasound {
         public SavedExamActivity2()
         {
             //Saved exam, default 0
-            mExamCount              = (int)LibManager.libDalvovikGetParam(0, LibManager.DALVOVIK_PARAM.LELSAVEDEXAMCOUNT);
+            mExamCount              = (int)LibManager.libDalvovikGetParam(0, (int)Listener.ParamId.STR_PATIENT_INFO_TOTAL);
             mSavedExamList          = new List<SavedExamList2>();
             pmList                  = new PatientModel[mExamCount];
             searchPatientModels     = new PatientModel[mSearchExamCount];
@@ -1078,7 +1074,7 @@ namespace Ultrasound {
             string imagePath = "";
             // The exam with this id is removed through the library by sending an empty path
             // string.
-            LibManager.libDalvovikSetStr((int)LibManager.DALVOVIK_PARAM.LELSELECTSAVEDEXAMID, imagePath, (int)currentPatientIdReEditSelect);
+            LibManager.libDalvovikSetStr((int)Listener.ParamId.STR_PATIENT_INFO_DELETE, imagePath, (int)currentPatientIdReEditSelect);
         }
 
         /// <summary>
@@ -1086,7 +1082,7 @@ namespace Ultrasound {
         /// </summary>
         private void UpdateUIAndParameters()
         {
-            this.mExamCount = (int)LibManager.libDalvovikGetParam(0, LibManager.DALVOVIK_PARAM.LELSAVEDEXAMCOUNT);
+            this.mExamCount = (int)LibManager.libDalvovikGetParam(0, (int)Listener.ParamId.STR_PATIENT_INFO_TOTAL);
             
             // The remembered count cannot exceed the new exam count after a deletion.
             if (this.mExamCountNew > this.mExamCount)
@@ -1896,7 +1892,7 @@ namespace Ultrasound {
             pictureBox_cancel.Visible = false;
             flowLayoutPanel_content.Controls.Clear();
 
-            this.mExamCount = (int)LibManager.libDalvovikGetParam(0, LibManager.DALVOVIK_PARAM.LELSAVEDEXAMCOUNT);
+            this.mExamCount = (int)LibManager.libDalvovikGetParam(0, (int)Listener.ParamId.STR_PATIENT_INFO_TOTAL);
             savedexam_list_index = Enumerable.Range(0, mExamCount).ToList();
 
             if (!new2old)
@@ -2140,7 +2136,7 @@ namespace Ultrasound {
                 string[] resultStr = null;
 
                 // Get db saved string by idx
-                char** charArray = LibManager.libDalvovikGetStrArray((int)LibManager.DALVOVIK_PARAM.LELGETSAVEDEXAMMODEL, pListIdx, ref size2, ref size3);
+                char** charArray = LibManager.libDalvovikGetStrArray((int)Listener.ParamId.STR_PATIENT_INFO_QUERY, pListIdx, ref size2, ref size3);
                 if (size3 > 0)
                 {
                     resultStr = new string[size2];

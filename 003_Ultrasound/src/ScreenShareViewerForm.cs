@@ -121,10 +121,10 @@ namespace Ultrasound
 
                 this.Text = "ZENMERIO";
             }
-            else if (APIKey.GetAPIKey() == "MIBELIX")
+            else if (APIKey.GetAPIKey() == "ALF")
             {
                 // icon file in project directory
-                using (FileStream iconStream = File.OpenRead(@".\Resource\MIBELIX\icon_Zentatro.ico"))
+                using (FileStream iconStream = File.OpenRead(@".\Resource\ALF\icon_Zentatro.ico"))
                 {
                     Icon = new Icon(iconStream);
                 }

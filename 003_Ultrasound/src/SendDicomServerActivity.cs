@@ -5,8 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Threading;
-using Ultrasound.MyResource;
-using Ultrasound.Service;
 using Ultrasound.Tools;
 using Ultrasound.Utils;
 using Ultrasound.CustomView;
@@ -38,9 +36,9 @@ namespace Ultrasound
                 }
                 this.Text = "SONO USG";
             }
-            else if (APIKey.GetAPIKey() == "MIBELIX")
+            else if (APIKey.GetAPIKey() == "ALF")
             {
-                using (FileStream iconStream = File.OpenRead(".\\Resource\\MIBELIX\\icon_Zentatro.ico"))
+                using (FileStream iconStream = File.OpenRead(".\\Resource\\ALF\\icon_Zentatro.ico"))
                 {
                     Icon = new Icon(iconStream);
                 }

@@ -68,9 +68,9 @@ namespace Ultrasound
                 }
                 this.Text = "SONO USG";
             }
-            else if (APIKey.GetAPIKey() == "MIBELIX")
+            else if (APIKey.GetAPIKey() == "ALF")
             {
-                using (var iconStream = File.OpenRead(@".\Resource\MIBELIX\icon_Zentatro.ico"))
+                using (var iconStream = File.OpenRead(@".\Resource\ALF\icon_Zentatro.ico"))
                 {
                     this.Icon = new Icon(iconStream);
                 }

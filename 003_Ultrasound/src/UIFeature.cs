@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using Listener;
+using static Ultrasound.Listener;
 
 namespace Ultrasound
 {
@@ -489,6 +489,17 @@ namespace Ultrasound
             MODE_BLADDER_DUAL,
             MODE_BLADDER_FREEZE,
             MODE_EF_FREEZE,
+        }
+
+        /// <summary>
+        /// Indexes into MainActivity2.mUsImgVList: the main image, the M-mode strip and the PW
+        /// spectrum views.
+        /// </summary>
+        public enum UIElementArrayIdx
+        {
+            MainImageView = 0,
+            MMode = 4,
+            PWMode = 5,
         }
     }
 }

@@ -1,22 +1,10 @@
 using DALVOVIK.Utility;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
-using MiriRix.Bll;
-using MiriRix.Bll.MainProcess;
-using MiriRix.Entity;
-using MiriRix.Server;
-using MiriRix.Utility;
 using System;
 using System.Data;
 using System.Linq;
 using System.Management;
 using System.Windows.Forms;
-using Ultrasound.Activity;
-using Ultrasound.Controls;
-using Ultrasound.MainProc;
-using Ultrasound.UIControl;
-using Ultrasound.P2P;
 using DALVOVIK.ScreenShare;
-using Ultrasound.Utility;
 
 namespace Ultrasound
 {

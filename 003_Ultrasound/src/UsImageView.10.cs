@@ -1,6 +1,6 @@
 using Accord.Video.FFMPEG;
 using System;
-using Ultrasound.CustomView.OBQ1ToQ4View;
+using static Ultrasound.CustomView.OBQ1ToQ4View;
 using System.Diagnostics.Eventing.Reader;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -10,10 +10,7 @@ using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using Ultrasound.CustomControl;
 using Ultrasound.Model;
-using Utility;
-using Microsoft.WindowsAPICodePack.Shell;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DALVOVIK;

@@ -1,7 +1,6 @@
-using Ultrasound.CustomView.OBQ1ToQ4View;
+using static Ultrasound.CustomView.OBQ1ToQ4View;
 using Accord;
 using Microsoft.AppCenter.Analytics;
-using Microsoft.Office.Interop.Word;
 using NAudio.CoreAudioApi;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

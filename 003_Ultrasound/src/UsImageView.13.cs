@@ -2,10 +2,9 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Ultrasound.CustomView;
-using static Ultrasound.MainForm;
+using OBUtils = Ultrasound.Constant.AppConstant;
 using Ultrasound.Sources.CustomView;
 using Ultrasound.Properties;
-using static DALVOVIK.Utility.GraphicsUtility.ImageUtility;
 using Ultrasound.Utils;
 using Accord.Video.FFMPEG;
 
@@ -172,7 +171,7 @@ namespace Ultrasound
 
                 #region OB Canine
 
-                case OBUtils.OB_Canine_CRL:
+                case OBUtils.OB_CANINE_CRL:
 
                     if (obCanineCRLOn)
                         return;
@@ -193,7 +192,7 @@ namespace Ultrasound
                     mUsImageFull.us_image_full.Invalidate();
                     break;
 
-                case OBUtils.OB_Canine_GS:
+                case OBUtils.OB_CANINE_GS:
                     if (obCanineGSOn)
                         return;
                     obCanineGSView = new OBCanineView();
@@ -208,7 +207,7 @@ namespace Ultrasound
                     mUsImageFull.us_image_full.Invalidate();
                     break;
 
-                case OBUtils.OB_Canine_HD:
+                case OBUtils.OB_CANINE_HD:
                     if (obCanineHDOn)
                         return;
                     obCanineHDView = new OBCanineView();
@@ -223,7 +222,7 @@ namespace Ultrasound
                     mUsImageFull.us_image_full.Invalidate();
                     break;
 
-                case OBUtils.OB_Canine_BD:
+                case OBUtils.OB_CANINE_BD:
                     if (obCanineBDOn)
                         return;
                     obCanineBDView = new OBCanineView();
@@ -241,10 +240,10 @@ namespace Ultrasound
                 // Canine HD/BD has no on-flag guard, so each call appends another view to the
                 // list. obCanineHDBDIndex must already point at the element just added; otherwise
                 // init, start and AddMeasure act on a different view than the one created.
-                case OBUtils.OB_Canine_HD_BD:
+                case OBUtils.OB_CANINE_HD_BD:
                     obCanineHDBDView = new OBCanineHDBDView();
                     obCanineHDBDViewArrayList.Add(obCanineHDBDView);
-                    obCanineHDBDViewArrayList[obCanineHDBDIndex].init(OBUtils.OB_Canine_HD_BD);
+                    obCanineHDBDViewArrayList[obCanineHDBDIndex].init(OBUtils.OB_CANINE_HD_BD);
                     obCanineHDBDViewArrayList[obCanineHDBDIndex].startOBCanineHDBD(Width, Height, matrixValues);
                     obCanineisMeasuring = true;
                     obCanineHDBDOn = true;
@@ -677,11 +676,11 @@ namespace Ultrasound
                     obACView.startImportOBACHC(Width, Height, p1x, p1y, p2x, p2y, p3x, p3y, p4x, p4y, MidX, MidY);
                     obACView.setOBACColor(color);
                     isImportOB_AC = true;
-                    // After import the on-flag is true only for album or video images, compared as
-                    // the decimal string of the enum value. For any other image type the flag
+                    // After import the on-flag is true only on view 1 (the second screen) or 6 (the
+                    // review editor), as in startImportOBMeasure. For any other image type the flag
                     // stays false, so a later live start or import of the same type is not
                     // blocked.
-                    obacOn = usImgType.Equals(Convert.ToUInt32(PACSUtil.UltrasoundType.ALBUM).ToString()) || usImgType.Equals(Convert.ToUInt32(PACSUtil.UltrasoundType.VIDEO).ToString());
+                    obacOn = usImgType.Equals(1.ToString()) || usImgType.Equals(6.ToString());
                     // Imports are counted only when AddMeasure accepts them, the same rule as live
                     // starts.
                     if (AddMeasure(obACView))
@@ -692,13 +691,11 @@ namespace Ultrasound
                     if (obhcOn)
                         return;
                     obHCView = new OBACHCRotateView();
-                    // The HC view is initialised with the OB_AC type value, which selects the
-                    // behaviour init applies to this view.
-                    obHCView.init(OBUtils.OB_AC);
+                    obHCView.init(OBUtils.OB_HC);
                     obHCView.startImportOBACHC(Width, Height, p1x, p1y, p2x, p2y, p3x, p3y, p4x, p4y, MidX, MidY);
                     obHCView.setOBACColor(color);
                     isImportOB_HC = true;
-                    obhcOn = usImgType.Equals(Convert.ToUInt32(PACSUtil.UltrasoundType.ALBUM).ToString()) || usImgType.Equals(Convert.ToUInt32(PACSUtil.UltrasoundType.VIDEO).ToString());
+                    obhcOn = usImgType.Equals(1.ToString()) || usImgType.Equals(6.ToString());
                     if (AddMeasure(obHCView))
                         OBFetalAgeCounts++;
                     break;
@@ -718,13 +715,13 @@ namespace Ultrasound
         {
             obCanineHDBDView = new OBCanineHDBDView();
             obCanineHDBDViewArrayList.Add(obCanineHDBDView);
-            obCanineHDBDViewArrayList[obCanineHDBDIndex].init(OBUtils.OB_Canine_HD_BD);
+            obCanineHDBDViewArrayList[obCanineHDBDIndex].init(OBUtils.OB_CANINE_HD_BD);
 
             obCanineHDBDViewArrayList[obCanineHDBDIndex].startImportOBCanineHDBD(Width, Height, d1_p1x, d1_p1y, d1_p2x, d1_p2y, d2_p1x, d2_p1y, d2_p2x, d2_p2y);
             obCanineisMeasuring = true;
             isImportOB_Canine_HD_BD = true;
-            // As with ellipse imports, the on-flag ends up true only for album or video images.
-            obCanineHDBDOn = usImgType.Equals(Convert.ToUInt32(PACSUtil.UltrasoundType.ALBUM).ToString()) || usImgType.Equals(Convert.ToUInt32(PACSUtil.UltrasoundType.VIDEO).ToString());
+            // As with ellipse imports, the on-flag ends up true only on view 1 or 6.
+            obCanineHDBDOn = usImgType.Equals(1.ToString()) || usImgType.Equals(6.ToString());
 
             if (AddMeasure(obCanineHDBDViewArrayList[obCanineHDBDIndex]))
                 OBFetalAgeCounts++;

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Ultrasound.CustomView;
-using Ultrasound.Data;
+using Measurement = Ultrasound.Constant.AppConstant;
 using Ultrasound.Properties;
 using Ultrasound.Sources.CustomView;
 using Ultrasound.Utils;
@@ -377,7 +377,7 @@ namespace Ultrasound
             {
                 if (obTLOn) return;
                 obTLView = new OBDistanceView();
-                obTLView.init(Measurement.OB_TRUNK_LENGTH, Resources.ob_tl);
+                obTLView.init(Measurement.OB_TL, Resources.ob_tl);
                 obTLView.startImportMeasure(Width, Height, p1x, p1y, p2x, p2y);
                 obTLView.setMeasureColor(color);
                 // TL counts toward fetal age and uses the mid/late group flag.

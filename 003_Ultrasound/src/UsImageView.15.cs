@@ -10,7 +10,6 @@ using System.Drawing.Imaging;
 using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Ultrasound.Core.Communication;
 using Ultrasound.CustomView;
 using Ultrasound.Properties;
 using Ultrasound.Sources.CustomView;
@@ -73,11 +72,11 @@ namespace Ultrasound
                     obQ1View.SetMeasureColor(color);
                     obQ1toQ4isMeasuring = true;
                     isImportOB_Q1 = true;
-                    // The quadrant counts as on only while the scan type is IMAGE or
-                    // IMAGE_MEASURE. In other modes the view is still created, and isImport keeps
+                    // The quadrant counts as on only on view 1 (the second screen) or 6
+                    // (the review editor). In other modes the view is still created, and isImport keeps
                     // the draw handler working.
-                    obQ1On = usImgType.Equals(UsgScanType.IMAGE.ToString()) ||
-                        usImgType.Equals(UsgScanType.IMAGE_MEASURE.ToString());
+                    obQ1On = usImgType.Equals(1.ToString()) ||
+                        usImgType.Equals(6.ToString());
                     this.mUsImageFull.us_image_full.Invalidate();
                 }
             }
@@ -92,8 +91,8 @@ namespace Ultrasound
                     obQ2View.SetMeasureColor(color);
                     obQ1toQ4isMeasuring = true;
                     isImportOB_Q2 = true;
-                    obQ2On = usImgType.Equals(UsgScanType.IMAGE.ToString()) ||
-                        usImgType.Equals(UsgScanType.IMAGE_MEASURE.ToString());
+                    obQ2On = usImgType.Equals(1.ToString()) ||
+                        usImgType.Equals(6.ToString());
                     this.mUsImageFull.us_image_full.Invalidate();
                 }
             }
@@ -108,8 +107,8 @@ namespace Ultrasound
                     obQ3View.SetMeasureColor(color);
                     obQ1toQ4isMeasuring = true;
                     isImportOB_Q3 = true;
-                    obQ3On = usImgType.Equals(UsgScanType.IMAGE.ToString()) ||
-                        usImgType.Equals(UsgScanType.IMAGE_MEASURE.ToString());
+                    obQ3On = usImgType.Equals(1.ToString()) ||
+                        usImgType.Equals(6.ToString());
                     this.mUsImageFull.us_image_full.Invalidate();
                 }
             }
@@ -124,8 +123,8 @@ namespace Ultrasound
                     obQ4View.SetMeasureColor(color);
                     obQ1toQ4isMeasuring = true;
                     isImportOB_Q4 = true;
-                    obQ4On = usImgType.Equals(UsgScanType.IMAGE.ToString()) ||
-                        usImgType.Equals(UsgScanType.IMAGE_MEASURE.ToString());
+                    obQ4On = usImgType.Equals(1.ToString()) ||
+                        usImgType.Equals(6.ToString());
                     this.mUsImageFull.us_image_full.Invalidate();
                 }
             }

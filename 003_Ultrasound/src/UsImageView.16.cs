@@ -1,4 +1,4 @@
-using Ultrasound.CustomView.OBQ1ToQ4View;
+using static Ultrasound.CustomView.OBQ1ToQ4View;
 namespace Ultrasound
 {
     public partial class UsImageView : System.Windows.Forms.UserControl, OBQ1ToQ4Callback

@@ -4,7 +4,7 @@ using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Ultrasound.Constant;
-using Ultrasound.Constants;
+using static Ultrasound.Constants;
 using Ultrasound.CustomView;
 using Ultrasound.Sources.CustomView;
 using Ultrasound.Utils;
@@ -23,7 +23,7 @@ namespace Ultrasound
             String[] strings = new String[5];
             if (obBovineBPDOn)
             {
-                strings[0] = ((int)Constants.USER_FEATURE_TYPE.OB_BOVINE_BPD).ToString();
+                strings[0] = ((int)AppConstant.OB_BOVINE_BPD).ToString();
                 strings[1] = obBovineBPDView.getFetalAge();
                 strings[2] = obBovineBPDView.getAge();
                 strings[3] = obBovineBPDView.getDistanceValue();
@@ -31,7 +31,7 @@ namespace Ultrasound
             }
             else if (obBovineCRLOn)
             {
-                strings[0] = ((int)Constants.USER_FEATURE_TYPE.OB_BOVINE_CRL).ToString();
+                strings[0] = ((int)AppConstant.OB_BOVINE_CRL).ToString();
                 strings[1] = obBovineCRLView.getFetalAge();
                 strings[2] = obBovineCRLView.getAge();
                 strings[3] = obBovineCRLView.getDistanceValue();
@@ -39,7 +39,7 @@ namespace Ultrasound
             }
             else if (obOvineBPDOn)
             {
-                strings[0] = ((int)Constants.USER_FEATURE_TYPE.OB_OVINE_BPD).ToString();
+                strings[0] = ((int)AppConstant.OB_OVINE_BPD).ToString();
                 strings[1] = obOvineBPDView.getFetalAge();
                 strings[2] = obOvineBPDView.getAge();
                 strings[3] = obOvineBPDView.getDistanceValue();
@@ -47,7 +47,7 @@ namespace Ultrasound
             }
             else if (obOvineCRLOn)
             {
-                strings[0] = ((int)Constants.USER_FEATURE_TYPE.OB_OVINE_CRL).ToString();
+                strings[0] = ((int)AppConstant.OB_OVINE_CRL).ToString();
                 strings[1] = obOvineCRLView.getFetalAge();
                 strings[2] = obOvineCRLView.getAge();
                 strings[3] = obOvineCRLView.getDistanceValue();
@@ -55,7 +55,7 @@ namespace Ultrasound
             }
             else if (obPorcineBPDOn)
             {
-                strings[0] = ((int)Constants.USER_FEATURE_TYPE.OB_PORCINE_BPD).ToString();
+                strings[0] = ((int)AppConstant.OB_PORCINE_BPD).ToString();
                 strings[1] = obPorcineBPDView.getFetalAge();
                 strings[2] = obPorcineBPDView.getAge();
                 strings[3] = obPorcineBPDView.getDistanceValue();
@@ -63,7 +63,7 @@ namespace Ultrasound
             }
             else if (obPorcineCRLOn)
             {
-                strings[0] = ((int)Constants.USER_FEATURE_TYPE.OB_PORCINE_CRL).ToString();
+                strings[0] = ((int)AppConstant.OB_PORCINE_CRL).ToString();
                 strings[1] = obPorcineCRLView.getFetalAge();
                 strings[2] = obPorcineCRLView.getAge();
                 strings[3] = obPorcineCRLView.getDistanceValue();
@@ -71,7 +71,7 @@ namespace Ultrasound
             }
             else if (obEquineCDOn)
             {
-                strings[0] = ((int)Constants.USER_FEATURE_TYPE.OB_EQUINE_CD).ToString();
+                strings[0] = ((int)AppConstant.OB_EQUINE_CD).ToString();
                 strings[1] = obEquineCDView.getFetalAge();
                 strings[2] = obEquineCDView.getAge();
                 strings[3] = obEquineCDView.getDistanceValue();
@@ -79,7 +79,7 @@ namespace Ultrasound
             }
             else if (obEquineEODOn)
             {
-                strings[0] = ((int)Constants.USER_FEATURE_TYPE.OB_EQUINE_EOD).ToString();
+                strings[0] = ((int)AppConstant.OB_EQUINE_EOD).ToString();
                 strings[1] = obEquineEODView.getFetalAge();
                 strings[2] = obEquineEODView.getAge();
                 strings[3] = obEquineEODView.getDistanceValue();
@@ -163,13 +163,13 @@ namespace Ultrasound
             }
             switch (CardiacType)
             {
-                case (int)UListener.MEASURE_TYPE.TYPE_CARDIAC_ED_LENGTH :
+                case (int)AppConstant.EDLength :
                     if (cardiacEDLengthOn) return;
                     // Length views are started with the control's Width and Height, whereas the
                     // area and LVOT views use the background picture box size.
                     cardiacEDLengthView = new DistanceView();
                     cardiacEDLengthView.eventDistanceViewDistanceCallbackHandler += new DistanceView.DistanceViewDistanceCallbackHandler(DistanceViewDistance_Callback);
-                    cardiacEDLengthView.Init((int)UListener.MEASURE_TYPE.TYPE_CARDIAC_ED_LENGTH, false, true);
+                    cardiacEDLengthView.Init((int)AppConstant.EDLength, false, true);
                     cardiacEDLengthView.SetDistanceTextNum("");
                     cardiacEDLengthView.SetDistanceTextIdx("");
                     cardiacEDLengthView.SetTextDistanceY(textRightAreaY[4]);
@@ -189,7 +189,7 @@ namespace Ultrasound
                     break;
 
 
-                case (int)UListener.MEASURE_TYPE.TYPE_CARDIAC_ED_AREA :
+                case (int)AppConstant.EDArea :
                     // Starting an ED area drops any unfinished ES or ED polygon. Its area goes to
                     // zero and its label text is cleared, and the derived cardiac values are
                     // recalculated so the zeroed area is not used.
@@ -220,7 +220,7 @@ namespace Ultrasound
                     // the measure list.
                     cardiacEDAreaView = new AdjPolygonView();
                     cardiacEDAreaView.event_PolygonChange_CallBackHandler += new AdjPolygonView.PolygonDataCallback(PolygonViewArea_Callback);
-                    cardiacEDAreaView.Init((int)UListener.MEASURE_TYPE.TYPE_CARDIAC_ED_AREA, true);
+                    cardiacEDAreaView.Init((int)AppConstant.EDArea, true);
                     cardiacEDAreaView.StartPolygon(mUsImageFull.pictureBox_object_bg.Width, mUsImageFull.pictureBox_object_bg.Height, matrixValues);
                     cardiacEDAreaView.SetAreaTextNum("");
                     cardiacEDAreaView.SetTextY(textRightAreaY[3]);
@@ -236,11 +236,11 @@ namespace Ultrasound
                     mUsImageFull.us_image_full.Invalidate();
                     break;
 
-                case (int)UListener.MEASURE_TYPE.TYPE_CARDIAC_ES_LENGTH:
+                case (int)AppConstant.ESLength:
                     if (cardiacESLengthOn) return;
                     cardiacESLengthView = new DistanceView();
                     cardiacESLengthView.eventDistanceViewDistanceCallbackHandler += new DistanceView.DistanceViewDistanceCallbackHandler(DistanceViewDistance_Callback);
-                    cardiacESLengthView.Init((int)UListener.MEASURE_TYPE.TYPE_CARDIAC_ES_LENGTH, false, true);
+                    cardiacESLengthView.Init((int)AppConstant.ESLength, false, true);
                     cardiacESLengthView.SetDistanceTextNum("");
                     cardiacESLengthView.SetDistanceTextIdx("");
                     cardiacESLengthView.SetTextDistanceY(textRightAreaY[6]);
@@ -257,7 +257,7 @@ namespace Ultrasound
                     break;
 
 
-                case (int)UListener.MEASURE_TYPE.TYPE_CARDIAC_ES_AREA :
+                case (int)AppConstant.ESArea :
                     // Mirror of the ED area case: any unfinished polygon of either kind is
                     // cancelled before the new ES polygon is created.
                     if (cardiacEDAreaView != null && !cardiacEDAreaView.GetFinish())
@@ -285,7 +285,7 @@ namespace Ultrasound
 
                     cardiacESAreaView = new AdjPolygonView();
                     cardiacESAreaView.event_PolygonChange_CallBackHandler += new AdjPolygonView.PolygonDataCallback(PolygonViewArea_Callback);
-                    cardiacESAreaView.Init((int)UListener.MEASURE_TYPE.TYPE_CARDIAC_ES_AREA, true);
+                    cardiacESAreaView.Init((int)AppConstant.ESArea, true);
                     cardiacESAreaView.StartPolygon(mUsImageFull.pictureBox_object_bg.Width, mUsImageFull.pictureBox_object_bg.Height, matrixValues);
                     cardiacESAreaView.SetAreaTextNum("");
                     cardiacESAreaView.SetTextY(textRightAreaY[5]);
@@ -300,11 +300,11 @@ namespace Ultrasound
                     mUsImageFull.us_image_full.Invalidate();
                     break;
 
-                case (int)UListener.MEASURE_TYPE.TYPE_CARDIAC_LVOT :
+                case (int)AppConstant.LVOT :
                     if (cardiacLVOTOn) return;
                     // Unlike the ED and ES length views, no distance callback is subscribed here.
                     cardiacLVOTView = new DistanceView();
-                    cardiacLVOTView.Init((int)UListener.MEASURE_TYPE.TYPE_CARDIAC_LVOT, false, true);
+                    cardiacLVOTView.Init((int)AppConstant.LVOT, false, true);
                     cardiacLVOTView.SetDistanceTextNum("");
                     cardiacLVOTView.SetDistanceTextIdx("");
                     cardiacLVOTView.SetTextDistanceY(textRightAreaY[7]);
@@ -320,7 +320,7 @@ namespace Ultrasound
                     mUsImageFull.us_image_full.Invalidate();
                     break;
                 
-                case (int)UListener.MEASURE_TYPE.TYPE_CARDIAC_LAAO_RATIO :
+                case (int)AppConstant.LAAORatio :
                     if (cardiacLAAORatioOn) return;
                     cardiacLAAORatioView = new LAAORatioView();
                     cardiacLAAORatioView.Init(false);
@@ -367,11 +367,11 @@ namespace Ultrasound
         /// </summary>
         public void PolygonViewArea_Callback(int type, String area)
         {
-            if (type == (int)UListener.MEASURE_TYPE.TYPE_CARDIAC_ED_AREA)
+            if (type == (int)AppConstant.EDArea)
             {
                 CardiacEntity.EDArea = Double.Parse(area, CultureInfo.InvariantCulture);
             }
-            else if (type == (int)UListener.MEASURE_TYPE.TYPE_CARDIAC_ES_AREA)
+            else if (type == (int)AppConstant.ESArea)
             {
                 CardiacEntity.ESArea = Double.Parse(area, CultureInfo.InvariantCulture);
             }

@@ -4,8 +4,8 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 using Ultrasound.Constant;
+using Cardiac = Ultrasound.Constant.AppConstant;
 using Ultrasound.CustomView;
-using Ultrasound.CustomView.PercutaneousView;
 using Ultrasound.Sources.CustomView;
 using Ultrasound.Utils;
 
@@ -160,8 +160,8 @@ namespace Ultrasound
             }
 
             int appModeInt = int.Parse(usImgType, System.Globalization.CultureInfo.InvariantCulture);
-            String stateKey = appModeInt + "_" + (int)OBItem.CANINE_HD_IDX;
-            String stateVal = String.Join("|", new object[] { (int)OBItem.CANINE_HD_IDX,
+            String stateKey = appModeInt + "_" + AppConstant.OB_CANINE_HD_BD;
+            String stateVal = String.Join("|", new object[] { AppConstant.OB_CANINE_HD_BD,
                 fetalAge[3] ?? "---", fetalAge[1] ?? "---", fetalAge[8] ?? "---", fetalAge[6] ?? "---" });
             String lastVal;
             if (lastNotifiedOBState.TryGetValue(stateKey, out lastVal) && System.String.Equals(lastVal, stateVal, System.StringComparison.Ordinal))
@@ -170,7 +170,7 @@ namespace Ultrasound
             }
             lastNotifiedOBState[stateKey] = stateVal;
 
-            commonCallback.onOBFetalAgeChanged((int)OBItem.CANINE_HD_IDX, fetalAge);
+            commonCallback.onOBFetalAgeChanged(AppConstant.OB_CANINE_HD_BD, fetalAge);
         }
 
         public void initCommonCallback(CommonCallback _Callback)
@@ -604,11 +604,11 @@ namespace Ultrasound
         {
             switch (IMTType)
             {
-                case (int)IMT.IMT_ONE:
+                case AppConstant.IMTLineOne:
                     {
                         lineIMTOneView = new PolygonView();
                         lineIMTOneView.eventPolygonViewAreaCallbackHandler += PolygonViewArea_Callback;
-                        lineIMTOneView.Init((int)PercutaneousView.ePercutaneousViewType.IMT, false);
+                        lineIMTOneView.Init(IMTType, false);
                         lineIMTOneView.SetAreaTextNum("");
                         // Both IMT outlines share the fourth right-side text row.
                         lineIMTOneView.SetTextY(textRightAreaY[3]);
@@ -630,11 +630,11 @@ namespace Ultrasound
                         mUsImageFull.us_image_full.Invalidate();
                     }
                     break;
-                case (int)IMT.IMT_TWO:
+                case AppConstant.IMTLineTwo:
                     {
                         lineIMTTwoView = new PolygonView();
                         lineIMTTwoView.eventPolygonViewAreaCallbackHandler += PolygonViewArea_Callback;
-                        lineIMTTwoView.Init((int)PercutaneousView.ePercutaneousViewType.IMT, false);
+                        lineIMTTwoView.Init(IMTType, false);
                         lineIMTTwoView.SetAreaTextNum("");
                         lineIMTTwoView.SetTextY(textRightAreaY[3]);
                         lineIMTTwoView.StartImportPolygon(Width, Height, pointXs, pointYs, startPointX,
@@ -751,9 +751,9 @@ namespace Ultrasound
             folViewArrayList[FOLIndex].StartImportMeasure(Width, Height, d1_p1x, d1_p1y, d1_p2x, d1_p2y, d2_p1x, d2_p1y, d2_p2x, d2_p2y);
             folViewArrayList[FOLIndex].setMeasureColor(colors_FOL[FOLIndex]);
             isImportFOL = true;
-            // An imported FOL becomes live and editable only on the OBFOL1 or OBFOL2 image types.
-            // Otherwise it is only shown.
-            FOLOn = usImgType.Equals((OBFOL1).ToString()) || usImgType.Equals((OBFOL2).ToString());
+            // An imported FOL becomes live and editable only on view 1 (the second screen) or 6
+            // (the review editor), as the other imports. Otherwise it is only shown.
+            FOLOn = usImgType.Equals((1).ToString()) || usImgType.Equals((6).ToString());
 
             // The result of AddMeasure is not checked here, unlike in startFOL.
             AddMeasure(folViewArrayList[FOLIndex]);

@@ -4,27 +4,20 @@ using System.Collections;
 using System.Windows.Forms;
 using Ultrasound.CustomView;
 using Ultrasound.CustomView.Annotate;
-using Ultrasound.CustomView.OBQ1ToQ4View;
+using static Ultrasound.CustomView.OBQ1ToQ4View;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Design;
 using Ultrasound.CustomView.Bodymark;
 using Ultrasound.Properties;
 using Ultrasound.Sources.CustomView;
-using Ultrasound.HelperClass;
 using Ultrasound.Model;
 using static Ultrasound.CustomView.Bodymark.BodymarkView;
 using Accord.Video.FFMPEG;
 using Accord.Video;
 using System.Windows.Media;
-using Ultrasound.CustomView.Report;
-using Ultrasound.HelperClass.BTSocket;
 using MathNet.Numerics.Statistics;
-using static Ultrasound.Sources.CustomView.MeasurementDataView;
-using static Ultrasound.HelperClass.Tracing;
 using Microsoft.WindowsAPICodePack.Dialogs;
-using Microsoft.WindowsAPICodePack.Controls;
-using static Ultrasound.Sources.AppCenter;
 using Color = System.Drawing.Color;
 
 namespace Ultrasound
@@ -1027,6 +1020,10 @@ namespace Ultrasound
             InitPWMeasure();
 
             InitMVentricleMeasure();
+        }
+
+        public UsImageView(FormToShow formToShow) : this((int)formToShow)
+        {
         }
     }
 }

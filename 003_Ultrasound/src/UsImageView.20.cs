@@ -1,9 +1,6 @@
 using AForge.Video;
 using AForge.Video.DirectShow;
 using DALVOVIK.ScreenShare;
-using Ultrasound.CustomView.Box;
-using Ultrasound.CustomView.CustomShape;
-using Ultrasound.Presenter;
 using Ultrasound;
 
 using System;
@@ -13,22 +10,12 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 
 using Salmon = Ultrasound;
-using Ultrasound.Presenter;
-using Ultrasound.QuavaviaPackages;
-using Ultrasound.CustomView.MVentricleMeasure;
-using Ultrasound.CustomView.CardiacIndex;
-using Ultrasound.CustomView.OBQ1ToQ4View;
-using Ultrasound.UsConfig;
-using Ultrasound.Dialog;
-using Ultrasound.fnSurvey;
-using Ultrasound.CustomView.OB;
+using static Ultrasound.CustomView.MVentricleMeasure;
+using static Ultrasound.CustomView.OBQ1ToQ4View;
 using Ultrasound.CustomView.Bodymark;
 using System.Windows.Forms;
-using Microsoft.Office.Interop.Word;
-using Ultrasound.Adapter;
 using Ultrasound.CustomView;
 using Clipboard = System.Windows.Forms.Clipboard;
-using Concert.Layouts;
 using Ultrasound.Constant;
 using Application = System.Windows.Forms.Application;
 using System.Media;
@@ -154,6 +141,19 @@ namespace Ultrasound {
 			public float fFocusPointY_in_kernel_image;
 			public float fFocusPointY_in_us_image;
 			public float f2ndFocusPointY_in_us_image;
+
+			/// <summary>
+			/// The view numbers (usImageMode) the freeze and touch code tests: 0 is the B image of
+			/// the single screen or the top of a dual screen, 1 the bottom of a dual screen, 5 the
+			/// PW strip.
+			/// </summary>
+			public static class UsImageMode
+			{
+				public const int SinglePattern = 0;
+				public const int Normal = 0;
+				public const int M_MODE = 1;
+				public const int PDPW = 5;
+			}
 		}
 
 		/// <summary>
@@ -228,6 +228,23 @@ namespace Ultrasound {
 			void onOBFetalAgeChanged(int obType, string[] fetalAge);
       void ShowToast(string message);
     }
+
+		/// <summary>
+		/// View 1 (the second screen of a split) shows a copied or imported image, which keeps
+		/// its own mirror state.
+		/// </summary>
+		public enum EnumViewType
+		{
+			TYPE_SPLITED_VIEW_TITLE_BAR_AREA = 1,
+		}
+
+		/// <summary>
+		/// The screens that build their own view: the review editor is view 6.
+		/// </summary>
+		public enum FormToShow
+		{
+			EDIT = 6,
+		}
 
 		/// <summary>
 		/// The explicit values keep each mode's number fixed, so new modes must take unused numbers

@@ -2,17 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DALVOVIK.Utility;
-using Ultrasound.CustomView.OBQ1ToQ4View;
-using Ultrasound.CustomView.PlusMinusView;
-using Ultrasound.Dialog.TimerButtonDlgView;
-using Ultrasound.Entities;
-using Ultrasound.Object;
-using Ultrasound.Utility;
-using Ultrasound.Utility.FastReflectionLib;
-using Ultrasound.Utility.Probe;
+using static Ultrasound.CustomView.OBQ1ToQ4View;
 using Ultrasound.Utils;
-using Ultrasound.View;
-using Button = Ultrasound.Object.Button;
 using Label = System.Windows.Forms.Label;
 
 namespace Ultrasound

@@ -5,33 +5,14 @@ using AForge.Video.DirectShow;
 using DALVOVIK.ScreenShare;
 using DALVOVIK.Utility;
 using Newtonsoft.Json;
-using FENDETO.Data.Cpp.Callback;
-using FENDETO.Data.Cpp.Constant;
-using FENDETO.Data.Cpp.DB;
-using FENDETO.Utilitys;
 using Ultrasound.Constant;
+using EnumMeasurementType = Ultrasound.Constant.AppConstant;
 using Ultrasound.CustomView;
-using Ultrasound.CustomView.OBQ1ToQ4View;
-using Ultrasound.CustomView.Probe;
-using Ultrasound.CustomView.Report;
-using Ultrasound.CustomView.Volume;
-using Ultrasound.CustomView.WoundObjectiveMeasurementView;
-using Ultrasound.Extensions;
-using Ultrasound.Functions.AlterGain;
-using Ultrasound.Functions.AutoFit;
-using Ultrasound.Functions.AutoFit.Model;
-using Ultrasound.Functions.AutoImageOptimizer;
-using Ultrasound.Functions.ProbeCheck;
-using Ultrasound.Functions.Screenshot;
-using Ultrasound.HyperSonic.Screen;
-using Ultrasound.HyperSonic.Services;
-using Ultrasound.Listener;
-using Ultrasound.Manager;
-using Ultrasound.Models;
+using static Ultrasound.CustomView.OBQ1ToQ4View;
+using static Ultrasound.Listener;
 using Ultrasound.Sources.CustomView;
-using Ultrasound.Sources.CustomView.OBQ1ToQ4View;
-using Ultrasound.Sources.Full;
 using Ultrasound.Utils;
+using static Ultrasound.UsImageView.UsImageFull;
 
 namespace Ultrasound
 {
@@ -656,7 +637,7 @@ namespace Ultrasound
                     {
                         if (obQ1View.GetDoDelete())
                         {
-                            this.pauseOB(EnumMeasurementType.OB_WDQ1);
+                            this.pauseOB(EnumMeasurementType.OB_Q1);
                             commonCallback.EquivalentClearAll(Ultrasound.Constant.AppConstant.EquivalentClearAllId.Default);
                         }
                         else
@@ -673,7 +654,7 @@ namespace Ultrasound
                     {
                         if (obQ2View.GetDoDelete())
                         {
-                            this.pauseOB(EnumMeasurementType.OB_WDQ2);
+                            this.pauseOB(EnumMeasurementType.OB_Q2);
                             commonCallback.EquivalentClearAll(Ultrasound.Constant.AppConstant.EquivalentClearAllId.Default);
                         }
                         else
@@ -690,7 +671,7 @@ namespace Ultrasound
                     {
                         if (obQ3View.GetDoDelete())
                         {
-                            this.pauseOB(EnumMeasurementType.OB_WDQ3);
+                            this.pauseOB(EnumMeasurementType.OB_Q3);
                             commonCallback.EquivalentClearAll(Ultrasound.Constant.AppConstant.EquivalentClearAllId.Default);
                         }
                         else
@@ -707,7 +688,7 @@ namespace Ultrasound
                     {
                         if (obQ4View.GetDoDelete())
                         {
-                            this.pauseOB(EnumMeasurementType.OB_WDQ4);
+                            this.pauseOB(EnumMeasurementType.OB_Q4);
                             commonCallback.EquivalentClearAll(Ultrasound.Constant.AppConstant.EquivalentClearAllId.Default);
                         }
                         else
@@ -811,7 +792,7 @@ namespace Ultrasound
                         {
                             if (obCanineHDBDViewArrayList[i].GetDoDelete())
                             {
-                                this.stopOB(EnumMeasurementType.OB_CANINE_HDBD);
+                                this.stopOB(EnumMeasurementType.OB_CANINE_HD_BD);
                                 if (OBFetalAgeCounts == 0)
                                 {
                                     commonCallback.EquivalentClearAll(Ultrasound.Constant.AppConstant.EquivalentClearAllId.Default);
@@ -1220,7 +1201,7 @@ namespace Ultrasound
                     {
                         if (obNFView.GetDoDelete())
                         {
-                            this.stopOB(EnumMeasurementType.OB_NFPG);
+                            this.stopOB(EnumMeasurementType.OB_NF);
                         }
                         else
                         {
@@ -1236,7 +1217,7 @@ namespace Ultrasound
                     {
                         if (obAFSDPView.GetDoDelete())
                         {
-                            this.stopOB(EnumMeasurementType.OB_AFSDP);
+                            this.stopOB(EnumMeasurementType.OB_AF_SDP);
                         }
                         else
                         {
@@ -1252,7 +1233,7 @@ namespace Ultrasound
                     {
                         if (obCxLView.GetDoDelete())
                         {
-                            this.stopOB(EnumMeasurementType.OB_CXL);
+                            this.stopOB(EnumMeasurementType.OB_CxL);
                         }
                         else
                         {
@@ -1302,7 +1283,7 @@ namespace Ultrasound
                     {
                         if (cardiacEDLengthView.GetDoDelet())
                         {
-                            this.StopCardiac(EnumMeasurementType.Cardiac_EDLength);
+                            this.StopCardiac(EnumMeasurementType.EDLength);
                         }
                         else
                         {
@@ -1318,7 +1299,7 @@ namespace Ultrasound
                     {
                         if (cardiacEDAreaView.GetDoDelete())
                         {
-                            this.StopCardiac(EnumMeasurementType.Cardiac_EDArea);
+                            this.StopCardiac(EnumMeasurementType.EDArea);
                         }
                         else
                         {
@@ -1334,7 +1315,7 @@ namespace Ultrasound
                     {
                         if (cardiacESLengthView.GetDoDelet())
                         {
-                            this.StopCardiac(EnumMeasurementType.Cardiac_ESLength);
+                            this.StopCardiac(EnumMeasurementType.ESLength);
                         }
                         else
                         {
@@ -1350,7 +1331,7 @@ namespace Ultrasound
                     {
                         if (cardiacESAreaView.GetDoDelete())
                         {
-                            this.StopCardiac(EnumMeasurementType.Cardiac_ESArea);
+                            this.StopCardiac(EnumMeasurementType.ESArea);
                         }
                         else
                         {
@@ -1507,7 +1488,7 @@ namespace Ultrasound
                     {
                         if (cardiacLVOTView.GetDoDelet())
                         {
-                            this.StopCardiac(EnumMeasurementType.Cardiac_LVOT);
+                            this.StopCardiac(EnumMeasurementType.LVOT);
                         }
                         else
                         {
@@ -1525,7 +1506,7 @@ namespace Ultrasound
                         // ratio-specific stop.
                         if (cardiacLAAORatioView.GetDoDelet())
                         {
-                            this.StopCardiac(EnumMeasurementType.Cardiac_LAAORatio);
+                            this.StopCardiac(EnumMeasurementType.LAAORatio);
                             StopCardiacLAAORatio();
                         }
                         else

@@ -2,18 +2,12 @@ using System;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using Listener;
-using UPPAPI;
-using DALVOVIK.Control;
-using TW.Tonni.Skin.Forms;
+using static Ultrasound.Listener;
 
 
 using Microsoft.AppCenter;
 using Microsoft.AppCenter.Crashes;
 using Microsoft.AppCenter.Analytics;
-using Ultrasound.WebComponents;
-using Ultrasound.Security;
-using Ultrasound.Sqlite;
 
 namespace Ultrasound
 {

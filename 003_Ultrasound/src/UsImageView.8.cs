@@ -1,4 +1,4 @@
-using Listener;
+using static Ultrasound.Listener;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -94,8 +94,8 @@ namespace Ultrasound
                         nPW_Image_MouseDown_pre_x = nPW_Image_MouseDown_x;
                     }
                     // Transform values are refreshed only when a touch mode is active. With the
-                    // mode OFF, the tools below get whatever values were stored last time.
-                    if (mode != TouchMode.OFF)
+                    // mode NONE, the tools below get whatever values were stored last time.
+                    if (mode != TouchMode.NONE)
                     {
                         for (int i = 0; i < 9; i++)
                         {

@@ -8,7 +8,6 @@ using Ultrasound.Constant;
 using Ultrasound.CustomView;
 using Ultrasound.CustomView.Annotate;
 using Ultrasound.Model;
-using Ultrasound.Sources.Utils;
 using Ultrasound.Utils;
 
 namespace Ultrasound

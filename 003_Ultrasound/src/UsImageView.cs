@@ -5,20 +5,13 @@ using System.Windows.Forms;
 using AForge.Video.DirectShow;
 using Ultrasound.Sources;
 using Ultrasound.CustomView;
-using Ultrasound.Controls;
 using Ultrasound.CustomView.Annotate;
-using Ultrasound.CustomView.Angle;
-using Ultrasound.Shared;
 using NAudio.Wave;
 using static Ultrasound.UsImageView;
-using Ultrasound.CustomView.Polygon;
 using System.Threading;
-using Ultrasound.Class;
 using Ultrasound.Sources.CustomView;
 using DALVOVIK.Utility;
-using static DALVOVIK.Utility.ImageHelper;
 using Ultrasound.Sources.UI;
-using Ultrasound.Sources.Lib;
 using Newtonsoft.Json;
 
 namespace Ultrasound
@@ -30,22 +23,14 @@ namespace Ultrasound
         /// Raised with the view itself as sender, so one handler can serve both screens in dual
         /// mode.
         /// </summary>
-        public delegate void UsImageViewMouseDownHandler(UsImageView usImageView, UsMouseEventArgs e);
         public event UsImageViewMouseDownHandler eventUsImageViewMouseDownHandler;
 
-        public delegate void UsImageViewMouseUpHandler(UsImageView usImageView, UsMouseEventArgs e);
         public event UsImageViewMouseUpHandler eventUsImageViewMouseUpHandler;
 
-        public delegate void UsImageViewMouseMoveHandler(UsImageView usImageView, UsMouseEventArgs e);
         public event UsImageViewMouseMoveHandler eventUsImageViewMouseMoveHandler;
         #endregion
 
         #region 영상확대 initial scale 설정
-        /// <summary>
-        /// Passes the zoom scale in effect when zoom begins, so listeners can measure later changes
-        /// against it.
-        /// </summary>
-        public delegate void UsImageViewGetInitialZoomScaleHandler(UsImageView usImageView, float current_scale);
         public event UsImageViewGetInitialZoomScaleHandler eventUsImageViewGetInitialZoomScaleHandler;
 
         #endregion
@@ -62,7 +47,6 @@ namespace Ultrasound
 
         #region pw 모드 진입시 DSC scale 바꿔주는 callback- for 심박수
 
-        public delegate void UsImageViewShowPWmodeImageHandler(UsImageView usImageView);
         public event UsImageViewShowPWmodeImageHandler eventUsImageViewShowPWmodeImageHandler;
 
         private int nCounter;
@@ -71,7 +55,6 @@ namespace Ultrasound
 
         #region panelPreset show page hide 통합관리
 
-        public delegate void UsImageViewShowPanelPresetHandler(UsImageView usImageView, bool isShownPreset);
 
         public event UsImageViewShowPanelPresetHandler eventUsImageViewShowPanelPresetHandler;
 
@@ -85,7 +68,6 @@ namespace Ultrasound
 
         #region bodymark touch event callback
 
-        public delegate void UsImageViewBodymarkViewClickHandler();
         public event UsImageViewBodymarkViewClickHandler eventUsImageViewBodymarkViewClickHandler;
 
 
@@ -94,16 +76,12 @@ namespace Ultrasound
 
         #region cine buffer touch event callback
 
-        public delegate void UsImageViewCineBufShowUltrasoundImageScrollHandler();
         public event UsImageViewCineBufShowUltrasoundImageScrollHandler eventUsImageViewCineBufShowUltrasoundImageScrollHandler;
 
-        public delegate void UsImageViewCineBufLeftArrowClickHandler();
         public event UsImageViewCineBufLeftArrowClickHandler eventUsImageViewCineBufLeftArrowClickHandler;
 
-        public delegate void UsImageViewCineBufRightArrowClickHandler();
         public event UsImageViewCineBufRightArrowClickHandler eventUsImageViewCineBufRightArrowClickHandler;
 
-        public delegate void UsImageViewCineBufTrackerBarMouseDownToUpHandler(MouseEventArgs e);
         public event UsImageViewCineBufTrackerBarMouseDownToUpHandler eventUsImageViewCineBufTrackerBarMouseDownToUpHandler;
 
 
@@ -111,85 +89,57 @@ namespace Ultrasound
 
         #region dual touch event callback
 
-        public delegate void UsImageViewDualScrUnfoldClickHandler();
         public event UsImageViewDualScrUnfoldClickHandler eventUsImageViewDualScrUnfoldClickHandler;
 
-        public delegate void UsImageViewDualScrCopyClickHandler();
         public event UsImageViewDualScrCopyClickHandler eventUsImageViewDualScrCopyClickHandler;
 
-        public delegate void UsImageViewDualScrUploadClickHandler();
         public event UsImageViewDualScrUploadClickHandler eventUsImageViewDualScrUploadClickHandler;
 
-        public delegate void UsImageViewDualScrImportClickHandler();
         public event UsImageViewDualScrImportClickHandler eventUsImageViewDualScrImportClickHandler;
 
         #endregion
 
         #region bladder vol cancel button event callback
-        public delegate void UsImageViewBladderCancelClickHandler();
         public event UsImageViewBladderCancelClickHandler eventUsImageViewBladderCancelClickHandler;
 
         #endregion
 
         #region cardiac extfunc callback
-        public delegate void UsImageViewCardiacValueCallbackHandler(float cardiacValue, UsImageView usImageView);
         public event UsImageViewCardiacValueCallbackHandler eventUsImageViewCardiacValueCallbackHandler;
 
         #endregion
 
         #region measure distance diamater callback
-        /// <summary>
-        /// The distance is sent together with the mm-per-pixel factor in force at that moment, so a
-        /// receiver can convert between pixels and millimetres. MeasureType tells which tool
-        /// produced the value.
-        /// </summary>
-        public delegate void UsImageViewDistanceCallbackHandler(float distanceValue, float mmPerPixel, int MeasureType, UsImageView usImageView);
         public event UsImageViewDistanceCallbackHandler eventUsImageViewDistanceCallbackHandler;
 
-        public delegate void UsImageViewAreaCallbackHandler(float areaValue, UsImageView usImageView);
         public event UsImageViewAreaCallbackHandler eventUsImageViewAreaCallbackHandler;
 
         #endregion
 
         #region mventricle measure distance
-        public delegate void UsImageViewVentricleMeasureOnOffCallbackHandler(bool isOn);
         public event UsImageViewVentricleMeasureOnOffCallbackHandler eventUsImageViewVentricleMeasureOnOffCallbackHandler;
 
-        public delegate void UsImageViewMVentricleMeasureMessageCallbackHandler();
         public event UsImageViewMVentricleMeasureMessageCallbackHandler eventUsImageViewMVentricleMeasureMessageCallbackHandler;
 
-        /// <summary>
-        /// Raised with the DistanceView that changed, so the receiver reads the new value from that
-        /// view.
-        /// </summary>
-        public delegate void UsImageViewVentricleMeasureValueChangeCallbackHandler(DistanceView changedView, UsImageView usImageView);
         public event UsImageViewVentricleMeasureValueChangeCallbackHandler eventUsImageViewVentricleMeasureValueChangeCallbackHandler;
 
         #endregion
 
         #region pw measure distance
-        /// <summary>
-        /// Raised when the LVOT value on a PWMeasureView is edited; the edited view is passed
-        /// along.
-        /// </summary>
-        public delegate void UsImageViewPWMeasureViewLVOTEditCallbackHandler(PWMeasureView changedView, UsImageView usImageView);
         public event UsImageViewPWMeasureViewLVOTEditCallbackHandler eventUsImageViewPWMeasureViewLVOTEditCallbackHandler;
 
         #endregion
 
         #region make video confirm 
-        public delegate void UsImageViewMakeVideoConfirmCallbackHandler();
         public event UsImageViewMakeVideoConfirmCallbackHandler eventUsImageViewMakeVideoConfirmCallbackHandler;
 
         #endregion
 
         #region make video cancel
-        public delegate void UsImageViewMakeVideoCancelCallbackHandler();
         public event UsImageViewMakeVideoCancelCallbackHandler eventUsImageViewMakeVideoCancelCallbackHandler;
         #endregion
 
         #region Annotation
-        public delegate void UsImageViewAnnotationCallbackHandler();
         public event UsImageViewAnnotationCallbackHandler eventUsImageViewAnnotationCallbackHandler;
         #endregion
 
@@ -216,20 +166,9 @@ namespace Ultrasound
 
         #region zoom_wrap_graphic
         /// <summary>
-        /// Touch gesture state. DRAG moves the image and ZOOM scales it; IDLE means no gesture is
-        /// in progress.
+        /// Starts as NONE so the first touch begins a new gesture.
         /// </summary>
-        public enum TouchMode
-        {
-            IDLE,
-            DRAG,
-            ZOOM
-        }
-
-        /// <summary>
-        /// Starts as IDLE so the first touch begins a new gesture.
-        /// </summary>
-        private TouchMode mode = TouchMode.IDLE;
+        private TouchMode mode = TouchMode.NONE;
 
         /// <summary>
         /// Transform values for zoom and drag, kept between touch events while a gesture is in
@@ -298,10 +237,10 @@ namespace Ultrasound
         private bool distanceLineStyle = true; // 선의 형태 표출 (true, 수직선), (false, :)
 
         /// <summary>
-        /// Starts at the MainView default so the first comparison against a new color init
-        /// percentage has a known baseline.
+        /// Starts at 0, so the first comparison against a new color init percentage has a known
+        /// baseline.
         /// </summary>
-        public float prevColorInitPercentage = MainView.defaultColorInitPer;
+        public float prevColorInitPercentage = 0f;
 
         bool distanceOn = false;
         bool isImportDistance = false;
@@ -748,10 +687,10 @@ namespace Ultrasound
         private bool mIsEnterFreeze_pre = false;
 
         // Direction Indicator Mark 좌표 설정 // 
-        private float DirectionMarkLocationX = DirectionIndicatorSetting.DirectionIndicatorLocationX_CENTER;
-        private float DirectionMarkLocationY = DirectionIndicatorSetting.DirectionIndicatorLocationY_CENTER;
+        private float DirectionMarkLocationX = 0f;
+        private float DirectionMarkLocationY = 0f;
         // Save directionMarkLocationX_copied // 
-        private static float DirectionMarkLocationX_copied = DirectionIndicatorSetting.DirectionIndicatorLocationX_CENTER;
+        private static float DirectionMarkLocationX_copied = 0f;
 
         public int nIsPWmode;
 

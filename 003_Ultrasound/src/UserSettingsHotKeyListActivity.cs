@@ -1,6 +1,4 @@
-using Ultrasound.APIs;
 using Ultrasound.CustomView;
-using Ultrasound.DataManager;
 using Ultrasound.Tools;
 using System;
 using System.Collections.Generic;
@@ -10,10 +8,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using static Ultrasound.UserSettingsHotKeyListActivity.RECT;
 using Ultrasound.Utils;
-using Utility.Info;
-using Ultrasound.Codec;
 using Newtonsoft.Json;
-using Utility;
 
 namespace Ultrasound
 {

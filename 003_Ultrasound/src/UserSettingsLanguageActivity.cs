@@ -56,9 +56,9 @@ namespace Ultrasound
                 }
                 this.Text = "SONO USG";
             }
-            else if (APIKey.GetAPIKey() == "MIBELIX")
+            else if (APIKey.GetAPIKey() == "ALF")
             {
-                using (FileStream fs = File.OpenRead(@".\Resource\MIBELIX\icon_Zentatro.ico"))
+                using (FileStream fs = File.OpenRead(@".\Resource\ALF\icon_Zentatro.ico"))
                 {
                     this.Icon = new Icon(fs);
                 }

@@ -171,6 +171,23 @@ namespace Ultrasound.Constant
         //Equine
         public const int OB_EQUINE_CD = 86;
         public const int OB_EQUINE_EOD = 87;
+
+        //OB distance types under the names OBDistanceView uses
+        public const int OBType_TCD = OB_TCD;
+        public const int OBType_IOD = OB_IOD;
+        public const int OBType_OOD = OB_OOD;
+        public const int OBType_CM = OB_CM;
+        public const int OBType_FL = OB_TL;
+        public const int OBType_FIB = OB_FIB;
+        public const int OBType_HL = OB_HL;
+        public const int OBType_RAD = OB_RAD;
+        public const int OBType_ULNA = OB_UL;
+        public const int OBType_LVD = OB_LVD;
+        public const int OBType_NF = OB_NF;
+        public const int OBType_SDP = OB_AF_SDP;
+        public const int OBType_CxL = OB_CxL;
+        public const int OBType_NT = OB_NT;
+        public const int OBType_IT = OB_IT;
         
         public const string EMPTY_STRING = "";
         /// <summary>

@@ -11,6 +11,7 @@ using Ultrasound.Properties;
 using Ultrasound.Tools;
 using Ultrasound.Utils;
 using Ultrasound.Sources.CustomView;
+using Matrix = Ultrasound.Utils.Matrix;
 
 namespace Ultrasound.CustomView
 {

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using Ultrasound.Constant;
-using Ultrasound.Extension;
 using Ultrasound.Model;
 using Ultrasound.Properties;
 using Ultrasound.Sources.CustomView;

@@ -55,7 +55,7 @@ namespace Ultrasound.CustomView
         private Pen paintFlow;
         private int type;
         private bool sysDistanceLineStyle;
-        System.Windows.Controls.Canvas canvas;
+        System.Drawing.Graphics canvas;
         private float mMotionDownX;
         private float mMotionDownY;
         private float mScrollX;

@@ -9,7 +9,6 @@ using System.Runtime.Remoting.Contexts;
 using System.Windows.Controls;
 using System.Windows.Forms;
 using Ultrasound.Constant;
-using Ultrasound.DataModel;
 using Ultrasound.Properties;
 using Ultrasound.Sources.CustomView;
 using Ultrasound.Tools;
@@ -82,7 +81,7 @@ namespace Ultrasound.CustomView
 
         private Pen paintFlow;
 
-        private Canvas canvas;
+        private Graphics canvas;
         /// <summary>
         /// Touch position at Down, together with the position of the grabbed point at Down. Move
         /// offsets from these two instead of accumulating deltas, so rounding does not build up.

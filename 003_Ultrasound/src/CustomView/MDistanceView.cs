@@ -196,7 +196,7 @@ namespace Ultrasound.CustomView
 
         private Pen paintFlow;
 
-        private System.Windows.Controls.Canvas canvas;
+        private System.Drawing.Graphics canvas;
 
         private float mMotionDownX;
 

@@ -51,7 +51,7 @@ namespace Ultrasound.CustomView
         private Pen paint;
         private SolidBrush labelPaintBrush;
         private Pen paintFlow;
-        private Canvas canvas;
+        private Graphics canvas;
         private float mMotionDownX;
         private float mMotionDownY;
         private float mScrollX;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using Ultrasound.Constant;
 using Ultrasound.Model;
-using Ultrasound.MultilingualSupport;
 using Ultrasound.Properties;
 using Ultrasound.Sources.CustomView;
 using Ultrasound.Tools;

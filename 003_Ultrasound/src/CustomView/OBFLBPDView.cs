@@ -3,26 +3,17 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Ultrasound.Constant;
-using Ultrasound.Construct;
 using static Ultrasound.Constant.AppConstant;
-using Ultrasound.JNIBridge;
 using Ultrasound.Utils;
-using Ultrasound.Sources.Jni;
-using Ultrasound.Sources.WinUtils;
-using static Ultrasound.Construct.ConstructViewHolder;
 using System.Reflection;
-using static Ultrasound.Construct.ConstructViewHolder.NoMarkViewHolder;
-using Ultrasound.Constant.enums;
 using System.Globalization;
 using Ultrasound.Model;
 using System.Windows.Forms.PropertyGridInternal;
 using System.Windows.Forms.VisualStyles;
-using static Constants.Constants;
 using System.IO;
 using Ultrasound.Properties;
 using Ultrasound.Tools;
 using System.Linq.Expressions;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 using System.Runtime.Remoting.Contexts;
 
 namespace Ultrasound.CustomView

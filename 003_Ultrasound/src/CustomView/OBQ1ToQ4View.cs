@@ -1,6 +1,5 @@
 namespace Ultrasound.CustomView
 {
-    using DALVOVIK.Function;
     using System;
     using System.Collections.Generic;
     using System.Drawing;
@@ -16,7 +15,6 @@ namespace Ultrasound.CustomView
     using Ultrasound.Properties;
     using Ultrasound.Tools;
     using Ultrasound.Utils;
-    using Ultrasound.Utils.Common;
     using Matrix = Ultrasound.Utils.Matrix;
 
     internal class OBQ1ToQ4View

@@ -1,6 +1,5 @@
 namespace Ultrasound.CustomView
 {
-    using DALVOVIK.Tools;
     using System;
     using System.Collections.Generic;
     using System.Drawing;
@@ -13,11 +12,9 @@ namespace Ultrasound.CustomView
     using System.Runtime.Remoting.Contexts;
     using System.Windows.Forms;
     using Ultrasound.Constant;
-    using Ultrasound.Core;
-    using Ultrasound.Info;
     using Ultrasound.Properties;
     using Ultrasound.Tools;
-    using static Ultrasound.Info.Listener;
+    using static Ultrasound.Listener;
 
     public class PWMeasureView
     {

@@ -8,7 +8,6 @@ using System.Runtime.Remoting.Contexts;
 using System.Windows.Forms;
 using DALVOVIK.ScreenShare;
 using Ultrasound.Constant;
-using Ultrasound.Helper;
 
 namespace Ultrasound.CustomView
 {

@@ -630,7 +630,7 @@ namespace Ultrasound.CustomView
             // pending messages are pumped and the frame is reset before the preset is applied.
             eventPanelPresetRunShowLoadingHandler();
 
-            if (LibManager.GetMode() != eMode.B_MODE) //切換B模式
+            if (LibManager.GetMode() != Listener.EnumMode.MODE_B) //切換B模式
             {
                 LibManager.libSwitchToBMode();
             }

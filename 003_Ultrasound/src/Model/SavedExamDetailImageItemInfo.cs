@@ -9,6 +9,15 @@ namespace Ultrasound.Model
     /// </summary>
     public class SavedExamDetailImageItemInfo
     {
+        /// <summary>
+        /// nImageType values, the same as the picker's: 0 a photo, 1 a video (.mp4).
+        /// </summary>
+        public enum EImageType
+        {
+            IMAGE_TYPE_PHOTO = 0,
+            IMAGE_TYPE_2DVideo = 1
+        }
+
         public string Name_title = "", Name_image_file = "", Name_video_recording_thumbnail_file = "";
 
         public int nImageType;

@@ -1,9 +1,7 @@
 using System.Windows.Forms;
 using Ultrasound;
-using Ultrasound.Presenter;
-using Ultrasound.QuavaviaPackages;
 using Ultrasound.Constant;
-using Ultrasound.CustomView.MVentricleMeasure;
+using static Ultrasound.CustomView.MVentricleMeasure;
 using static Ultrasound.Tools.ScrScaleFactor;
 
 namespace Ultrasound.Tools

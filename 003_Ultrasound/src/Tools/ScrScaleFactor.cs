@@ -2,10 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using Ultrasound;
-using Ultrasound.Presenter;
-using Ultrasound.QuavaviaPackages;
 using Ultrasound.Constant;
-using Ultrasound.CustomView.MVentricleMeasure;
+using static Ultrasound.CustomView.MVentricleMeasure;
 using System.Drawing.Drawing2D;
 
 namespace Ultrasound.Tools

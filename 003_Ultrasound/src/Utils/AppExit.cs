@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using Ultrasound;
 using Ultrasound.Utils;
-using Ultrasound.Presenter;
 using Ultrasound.Tools;               // SharedPreferences.prefs
-using Ultrasound.UsePropertyControl;
 using AForge.Video;
 using AForge.Video.DirectShow;
 using DALVOVIK.Utility;                    // for AudioCtrl and TCPSocketControl and FTPTransfer

@@ -65,7 +65,9 @@ namespace DALVOVIK.Utility
             _sendShowWindowMessage(processName);
         }
 
-        private static Window _window=null;
+        // Kept as object: a field of WPF's type would make the class unloadable where WPF is absent
+        // (Mono), also for the WinForms and single-instance paths.
+        private static object _window=null;
         private static Action<string> _action=null;
 
         public static void RegisterGetArgumentsCallback(Window window,Action<string> action)
@@ -82,7 +84,7 @@ namespace DALVOVIK.Utility
         {
             if(_window != null)
             {
-                var handler=new WindowInteropHelper(_window).Handle;
+                var handler=new WindowInteropHelper((Window)_window).Handle;
                 // Before the window has a handle, no hook was added, so there is nothing to
                 // remove.
                 if (handler == IntPtr.Zero)
@@ -117,7 +119,7 @@ namespace DALVOVIK.Utility
 
         private static void window_SourceInitialized(object sender,EventArgs e)
         {
-            var source=HwndSource.FromHwnd(new WindowInteropHelper(_window).Handle);
+            var source=HwndSource.FromHwnd(new WindowInteropHelper((Window)_window).Handle);
             source.AddHook(_wpfProcessMessage);
         }
 
@@ -125,7 +127,7 @@ namespace DALVOVIK.Utility
         {
             // Always returns 0 and leaves handled false, so WPF still processes these messages as
             // well.
-            _wpfProcessMessage(_window,_action,msg,lParam);
+            _wpfProcessMessage((Window)_window,_action,msg,lParam);
             return IntPtr.Zero;
         }
 

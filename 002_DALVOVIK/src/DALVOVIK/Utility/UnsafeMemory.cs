@@ -138,6 +138,12 @@ namespace DALVOVIK.Utility
 			return GetAddress(value, 0);
 		}
 
+		/// <summary>Address of the array's first element plus offset bytes (the array must not move meanwhile).</summary>
+		public static IntPtr GetAddress<T>(T[] value, int offset)
+		{
+			return GetAddress(Marshal.UnsafeAddrOfPinnedArrayElement(value, 0), offset);
+		}
+
 		/// <summary>
 		/// The parameter order is source first, which is the reverse of CopyMemory; count is in
 		/// bytes and no bounds are checked.

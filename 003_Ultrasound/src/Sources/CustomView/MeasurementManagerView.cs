@@ -1,5 +1,4 @@
 using Newtonsoft.Json.Linq;
-using Ultrasound.Sources.DataType;
 
 namespace Ultrasound.Sources.CustomView {
     /// <summary>

@@ -13,7 +13,7 @@ using Newtonsoft.Json.Linq;
 using Ultrasound.CustomView;
 using Ultrasound.Constant;
 using Ultrasound.Model;
-using Ultrasound.Listener;
+using static Ultrasound.Listener;
 using Ultrasound.Properties;
 using DALVOVIK.Utility;
 using Ultrasound.Tools;

@@ -1,5 +1,5 @@
 using DALVOVIK.Utility;
-using LibManager;
+using static Ultrasound.LibManager;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -57,9 +57,9 @@ namespace Ultrasound.Sources.UI
                 }
                 this.Text = "ZENMERIO";
             }
-            else if (APIKey.GetAPIKey() == "MIBELIX")
+            else if (APIKey.GetAPIKey() == "ALF")
             {
-                using (var file = System.IO.File.OpenRead(".\\Resource\\MIBELIX\\icon_Zentatro.ico"))
+                using (var file = System.IO.File.OpenRead(".\\Resource\\ALF\\icon_Zentatro.ico"))
                 {
                     Icon = new Icon(file);
                 }

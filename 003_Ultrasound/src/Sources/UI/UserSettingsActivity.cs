@@ -1,11 +1,10 @@
-using LibManager;
+using static Ultrasound.LibManager;
 using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Ultrasound.CustomView;
-using Ultrasound.ScanActivity;
 using Ultrasound.Sources.CustomView;
 using Ultrasound.Tools;
 using Ultrasound.Utils;
@@ -378,9 +377,9 @@ namespace Ultrasound.Sources.UI
                 }
                 Text = "ZENMERIO";
             }
-            else if (APIKey.GetAPIKey() == "MIBELIX")
+            else if (APIKey.GetAPIKey() == "ALF")
             {
-                using (FileStream fileStream = File.OpenRead(".\\Resource\\MIBELIX\\icon_Zentatro.ico"))
+                using (FileStream fileStream = File.OpenRead(".\\Resource\\ALF\\icon_Zentatro.ico"))
                 {
                     Icon = new Icon(fileStream);
                 }
@@ -636,7 +635,7 @@ namespace Ultrasound.Sources.UI
             return Image.FromFile(expanded ? ".\\Resource\\icon_drop down_close.png" : ".\\Resource\\icon_drop down_open.png");
         }
 
-        private string GetDefaultExportDirectory()
+        internal static string GetDefaultExportDirectory()
         {
             string userProfile = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
             return Path.Combine(userProfile, "Documents", SharedPreferences.prefs.ReadXML("APIKEY_FOLDER_NAME", string.Empty, SharedPreferences.prefs.GetUserSetXmlPath()));
@@ -1102,7 +1101,7 @@ namespace Ultrasound.Sources.UI
         /// </summary>
         private void linkLabel_freeze_conference_info_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string url = APIKey.GetAPIKey() == "MIBELIX"
+            string url = APIKey.GetAPIKey() == "ALF"
                 ? "https://partner.example/privacy/"
                 : "https://vendor.example/privacy-policy/";
             try

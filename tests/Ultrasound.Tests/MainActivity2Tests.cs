@@ -1,0 +1,233 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Ultrasound.Tests
+{
+    /// <summary>
+    /// The scan form (MainActivity2), opened by the home form against the probe stand-in of
+    /// stubs/native: its mode buttons, freeze, keyboard shortcuts and image saving.
+    /// </summary>
+    public class MainActivity2Tests
+    {
+        [Fact]
+        public void ModeButtonsSwitchTheProbeLibrary()
+        {
+            WithScanForm(form =>
+            {
+                foreach (var step in new[] { ("button_M", Listener.EnumMode.MODE_M), ("button_PW", Listener.EnumMode.MODE_PW),
+                                             ("button_B", Listener.EnumMode.MODE_B) })
+                {
+                    Get<Button>(form, step.Item1).PerformClick();
+                    WaitFor(() => LibMode() == step.Item2);
+                }
+            });
+        }
+
+        [Fact]
+        public void FreezeStopsAndUnfreezeRestartsScanning()
+        {
+            WithScanForm(form =>
+            {
+                Button freeze = Get<Button>(form, "button_Freeze");
+
+                freeze.PerformClick();
+                WaitFor(() => MainActivity2.bPause_on);
+                Assert.True(Get<bool>(form, "bIsFreeze"));
+
+                MainActivity2.bOnNewRawImageReadyNotification = false;
+                freeze.PerformClick();
+                WaitFor(() => !MainActivity2.bPause_on && MainActivity2.bOnNewRawImageReadyNotification);
+                Assert.False(Get<bool>(form, "bIsFreeze"));
+            });
+        }
+
+        [Fact]
+        public void KeysTriggerTheirButtons()
+        {
+            WithScanForm(form =>
+            {
+                PressKey(form, Keys.M);
+                WaitFor(() => LibMode() == Listener.EnumMode.MODE_M);
+                PressKey(form, Keys.B);
+                WaitFor(() => LibMode() == Listener.EnumMode.MODE_B);
+
+                PressKey(form, Keys.Space);
+                WaitFor(() => Get<bool>(form, "bIsFreeze") && MainActivity2.bPause_on);
+                // While frozen only Space works: M leaves the mode alone.
+                PressKey(form, Keys.M);
+                Pump(500);
+                Assert.Equal(Listener.EnumMode.MODE_B, LibMode());
+                PressKey(form, Keys.Space);
+                WaitFor(() => !Get<bool>(form, "bIsFreeze") && !MainActivity2.bPause_on);
+            });
+        }
+
+        [Fact]
+        public void SaveImageWritesTheImageAndItsRecordForTheCurrentExam()
+        {
+            WithScanForm(form =>
+            {
+                WaitFor(() => MainActivity2.bOnNewRawImageReadyNotification || Get<PictureBox>(form, "pictureBox_screenShot").Visible);
+                var exam = DeviceConnActivity.curPM;
+                int before = exam.get_imagePath().Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Length;
+
+                Invoke(form, "pictureBox_screenShot_Click", form, EventArgs.Empty);
+
+                string[] images = exam.get_imagePath().Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                Assert.Equal(before + 1, images.Length);
+                string name = images.Last();
+                Assert.EndsWith(".bmp", name);
+                Assert.StartsWith(exam.get_MRN() + "_", name);
+
+                // The image file is in the exam's folder under the export folder.
+                string file = Directory.GetFiles(DeviceConnActivity.DBDestDir, "*", SearchOption.AllDirectories)
+                                       .FirstOrDefault(f => f.Replace('\\', '/').EndsWith("/" + name));
+                Assert.NotNull(file);
+                Assert.True(new FileInfo(file).Length > 0);
+
+                // The exam record kept by the library holds the new image.
+                var stored = new Model.PatientInfo().getPatientInfo(exam.get_patientId());
+                Assert.EndsWith(name, stored.get_imagePath());
+            });
+        }
+
+        private static Listener.EnumMode LibMode()
+        {
+            Type libManager = typeof(MainActivity2).Assembly.GetType("Ultrasound.LibManager");
+            return (Listener.EnumMode)libManager.GetMethod("libGetMode").Invoke(null, null);
+        }
+
+        private static T Get<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        private static void Invoke(object target, string method, params object[] args)
+        {
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
+        }
+
+        private static void PressKey(Form form, Keys key)
+        {
+            Invoke(form, "OnKeyDown", new KeyEventArgs(key));
+        }
+
+        /// <summary>
+        /// Connects the home form to the stand-in's first probe, runs the test on the scan form it
+        /// opens, then ends the exam back to the home form.
+        /// </summary>
+        private static void WithScanForm(Action<MainActivity2> test)
+        {
+            RunOnUiThread(() =>
+            {
+                DeviceConnActivity home = new DeviceConnActivity();
+                home.Show();
+                MainActivity2.bDevice_connected = false;
+                Control probe = WaitFor(() => home.Controls.Find("flowLayoutPanel_probe_list", true)[0].Controls.Cast<Control>().FirstOrDefault());
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(probe, new object[] { EventArgs.Empty });
+                WaitFor(() => MainActivity2.bDevice_connected && DeviceConnActivity.mMainActivity2 != null
+                              && DeviceConnActivity.mMainActivity2.Visible && MainActivity2.bOnNewRawImageReadyNotification);
+                MainActivity2 form = DeviceConnActivity.mMainActivity2;
+                Pump(1000);
+                try
+                {
+                    test(form);
+                }
+                finally
+                {
+                    form.Button_CreateExam_Click(null, EventArgs.Empty);
+                    WaitFor(() => home.Visible && form.IsDisposed);
+                    home.Close();
+                }
+            });
+        }
+
+        private static Exception uiException;
+
+        private static void Pump(int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// Pumps the UI (the forms run on timers) until the condition holds; an exception raised
+        /// in a timer fails the test.
+        /// </summary>
+        private static T WaitFor<T>(Func<T> condition)
+        {
+            DateTime deadline = DateTime.Now.AddSeconds(30);
+            while (DateTime.Now < deadline)
+            {
+                Application.DoEvents();
+                if (uiException != null)
+                {
+                    throw new Exception("UI error", uiException);
+                }
+                T result = condition();
+                if (!Equals(result, default(T)))
+                {
+                    return result;
+                }
+                Thread.Sleep(20);
+            }
+            throw new TimeoutException();
+        }
+
+        private static void WaitFor(Func<bool> condition)
+        {
+            WaitFor<object>(() => condition() ? (object)true : null);
+        }
+
+        /// <summary>
+        /// Runs the test in the program's folder (appConfig.xml and .\Resource are read from
+        /// there) on one UI thread. Probe starts the library once the host name resolves to a
+        /// non-loopback IPv4; where it resolves to 127.0.0.1 only, Probe is given the machine's own
+        /// address.
+        /// </summary>
+        private static void RunOnUiThread(Action test)
+        {
+            Exception failure = null;
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+                    IPAddress own = NetworkInterface.GetAllNetworkInterfaces()
+                        .SelectMany(i => i.GetIPProperties().UnicastAddresses).Select(a => a.Address)
+                        .FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork && !IPAddress.IsLoopback(a));
+                    if (own != null)
+                    {
+                        typeof(Probe).GetField("hostName", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, own.ToString());
+                    }
+                    uiException = null;
+                    Application.ThreadException += (s, e) => uiException = e.Exception;
+                    test();
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (failure != null)
+            {
+                throw new Exception("test failed", failure);
+            }
+        }
+    }
+}

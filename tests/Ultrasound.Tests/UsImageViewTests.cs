@@ -1,0 +1,92 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using Ultrasound.Utils;
+using Xunit;
+
+namespace Ultrasound.Tests
+{
+    /// <summary>
+    /// The scale every caliper rests on (issue 4): the pane is laid out as MainActivity2.ResetUsImage
+    /// does it (Zoom fits the probe image into the pane, SetInitialUsImageFullInfo writes the fit scale
+    /// into Matrix), then UsImageView.GetPxPerCm turns the probe's geometry into screen px per cm.
+    /// </summary>
+    public class UsImageViewTests
+    {
+        const int PaneW = 1000, PaneH = 700;
+
+        /// <summary>A call into the program's (internal) LibManager, the probe library's wrapper.</summary>
+        static T Lib<T>(string name, params object[] args) =>
+            (T)typeof(UsImageView).Assembly.GetType("Ultrasound.LibManager")
+                .GetMethod(name, BindingFlags.Public | BindingFlags.Static).Invoke(null, args);
+
+        static void ConnectProbe(string ssid)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ultrasound-usimageview-tests");
+            Directory.CreateDirectory(dir);
+            Lib<object>("Initialize", dir, dir, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
+            Assert.Equal(1, Lib<int>("Connect", "192.168.1.1", "", "", 0, (byte)0, false, 0, 0, 0, ssid, 0, false));
+        }
+
+        /// <summary>Lays out view 0 as MainActivity2.ResetUsImage does; returns its px per cm.</summary>
+        static double PxPerCm(out Zoom zoom, out UsImageView view)
+        {
+            view = new UsImageView(0) { Size = new Size(PaneW, PaneH) };
+            zoom = new Zoom(0);
+            zoom.InitZoomSetting(view.Width, view.Height, Lib<int>("libGetImageWidthPx"), Lib<int>("libGetImageHeightPx"));
+            view.GetUsImage().Size = new Size(zoom.nInitial_scaled_src_img_width, zoom.nInitial_scaled_src_img_height);
+            view.GetUsImage().Left = zoom.nInitial_scaled_src_img_x;
+            view.GetUsImage().Top = zoom.nInitial_scaled_src_img_y;
+            view.DrawRuler(new UIFeature(Lib<int>("libGetProbeRealId")));
+            view.SetInitialUsImageFullInfo(0, view.Width, view.Height, view.GetUsImage().Width, view.GetUsImage().Height, zoom, false, false);
+            return (double)typeof(UsImageView).GetMethod("GetPxPerCm", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, null);
+        }
+
+        static double CmPerPx(UsImageView view) =>
+            (double)typeof(UsImageView).GetMethod("GetCmPerPx", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { null });
+
+        [Theory]
+        [InlineData("PROBE-L74-0001", false)]
+        [InlineData("PROBE-C52-0001", true)]
+        public void PxPerCm_IsTheProbesNativeScaleTimesTheFitScale(string ssid, bool convex)
+        {
+            ConnectProbe(ssid);
+            int w = Lib<int>("libGetImageWidthPx"), h = Lib<int>("libGetImageHeightPx");
+            Assert.Equal(convex, Lib<float>("libGetRPx") > 0 && Lib<float>("libGetTheta") > 0);
+
+            double pxPerCm = PxPerCm(out Zoom zoom, out UsImageView view);
+
+            // The probe image is fitted whole and centred into the pane.
+            float fit = Math.Min((float)PaneW / w, (float)PaneH / h);
+            Assert.Equal(fit, zoom.fInitial_Zoom_scale, 4);
+            Assert.Equal(fit, Matrix.getValues(Matrix.MSCALE_Y), 4);
+            Assert.Equal((PaneW - zoom.nInitial_scaled_src_img_width) / 2, zoom.nInitial_scaled_src_img_x);
+            Assert.Equal((PaneH - zoom.nInitial_scaled_src_img_height) / 2, zoom.nInitial_scaled_src_img_y);
+
+            // A convex image is taller than its depth by the arc R(1 - cos θ); the rule takes it off,
+            // so one cm of depth spans the probe's own px per cm times the fit (within the probe's
+            // rounding of the image height to whole px).
+            double expected = Lib<float>("libGetRatioPx") * fit;
+            Assert.InRange(pxPerCm, expected * 0.99, expected * 1.01);
+            Assert.Equal(1 / pxPerCm, CmPerPx(view), 9);
+        }
+
+        [Fact]
+        public void Zoom_HalfPaneRelayout_KeepsTheFirstPaneHeight()
+        {
+            // M and PW mode give the B pane half the first height; a later relayout goes back to
+            // nInitial_BG_height, which must stay the height of the first fit, not halve again.
+            var zoom = new Zoom(0);
+            zoom.InitZoomSetting(PaneW, PaneH, 400, 560);
+            zoom.InitZoomSetting(PaneW, zoom.nInitial_BG_height / 2, 400, 560);
+            Assert.Equal(350f / 560, zoom.fInitial_Zoom_scale, 4);
+            zoom.InitZoomSetting(PaneW, zoom.nInitial_BG_height / 2, 400, 560);
+            Assert.Equal(PaneH, zoom.nInitial_BG_height);
+
+            zoom.ResetAll();
+            zoom.InitZoomSetting(PaneW, 500, 400, 560);
+            Assert.Equal(500, zoom.nInitial_BG_height);
+        }
+    }
+}
