@@ -828,6 +828,8 @@ namespace Ultrasound
         {
             _resumefromchildform = false;
             mDeviceConnSettingView.Visible = false;
+            // A child may leave a message here (the viewer's init failure) for when it hands back.
+            label_status.Text = Resources.not_connected;
 
             // The child opens with the home page's size, position and window state.
             InitFormPosScaleControl.UpdateCurrFormPosScale(this.Width, this.Height, this.Location.X, this.Location.Y, (int)this.WindowState);
@@ -877,7 +879,6 @@ namespace Ultrasound
             _resumefromchildform = true;
             timer_Delay_no_close.Stop();
             updatePatientId();
-            label_status.Text = Resources.not_connected;
             this.Show();
             this.Activate();
         }

@@ -764,6 +764,8 @@ namespace Ultrasound
                     + "_" + timeStamp
                     + "." + format;
             String readyToSavePath = mediaDir + _tempName;
+            // GDI+ takes the path as it is: the Windows separators are made the platform's own.
+            readyToSavePath = readyToSavePath.Replace('\\', Path.DirectorySeparatorChar);
 
             // Videos also get a thumbnail from the first capture, stored in a subfolder. It is
             // saved in PNG format despite the .bmp name.
@@ -787,7 +789,7 @@ namespace Ultrasound
                 {
                     Console.WriteLine("An error occurred: " + e.Message);
                 }
-                string vidThumbnailSavingAddress = vidThumbnailPath + vidThumbnailName;
+                string vidThumbnailSavingAddress = (vidThumbnailPath + vidThumbnailName).Replace('\\', Path.DirectorySeparatorChar);
                 saveBitmap.Save(vidThumbnailSavingAddress, System.Drawing.Imaging.ImageFormat.Png);
             }
 

@@ -256,7 +256,7 @@ namespace Ultrasound
                 {
                     Console.WriteLine("An error occurred: " + ex.Message);
                 }
-                string sourceImagePath = currFilePathImageRaw + imgNameRaw;
+                string sourceImagePath = (currFilePathImageRaw + imgNameRaw).Replace('\\', Path.DirectorySeparatorChar);
                 // The raw PNG is taken from the bimage field, not from the saveBitmap argument. It
                 // is skipped when that field is null.
                 if (bimage != null)
@@ -282,7 +282,7 @@ namespace Ultrasound
                 {
                     Console.WriteLine("An error occurred: " + ex.Message);
                 }
-                string sourceOverlayPath = currFilePathImage + imgName;
+                string sourceOverlayPath = (currFilePathImage + imgName).Replace('\\', Path.DirectorySeparatorChar);
 
                 // This bitmap captures the whole first image view control, overlays included, at
                 // its current pixel size.
@@ -295,7 +295,7 @@ namespace Ultrasound
 
                 CineBufShowUltrasoundImage(mUsImgVList[0].GetCurrCinbufferIndex(), true, false, false, -1);
                 string fileNameArchive = pm.get_MRN() + "_" + pm.get_lastName() + "_" + pm.get_firstName() + "_" + pm.get_middleName() + "_" + currDat + "_" + currTime + "." + format;
-                string currFilePathPicture = mediaDir + fileNameArchive;
+                string currFilePathPicture = (mediaDir + fileNameArchive).Replace('\\', Path.DirectorySeparatorChar);
                 if (saveBitmap != null)
                 {
                     // The archive file name is recorded on the patient only when there is a bitmap

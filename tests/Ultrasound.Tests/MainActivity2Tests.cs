@@ -22,8 +22,9 @@ namespace Ultrasound.Tests
         {
             WithScanForm(form =>
             {
-                foreach (var step in new[] { ("button_M", Listener.EnumMode.MODE_M), ("button_PW", Listener.EnumMode.MODE_PW),
-                                             ("button_B", Listener.EnumMode.MODE_B) })
+                // PW is entered from B (the M layout disables it).
+                foreach (var step in new[] { ("button_M", Listener.EnumMode.MODE_M), ("button_B", Listener.EnumMode.MODE_B),
+                                             ("button_PW", Listener.EnumMode.MODE_PW), ("button_B", Listener.EnumMode.MODE_B) })
                 {
                     Get<Button>(form, step.Item1).PerformClick();
                     WaitFor(() => LibMode() == step.Item2);
@@ -145,7 +146,7 @@ namespace Ultrasound.Tests
                 {
                     form.Button_CreateExam_Click(null, EventArgs.Empty);
                     WaitFor(() => home.Visible && form.IsDisposed);
-                    home.Close();
+                    home.Hide();
                 }
             });
         }

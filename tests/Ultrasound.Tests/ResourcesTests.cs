@@ -18,8 +18,8 @@ namespace Ultrasound.Tests
     /// <summary>
     /// The resources the program reads: Properties.Resources, the forms' ComponentResourceManager
     /// sets, the PNGs embedded as "Ultrasound.Resources.x.png", and the files beside the exe
-    /// (".\Resource\...", Resources\annotation_presets.json). The names the code asks for are read
-    /// from the program's own sources, so a new name without its resource fails here.
+    /// (".\Resource\..." or "Resource/...", Resources\annotation_presets.json). The names the code
+    /// asks for are read from the program's own sources, so a new name without its resource fails.
     /// </summary>
     public class ResourcesTests
     {
@@ -87,8 +87,8 @@ namespace Ultrasound.Tests
         {
             string exeDir = AppDomain.CurrentDomain.BaseDirectory;
             List<string> paths = CodeLines()
-                .SelectMany(l => Regex.Matches(l, @"""\.\\{1,2}Resource\\{1,2}([^""]+\.(?:png|ico|gif))""").Cast<Match>())
-                .Select(m => m.Groups[1].Value.Replace(@"\\", @"\").Replace('\\', Path.DirectorySeparatorChar)).Distinct().ToList();
+                .SelectMany(l => Regex.Matches(l, @"""(?:\.\\{1,2}|\./)?Resource(?:\\{1,2}|/)([^""]+\.(?:png|ico|gif))""").Cast<Match>())
+                .Select(m => m.Groups[1].Value.Replace(@"\\", @"\").Replace('\\', '/').Replace('/', Path.DirectorySeparatorChar)).Distinct().ToList();
             Assert.NotEmpty(paths);
             foreach (string path in paths)
             {

@@ -24,25 +24,32 @@ namespace Ultrasound.Tests
             {
                 DeviceConnActivity home = new DeviceConnActivity();
                 home.Show();
-
-                for (int exam = 1; exam <= 2; exam++)
+                try
                 {
-                    MainActivity2.bDevice_connected = false;
-                    Control probe = WaitFor(() => ProbeItems(home).FirstOrDefault());
-                    Click(probe);
+                    for (int exam = 1; exam <= 2; exam++)
+                    {
+                        MainActivity2.bDevice_connected = false;
+                        Control probe = WaitFor(() => ProbeItems(home).FirstOrDefault());
+                        Click(probe);
 
-                    WaitFor(() => MainActivity2.bDevice_connected && DeviceConnActivity.mMainActivity2 != null
-                                  && DeviceConnActivity.mMainActivity2.Visible && !home.Visible);
-                    Assert.Equal(probe.Name, Probe.SSID);
-                    Assert.Equal(probe.Name, DeviceConnActivity.currConnectedSSID);
-                    Assert.True(DeviceConnActivity.isScanMode);
+                        WaitFor(() => MainActivity2.bDevice_connected && DeviceConnActivity.mMainActivity2 != null
+                                      && DeviceConnActivity.mMainActivity2.Visible && !home.Visible);
+                        Assert.Equal(probe.Name, Probe.SSID);
+                        Assert.Equal(probe.Name, DeviceConnActivity.currConnectedSSID);
+                        Assert.True(DeviceConnActivity.isScanMode);
 
-                    MainActivity2 scanForm = DeviceConnActivity.mMainActivity2;
-                    scanForm.Button_CreateExam_Click(null, EventArgs.Empty);
-                    WaitFor(() => home.Visible && scanForm.IsDisposed);
-                    Assert.False(DeviceConnActivity.isScanMode);
+                        MainActivity2 scanForm = DeviceConnActivity.mMainActivity2;
+                        scanForm.Button_CreateExam_Click(null, EventArgs.Empty);
+                        WaitFor(() => home.Visible && scanForm.IsDisposed);
+                        Assert.False(DeviceConnActivity.isScanMode);
+                    }
                 }
-                home.Hide();
+                finally
+                {
+                    // Stops the stand-in's threads whatever the outcome.
+                    DeviceConnActivity.ForceDisconnectProbeAndWiFi();
+                    home.Hide();
+                }
             });
         }
 
@@ -119,7 +126,6 @@ namespace Ultrasound.Tests
                 {
                     Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
                     UseOwnAddressAsHostName();
-                    System.IO.File.WriteAllText("/tmp/start_dbg.txt", Environment.CurrentDirectory + " " + System.IO.File.Exists(".\\Resource\\signal1_128x128.png") + " " + System.IO.File.Exists("Resource/signal5_128x128.png"));
                     uiException = null;
                     Application.ThreadException += (s, e) => uiException = e.Exception;
                     test();
@@ -145,6 +151,10 @@ namespace Ultrasound.Tests
         /// </summary>
         private static void UseOwnAddressAsHostName()
         {
+            if (Dns.GetHostAddresses(Dns.GetHostName()).Any(a => a.AddressFamily == AddressFamily.InterNetwork && !IPAddress.IsLoopback(a)))
+            {
+                return;
+            }
             IPAddress own = NetworkInterface.GetAllNetworkInterfaces()
                 .SelectMany(i => i.GetIPProperties().UnicastAddresses).Select(a => a.Address)
                 .FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork && !IPAddress.IsLoopback(a));

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using Ultrasound.Tools;
 using Ultrasound.Utils;
 using Xunit;
 
@@ -21,8 +22,11 @@ namespace Ultrasound.Tests
             (T)typeof(UsImageView).Assembly.GetType("Ultrasound.LibManager")
                 .GetMethod(name, BindingFlags.Public | BindingFlags.Static).Invoke(null, args);
 
+        /// <summary>Opens the settings (as the home form does) and connects the stand-in's probe.</summary>
         static void ConnectProbe(string ssid)
         {
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            SharedPreferences.prefs = new SharedPreferences();
             string dir = Path.Combine(Path.GetTempPath(), "ultrasound-usimageview-tests");
             Directory.CreateDirectory(dir);
             Lib<object>("Initialize", dir, dir, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);

@@ -5,8 +5,9 @@ using System.Windows.Forms;
 namespace Ultrasound.CustomView
 {
     /// <summary>
-    /// Notice box with OK and (optional) Cancel: the image picker shows the export result in it, and
-    /// the saved-exam list uses it as its delete confirmation and export summary.
+    /// Notice box with OK and (optional, hidden unless shown) Cancel: the image picker shows the
+    /// export result in it, and the saved-exam list uses it as its delete confirmation and export
+    /// summary.
     /// </summary>
     public partial class PicSelectedImageItemExportCompleteView : UserControl
     {
@@ -85,7 +86,7 @@ namespace Ultrasound.CustomView
             // 
             this.button_ok.BackColor = System.Drawing.Color.DimGray;
             this.button_ok.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button_ok.Font = new System.Drawing.Font("微軟正黑體", 24F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(136)));
+            this.button_ok.Font = new System.Drawing.Font("微軟正黑體", 18F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(136)));
             this.button_ok.ForeColor = System.Drawing.Color.White;
             this.button_ok.Location = new System.Drawing.Point(744, 342);
             this.button_ok.Name = "button_ok";
@@ -99,7 +100,7 @@ namespace Ultrasound.CustomView
             // 
             this.button_cancel.BackColor = System.Drawing.Color.DimGray;
             this.button_cancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button_cancel.Font = new System.Drawing.Font("微軟正黑體", 24F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(136)));
+            this.button_cancel.Font = new System.Drawing.Font("微軟正黑體", 18F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(136)));
             this.button_cancel.ForeColor = System.Drawing.Color.White;
             this.button_cancel.Location = new System.Drawing.Point(549, 342);
             this.button_cancel.Name = "button_cancel";
@@ -107,6 +108,7 @@ namespace Ultrasound.CustomView
             this.button_cancel.TabIndex = 2;
             this.button_cancel.Text = global::Ultrasound.Properties.Resources.cancel;
             this.button_cancel.UseVisualStyleBackColor = false;
+            this.button_cancel.Visible = false;
             this.button_cancel.Click += new System.EventHandler(this.button_cancel_Click);
             // 
             // PicSelectedImageItemExportCompleteView

@@ -99,7 +99,7 @@ static void tissue(const scene_t *s, float x, float z, tissue_t *o)
     if (rr < 1) { o->e = 0.03f; return; }
     if (rr < 1.15f) o->e += 0.5f;
     else if (fabsf(ex) < 1 && ez > 0) o->e *= 1 + 0.3f * (1 - ex * ex);     /* posterior enhancement */
-    tube(o, x, z, 7.6f, 0.35f, 0.55f * (1 + 0.06f * s->pulse), -(25 + 45 * s->pulse), 0.8f);
+    tube(o, x, z, 8.0f, 0.35f, 0.55f * (1 + 0.06f * s->pulse), -(25 + 45 * s->pulse), 0.8f);
 }
 
 /* ---- colour maps: entry i as A, R, G, B (also the kernel's colour map arrays) ---- */
@@ -387,18 +387,26 @@ static float pw_envelope(double t, float vmax)
     return vmax * v;
 }
 
-/* The flow under the PW gate: the vessel there, or slow tissue motion when the gate misses it. */
+/* The flow under the PW gate: the fastest blood in its sample volume, or slow tissue motion when the gate
+ * misses the vessel. The gate is at a fraction of the width (linear) or of the sector angle (convex), and
+ * at a fraction of the image height below the probe face. */
 static float gate_vmax(const scene_t *s, const geometry_t *g)
 {
-    float fx = pw_scanline * g->width, fy = pw_depth * g->height, x, z;
-    if (g->linear) { x = (fx - g->origin_x) / g->px_per_cm; z = fy / g->px_per_cm; }
-    else { x = (fx - g->origin_x) / g->px_per_cm; z = (fy - g->origin_y) / g->px_per_cm - g->radius_mm / 10; }
-    tissue_t o;
+    float a = g->linear ? 0 : (2 * pw_scanline - 1) * g->theta, depth = pw_depth * g->height / g->px_per_cm;
+    float half = fmaxf(0.2f, param_get(MODE_PW, P_GATE_NUM) * param_get(MODE_PW, P_DECIMATION) * g->depth_cm / LINE_ROWS / 2);
+    float best = 0;
     scene_t peak = *s;
     peak.pulse = 1;
-    tissue(&peak, x, z, &o);
-    if (!o.vessel) return 4;
-    return doppler(g, &o, x, z);
+    for (int k = -2; k <= 2; k++) {
+        float d = depth + k * half / 2, x, z;
+        if (g->linear) { x = (pw_scanline - 0.5f) * g->width_cm; z = d; }
+        else { float r = g->radius_mm / 10 + d; x = r * sinf(a); z = r * cosf(a) - g->radius_mm / 10; }
+        tissue_t o;
+        tissue(&peak, x, z, &o);
+        float v = o.vessel ? doppler(g, &o, x, z) : 0;
+        if (fabsf(v) > fabsf(best)) best = v;
+    }
+    return best != 0 ? best : 4;
 }
 
 static void pw_add_column(double t, float vmax)
@@ -546,6 +554,15 @@ static void scale_to_ui(void)
     }
 }
 
+static void fill_out(scan_param_t *out)
+{
+    memset(out, 0, sizeof *out);
+    out->display = full; out->width = frame_w; out->height = frame_h;
+    out->display_ui = ui; out->width_ui = ui_w; out->height_ui = ui_h;
+    out->raw_b = grey;
+    out->gate_pw = (int)param_get(MODE_PW, P_GATE_NUM);
+}
+
 void image_render(double t, scan_param_t *out)
 {
     pthread_mutex_lock(&img_lock);
@@ -609,14 +626,11 @@ void image_render(double t, scan_param_t *out)
     strips(&s, &g, &tb, mode, dt);
     cine_push();
     scale_to_ui();
-    memset(out, 0, sizeof *out);
-    out->display = full; out->width = frame_w; out->height = frame_h;
-    out->display_ui = ui; out->width_ui = ui_w; out->height_ui = ui_h;
-    out->raw_b = grey;
-    out->gate_pw = (int)param_get(MODE_PW, P_GATE_NUM);
+    fill_out(out);
     pthread_mutex_unlock(&img_lock);
 }
 
+/* The latest frame, for the scan events other than 405 (the app reads it from every event). */
 void image_fill_param(scan_param_t *out)
 {
     pthread_mutex_lock(&img_lock);
@@ -625,10 +639,7 @@ void image_fill_param(scan_param_t *out)
         frame_w = ui_w = g_probe.geo.width > 0 ? g_probe.geo.width : 64;
         frame_h = ui_h = g_probe.geo.height > 0 ? g_probe.geo.height : 64;
     }
-    memset(out, 0, sizeof *out);
-    out->display = full; out->width = frame_w; out->height = frame_h;
-    out->display_ui = ui; out->width_ui = ui_w; out->height_ui = ui_h;
-    out->raw_b = grey;
+    fill_out(out);
     pthread_mutex_unlock(&img_lock);
 }
 
