@@ -168,7 +168,7 @@ namespace Ultrasound
         public const string STR_ID_ImageType = "00080008";                  /* CS */
         public const string STR_ID_ContentDate = "00080023";                /* DA */
         public const string STR_ID_ContentTime = "00080033";                /* TM */
-        public const string STR_ID_InstanceNumber = "00080080";             /* IS */
+        public const string STR_ID_InstanceNumber = "00200013";             /* IS */
         public const string STR_ID_PixelSpacing = "00280030";               /* DS */
         public const string STR_ID_FrameTime = "00181063";                  /* DS */
         public const string STR_ID_StationName = "00081010";                /* SH */
@@ -179,7 +179,7 @@ namespace Ultrasound
         public const string STR_ID_StudyDescription = "00400010";           /* LO, in Padding SQ */
         public const string STR_ID_ScheduledPerformingPhysicianName = "00400006";       /* PN, in Padding SQ */
         public const string STR_ID_SpecificCharacterSet = "00080005";       /* CS */
-        public const string STR_ID_InstitutionName = "00200013";            /* SH */
+        public const string STR_ID_InstitutionName = "00080080";            /* SH */
         public const string STR_ID_ScheduledProcedureStepDescription = "00400007"; /* SH, in Padding SQ */
         public const string STR_ID_RescaleIntercept = "00281052";           /* DS */
         public const string STR_ID_ImplementationClassUID = "00020012";     /* UI */
@@ -231,7 +231,7 @@ namespace Ultrasound
             { "STR_ID_ImageType", "00080008" },
             { "STR_ID_ContentDate", "00080023" },
             { "STR_ID_ContentTime", "00080033" },
-            { "STR_ID_InstanceNumber", "00080080" },
+            { "STR_ID_InstanceNumber", "00200013" },
             { "STR_ID_PixelSpacing", "00280030" },
             { "STR_ID_FrameTime", "00181063" },
             { "STR_ID_StationName", "00081010" },
@@ -242,7 +242,7 @@ namespace Ultrasound
             { "STR_ID_StudyDescription", "00400010" },
             { "STR_ID_ScheduledPerformingPhysicianName", "00400006" },
             { "STR_ID_SpecificCharacterSet", "00080005" },
-            { "STR_ID_InstitutionName", "00200013" },
+            { "STR_ID_InstitutionName", "00080080" },
             { "STR_ID_ScheduledProcedureStepDescription", "00400007" },
             { "STR_ID_RescaleIntercept", "00281052" },
             { "STR_ID_ImplementationClassUID", "00020012" },

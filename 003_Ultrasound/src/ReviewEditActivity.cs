@@ -8,8 +8,10 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Ultrasound.Constant;
 using Ultrasound.CustomView;
+using Ultrasound.CustomView.Bodymark;
 using Ultrasound.CustomView.Measure_Window;
 using Ultrasound.Model;
+using Ultrasound.Sources.UI;
 using Ultrasound.Tools;
 using Ultrasound.Utils;
 
@@ -42,6 +44,9 @@ namespace Ultrasound {
         private MeasureWindowView mMeasureWindowView = new MeasureWindowView();
         private bool showMeasureWindow;
         private bool isGeneral = true;
+        private AnnotationActivity mAnnotationActivity;
+        private BodymarkSelectView mBodymarkSelectView = new BodymarkSelectView();
+        private ToastLabel toastLabel = new ToastLabel();
 
         private IContainer components;
         private Panel panel_top_bar;
@@ -159,6 +164,20 @@ namespace Ultrasound {
                 new MeasureWindowView.MeasureWindowViewClickedHandler_byLabel(MeasureWindowView_Click_byLabel);
             showMeasureWindow = false;
             mMeasureWindowView.Visible = false;
+
+            // The view reports to this form as it reports to the scan form (ShowToast).
+            reEdit_image_view.initCommonCallback(this);
+            reEdit_image_view.eventUsImageViewBodymarkViewClickHandler += new UsImageView.UsImageViewBodymarkViewClickHandler(UsImageViewBodymarkView_Click);
+            // The edit view (mode 6) does not hold the small body mark view the scan views have.
+            reEdit_image_view.mUsImageFull.pictureBox_object_bg.Controls.Add(reEdit_image_view.mUsImageFull.mBodymarkView);
+            reEdit_image_view.mUsImageFull.mBodymarkView.Hide();
+            Controls.Add(mBodymarkSelectView);
+            mBodymarkSelectView.Visible = false;
+            mBodymarkSelectView.eventBodymarkSelectViewMouseClickHandler += new BodymarkSelectView.BodymarkSelectViewMouseClickHandler(BodymarkSelectView_MouseClick);
+            mBodymarkSelectView.eventBodymarkClearViewMouseClickHandler += new BodymarkSelectView.BodymarkClearViewMouseClickHandler(BodymarkClearView_MouseClick);
+            toastLabel.Visible = false;
+            toastLabel.TextAlign = ContentAlignment.MiddleCenter;
+            Controls.Add(toastLabel);
 
             X = 0;
             Y = 0;
@@ -338,6 +357,12 @@ namespace Ultrasound {
             locationY = mFreezeLeftView.Location.Y;
             reEdit_image_view.Size = new Size(this.Width - mFreezeLeftView.Width - flowLayoutPanel_Right_Panel.Width, this.Height - panel_top_bar.Height - taskbarHeight);
             reEdit_image_view.Location = new Point(locationX, locationY);
+
+            // The small body mark sits as the scan views place it: a square a fifth of the image
+            // height, low on the left.
+            reEdit_image_view.mUsImageFull.mBodymarkView.Size = new Size(reEdit_image_view.Height / 5, reEdit_image_view.Height / 5);
+            reEdit_image_view.mUsImageFull.mBodymarkView.InitialLayout(BodymarkView.BODYMARK_SMALL_VIEW);
+            reEdit_image_view.mUsImageFull.mBodymarkView.Location = new Point(reEdit_image_view.Width / 35, (int)(reEdit_image_view.Height * 0.7));
 
             Console.WriteLine("reEdit this bounds=" + this.Bounds.ToString());
             Console.WriteLine("reEdit bounds=" + reEdit_image_view.Bounds.ToString());
@@ -697,8 +722,8 @@ namespace Ultrasound {
         }
 
         /// <summary>
-        /// Only a return to SavedExamDetailActivity is handled. Any other form passed in leaves
-        /// this screen open and unchanged.
+        /// A return to SavedExamDetailActivity closes this screen; the annotation screen is opened
+        /// over it. Any other form passed in leaves this screen open and unchanged.
         /// </summary>
         public void SwitchToNextForm(Form nextForm) {
             if (nextForm.Name == "SavedExamDetailActivity") {
@@ -714,6 +739,23 @@ namespace Ultrasound {
                 // form disappears, so there is no moment with no window on screen.
                 timer_Delay.Enabled = true;
                 timer_Delay.Start();
+            } else if (nextForm.Name == "AnnotationActivity") {
+                // As the scan form opens it: the annotation screen, and the edit window the image
+                // view opens for a placed annotation, take this window's geometry and preset.
+                MainActivity2.AnnotationActivity_Initial_Params.MainActivity_Width = this.Width;
+                MainActivity2.AnnotationActivity_Initial_Params.MainActivity_Height = this.Height;
+                MainActivity2.AnnotationActivity_Initial_Params.MainActivity_Location_X = this.Location.X;
+                MainActivity2.AnnotationActivity_Initial_Params.MainActivity_Location_Y = this.Location.Y;
+                MainActivity2.AnnotationActivity_Initial_Params.MainActivity_WindowState = (int)this.WindowState;
+                MainActivity2.AnnotationActivity_Initial_Params.preset_name = label_RP_Curr_Preset.Text;
+                InitFormPosScaleControl.UpdateCurrFormPosScale(this.Width, this.Height, this.Location.X, this.Location.Y, (int)WindowState);
+                mAnnotationActivity.SetPresetName(label_RP_Curr_Preset.Text);
+                mAnnotationActivity.FormInitialize();
+                this.Invalidate();
+                mAnnotationActivity.Show();
+                // The hide is deferred, so the annotation screen is up before this form goes.
+                timer_Delay_no_close.Enabled = true;
+                timer_Delay_no_close.Start();
             }
         }
 
@@ -773,20 +815,182 @@ namespace Ultrasound {
 
         }
 
+        /// <summary>
+        /// Opens the annotation screen for the image, as the scan form does for its frozen image;
+        /// only one can be open, and a full image gets the limit warning instead.
+        /// </summary>
         private void FreezeLeftView_AnnotClick(object sender, EventArgs e) {
-
+            if (reEdit_image_view.GetAnnotateIndex() + 1 >= reEdit_image_view.annotateMaximumNum) {
+                ShowToast(Properties.Resources.annotation_max_warning);
+                return;
+            }
+            if (mAnnotationActivity != null && !mAnnotationActivity.IsDisposed) {
+                return;
+            }
+            mAnnotationActivity = new AnnotationActivity(this, null);
+            ActivityMonitorControl.AddActivity(mAnnotationActivity);
+            mAnnotationActivity.eventAnnotationActivityCheckClickHandler += new AnnotationActivity.AnnotationActivityCheckClickHandler(AnnotationActivity_CallBack);
+            SwitchToNextForm(mAnnotationActivity);
         }
 
+        /// <summary>
+        /// Adds the entered text to the image and starts placing it. Returns false when the image
+        /// already holds the most annotations, and then nothing is added.
+        /// </summary>
+        private bool AnnotationActivity_CallBack(string annotate, float fontsize, int fontsize_idx) {
+            int annotateIndex = reEdit_image_view.GetAnnotateIndex() + 1;
+            if (annotateIndex < reEdit_image_view.annotateMaximumNum) {
+                reEdit_image_view.annotateName.Add(new KeyValuePair<string, float>(annotate, fontsize));
+                reEdit_image_view.SetAnnotateIndex(annotateIndex);
+                reEdit_image_view.StartAnnotate(fontsize_idx);
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The body mark icons of the preset, centred on the form as on the scan form. A picked
+        /// icon is shown in the image's small body mark view.
+        /// </summary>
         private void FreezeLeftView_BodyMarkClick(object sender, EventArgs e) {
-
+            mBodymarkSelectView.Size = new Size(Width / 2, (int)(Height * 0.6));
+            mBodymarkSelectView.Location = new Point((Width - mBodymarkSelectView.Width) / 2, (Height - mBodymarkSelectView.Height) / 2);
+            mBodymarkSelectView.InitialLayout(MainActivity2.mUIFeature, MainActivity2.mSettingId, MainActivity2.mPresetId, label_RP_Curr_Preset.Text);
+            mBodymarkSelectView.Show();
+            mBodymarkSelectView.BringToFront();
         }
 
+        private void BodymarkSelectView_MouseClick(string bodymarkImagePath) {
+            mBodymarkSelectView.Hide();
+            reEdit_image_view.mUsImageFull.mBodymarkView.SetBitmap(bodymarkImagePath);
+            reEdit_image_view.mUsImageFull.mBodymarkView.Show();
+        }
+
+        private void BodymarkClearView_MouseClick() {
+            reEdit_image_view.mUsImageFull.mBodymarkView.Reset();
+            reEdit_image_view.mUsImageFull.mBodymarkView.Hide();
+        }
+
+        private void UsImageViewBodymarkView_Click() {
+            FreezeLeftView_BodyMarkClick(null, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Overwrites the frame being edited: its image, its re-edit data and its measurement
+        /// entries in the exam record, which is then written back.
+        /// </summary>
         private void FreezeLeftView_SaveImageClick(object sender, EventArgs e) {
-
+            PatientModel pm = DeviceConnActivity.curPM;
+            using (Bitmap bmap = CaptureReviewEditImage()) {
+                bmap.Save(GetMediaDir() + pm.get_imagePath().Split(',')[mPosition], System.Drawing.Imaging.ImageFormat.Bmp);
+            }
+            File.WriteAllText(reviewReEditInfoPath, new JArray(getReviewEditJsonArrayList()).ToString());
+            int imageCount = pm.get_imagePath().Split(',').Length;
+            pm.set_measureData(SetEntry(pm.get_measureData(), imageCount, reEdit_image_view.getReportMeasure()));
+            pm.set_ellipseData(SetEntry(pm.get_ellipseData(), imageCount, reEdit_image_view.getReportEllipse()));
+            pm.set_polygonData(SetEntry(pm.get_polygonData(), imageCount, reEdit_image_view.getReportPolygon()));
+            new PatientInfo().updatePatientInfo(pm.get_patientId(), pm);
+            ShowToast(Properties.Resources.image_saved);
         }
 
+        /// <summary>
+        /// Saves the edited frame as a new image of the exam, named and listed as the scan form
+        /// saves one (one entry in every per-image list). The probe data of the new entry are the
+        /// edited frame's; its re-edit files are the same base image and the new data.
+        /// </summary>
         private void FreezeLeftView_SaveAsNewFileClick(object sender, EventArgs e) {
+            PatientModel pm = DeviceConnActivity.curPM;
+            long currentTimeMillis = AndroidSystem.currentTimeMillis();
+            string name = pm.get_MRN() + "_" + pm.get_lastName() + "_" + pm.get_firstName() + "_" + pm.get_middleName()
+                + "_" + AndroidSystem.currentTimeMillisFormat(currentTimeMillis, "yyyyMMdd") + "_" + AndroidSystem.currentTimeMillisFormat(currentTimeMillis, "HHmmss") + ".bmp";
+            int imageCount = pm.get_imagePath().Split(',').Length;
+            // Names carry only second resolution: a second save within the same second is dropped.
+            if (Array.IndexOf(pm.get_imagePath().Split(','), name) >= 0) {
+                return;
+            }
+            string mediaDir = GetMediaDir();
+            using (Bitmap bmap = CaptureReviewEditImage()) {
+                bmap.Save(mediaDir + name, System.Drawing.Imaging.ImageFormat.Bmp);
+            }
+            pm.addImageDate(AndroidSystem.currentTimeMillisFormat(currentTimeMillis, "MM/dd/yyyy"));
+            pm.addImageTime(AndroidSystem.currentTimeMillisFormat(currentTimeMillis, "HH:mm:ss"));
+            pm.addImage(name);
+            pm.addMeasureData(reEdit_image_view.getReportMeasure());
+            pm.addEllipseData(reEdit_image_view.getReportEllipse());
+            pm.addPolygonData(reEdit_image_view.getReportPolygon());
+            pm.addBladderLeftData("N");
+            pm.addBladderRightData("N");
+            pm.addBladderVolumeData("N");
+            pm.addMVerticalMeasureData("N");
+            pm.addPixelSpacing(GetEntry(pm.get_pixelSpacing(), imageCount));
+            pm.addRowsNum(GetEntry(pm.get_rowsNum(), imageCount));
+            pm.addColumnsNum(GetEntry(pm.get_columnsNum(), imageCount));
+            pm.addSSID(GetEntry(pm.get_ssid(), imageCount));
+            pm.addFrameTime(GetEntry(pm.get_frameTime(), imageCount));
+            pm.addSeries(GetEntry(pm.get_series(), imageCount));
+            pm.addPWInfo("N");
+            MainActivity2.saveReviewReEditImage(Listener.EnumMode.MODE_B, mediaDir, name, baseMap, false);
+            pm.addReviewReEditImage(PrefrenceData.getInstance().getNewReviewReEditImage());
+            MainActivity2.saveReviewReEditInfo(Listener.EnumMode.MODE_B, mediaDir, name, getReviewEditJsonArrayList(), false);
+            pm.addReviewReEditInfo(PrefrenceData.getInstance().getNewReviewReEditInfo());
+            new PatientInfo().updatePatientInfo(pm.get_patientId(), pm);
+            ShowToast(Properties.Resources.image_saved);
+        }
 
+        /// <summary>
+        /// The exam's folder, with the platform's separators (GDI+ takes a path as it is).
+        /// </summary>
+        private static string GetMediaDir() {
+            return Path.GetDirectoryName(reviewReEditImagePath.Replace('\\', Path.DirectorySeparatorChar)) + Path.DirectorySeparatorChar;
+        }
+
+        /// <summary>
+        /// The image view with the settings panel on its right, as the scan form saves a B-mode
+        /// frame; the centre line icon is left out of the picture.
+        /// </summary>
+        private Bitmap CaptureReviewEditImage() {
+            pictureBox_CenterLine.Visible = false;
+            Bitmap bmap = new Bitmap(reEdit_image_view.Width + flowLayoutPanel_Right_Panel.Width, reEdit_image_view.Height);
+            reEdit_image_view.DrawToBitmap(bmap, new Rectangle(0, 0, reEdit_image_view.Width, reEdit_image_view.Height));
+            flowLayoutPanel_Right_Panel.DrawToBitmap(bmap, new Rectangle(reEdit_image_view.Width, 0, flowLayoutPanel_Right_Panel.Width, flowLayoutPanel_Right_Panel.Height));
+            pictureBox_CenterLine.Visible = true;
+            return bmap;
+        }
+
+        /// <summary>
+        /// The frame's saved data, with the drawings that redrawReviewEditJsonMeasureAndAnnotate
+        /// put on the view replaced by what the view holds now (the user may have added or cleared
+        /// some), then the view's annotations. Everything else (probe data, settings panel,
+        /// annotations the view does not restore) is kept as saved.
+        /// </summary>
+        private List<JObject> getReviewEditJsonArrayList() {
+            List<string> restoredTags = new List<string> { "Distance", "Ellipse", "Arrow", "Mark", "Angle", "Polygon", "AdjPolygon" };
+            List<JObject> aryList = readJsonTextFromDir(reviewReEditInfoPath).FindAll(item => !restoredTags.Contains((string)item[JsonData.TAG]));
+            aryList.AddRange(reEdit_image_view.getAllExportJsonAnn());
+            aryList.AddRange(reEdit_image_view.getAllExportJsonArrow());
+            aryList.AddRange(reEdit_image_view.getAllExportJsonMark());
+            aryList.AddRange(reEdit_image_view.getAllExportJsonMeasureArray());
+            return aryList;
+        }
+
+        /// <summary>
+        /// The entry of the edited frame in a per-image comma list. Lists that begin with the
+        /// exam's own entry (date, time) hold more entries than images, so the index counts from
+        /// the end as SavedExamDetailActivity reads them.
+        /// </summary>
+        private string GetEntry(string list, int imageCount) {
+            string[] entries = list.Split(',');
+            int at = mPosition + Math.Max(0, entries.Length - imageCount);
+            return at < entries.Length ? entries[at] : "";
+        }
+
+        private string SetEntry(string list, int imageCount, string value) {
+            string[] entries = list.Split(',');
+            int at = mPosition + Math.Max(0, entries.Length - imageCount);
+            if (at < entries.Length) {
+                entries[at] = value;
+            }
+            return string.Join(",", entries);
         }
 
         /// <summary>
@@ -997,8 +1201,15 @@ namespace Ultrasound {
 
         }
 
+        /// <summary>
+        /// A fading message centred low over the image, as the scan form shows its toasts.
+        /// </summary>
         public void ShowToast(string message) {
-
+            toastLabel.Font = label_back_review_exam.Font;
+            toastLabel.Size = new Size(reEdit_image_view.Width / 2, toastLabel.Height);
+            toastLabel.Location = new Point(reEdit_image_view.Left + reEdit_image_view.Width / 4, (int)(Height * 0.85));
+            toastLabel.ShowToast(message);
+            toastLabel.BringToFront();
         }
 
         protected override void Dispose(bool disposing) {

@@ -134,8 +134,9 @@ namespace Ultrasound.Tests
                 MainActivity2.bDevice_connected = false;
                 Control probe = WaitFor(() => home.Controls.Find("flowLayoutPanel_probe_list", true)[0].Controls.Cast<Control>().FirstOrDefault());
                 typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(probe, new object[] { EventArgs.Empty });
-                WaitFor(() => MainActivity2.bDevice_connected && DeviceConnActivity.mMainActivity2 != null
-                              && DeviceConnActivity.mMainActivity2.Visible && MainActivity2.bOnNewRawImageReadyNotification);
+                try { WaitFor(() => MainActivity2.bDevice_connected && DeviceConnActivity.mMainActivity2 != null
+                              && DeviceConnActivity.mMainActivity2.Visible && MainActivity2.bOnNewRawImageReadyNotification); }
+                catch (TimeoutException) { throw new Exception("DBG conn=" + MainActivity2.bDevice_connected + " form=" + (DeviceConnActivity.mMainActivity2 != null) + " vis=" + DeviceConnActivity.mMainActivity2?.Visible + " disposed=" + DeviceConnActivity.mMainActivity2?.IsDisposed + " frame=" + MainActivity2.bOnNewRawImageReadyNotification + " status=" + home.Controls.Find("label_status", true)[0].Text + " homevis=" + home.Visible + " views=" + string.Join(",", home.Controls.Cast<Control>().Where(c => c.Visible).Select(c => c.Name))); }
                 MainActivity2 form = DeviceConnActivity.mMainActivity2;
                 Pump(1000);
                 try
@@ -194,7 +195,7 @@ namespace Ultrasound.Tests
 
         /// <summary>
         /// Runs the test in the program's folder (appConfig.xml and .\Resource are read from
-        /// there) on one UI thread. Probe starts the library once the host name resolves to a
+        /// there) on a UI thread of its own. Probe starts the library once the host name resolves to a
         /// non-loopback IPv4; where it resolves to 127.0.0.1 only, Probe is given the machine's own
         /// address.
         /// </summary>
@@ -213,6 +214,9 @@ namespace Ultrasound.Tests
                     {
                         typeof(Probe).GetField("hostName", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, own.ToString());
                     }
+                    // Probe keeps its start-up timer in a static field; one made on an earlier
+                    // test's (ended) UI thread would never tick on this one.
+                    typeof(Probe).GetField("timer_initialize", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                     uiException = null;
                     Application.ThreadException += (s, e) => uiException = e.Exception;
                     test();

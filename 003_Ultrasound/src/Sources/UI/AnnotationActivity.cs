@@ -509,12 +509,13 @@ namespace Ultrasound.Sources.UI
         }
 
         /// <summary>
-        /// Only a next form named MainActivity2 is handled. The current geometry is saved first so
-        /// that form can restore it, and this form is closed after the timer_Delay interval.
+        /// Only a next form named MainActivity2 or ReviewEditActivity (the forms that open this one) is
+        /// handled. The current geometry is saved first so that form can restore it, and this form is
+        /// closed after the timer_Delay interval.
         /// </summary>
         public void SwitchToNextForm(Form nextForm)
         {
-            if (nextForm.Name == "MainActivity2")
+            if (nextForm.Name == "MainActivity2" || nextForm.Name == "ReviewEditActivity")
             {
                 InitFormPosScaleControl.UpdateCurrFormPosScale(this.Width, this.Height, this.Location.X, this.Location.Y, (int)this.WindowState);
                 if (nextForm is IReturnToParentForm callingForm)
