@@ -182,6 +182,7 @@ namespace Ultrasound
             this.Controls.Add(this.panel_top_bar);
             this.Name = "DeviceConnActivity";
             this.Text = "PELRAVIO";
+            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.DeviceConnActivity_FormClosed);
             this.Load += new System.EventHandler(this.DeviceConnActivity_Load);
             this.Resize += new System.EventHandler(this.DeviceConnActivity_Resize);

@@ -378,9 +378,9 @@ namespace Ultrasound
                 // example, widths of 800, 800 and 200 give a 1800-pixel-wide bitmap.
                 bmap = new Bitmap(mUsImgVList[1].Width + mUsImgVList[0].Width + flowLayoutPanel_Right_Panel.Width, mUsImgVList[0].Height);
 
-                mUsImgVList[1].DrawToBitmap(bmap, new Rectangle(0, 0, mUsImgVList[1].Width, mUsImgVList[1].Height));
-                mUsImgVList[0].DrawToBitmap(bmap, new Rectangle(mUsImgVList[1].Width, 0, mUsImgVList[1].Width + mUsImgVList[0].Width, mUsImgVList[0].Height));
-                flowLayoutPanel_Right_Panel.DrawToBitmap(bmap, new Rectangle(mUsImgVList[1].Width + mUsImgVList[0].Width, 0, mUsImgVList[1].Width + mUsImgVList[0].Width + flowLayoutPanel_Right_Panel.Width, flowLayoutPanel_Right_Panel.Height));
+                Utils.ScreenCapture.DrawToBitmap(mUsImgVList[1], bmap, new Rectangle(0, 0, mUsImgVList[1].Width, mUsImgVList[1].Height));
+                Utils.ScreenCapture.DrawToBitmap(mUsImgVList[0], bmap, new Rectangle(mUsImgVList[1].Width, 0, mUsImgVList[1].Width + mUsImgVList[0].Width, mUsImgVList[0].Height));
+                Utils.ScreenCapture.DrawToBitmap(flowLayoutPanel_Right_Panel, bmap, new Rectangle(mUsImgVList[1].Width + mUsImgVList[0].Width, 0, mUsImgVList[1].Width + mUsImgVList[0].Width + flowLayoutPanel_Right_Panel.Width, flowLayoutPanel_Right_Panel.Height));
 
                 bmap2 = new Bitmap(mUsImgVList[1].Width + mUsImgVList[0].Width, mUsImgVList[0].Height);
 
@@ -390,25 +390,25 @@ namespace Ultrasound
                     // Result tables are centred horizontally on the whole bitmap and sit on its
                     // bottom edge. For example, a bitmap 1800 wide and a table 600 wide place the
                     // table at x = (1800 - 600) / 2 = 600.
-                    mOBBovineTable.DrawToBitmap(bmap, new Rectangle((bmap.Width - mOBBovineTable.Width) / 2, bmap.Height - mOBBovineTable.Height,
+                    Utils.ScreenCapture.DrawToBitmap(mOBBovineTable, bmap, new Rectangle((bmap.Width - mOBBovineTable.Width) / 2, bmap.Height - mOBBovineTable.Height,
                         mOBBovineTable.Width, mOBBovineTable.Height));
                 }
                 // Draw OBOvineTable
                 if ((mOBOvineTableExpand.Visible) && (mOBOvineTable.Visible))
                 {
-                    mOBOvineTable.DrawToBitmap(bmap, new Rectangle((bmap.Width - mOBOvineTable.Width) / 2, bmap.Height - mOBOvineTable.Height,
+                    Utils.ScreenCapture.DrawToBitmap(mOBOvineTable, bmap, new Rectangle((bmap.Width - mOBOvineTable.Width) / 2, bmap.Height - mOBOvineTable.Height,
                         mOBOvineTable.Width, mOBOvineTable.Height));
                 }
                 // Draw OBPorcineTable
                 if ((mOBPorcineTableExpand.Visible) && (mOBPorcineTable.Visible))
                 {
-                    mOBPorcineTable.DrawToBitmap(bmap, new Rectangle((bmap.Width - mOBPorcineTable.Width) / 2, bmap.Height - mOBPorcineTable.Height,
+                    Utils.ScreenCapture.DrawToBitmap(mOBPorcineTable, bmap, new Rectangle((bmap.Width - mOBPorcineTable.Width) / 2, bmap.Height - mOBPorcineTable.Height,
                         mOBPorcineTable.Width, mOBPorcineTable.Height));
                 }
                 // Draw OBEquineTable
                 if ((mOBEquineTableExpand.Visible) && (mOBEquineTable.Visible))
                 {
-                    mOBEquineTable.DrawToBitmap(bmap, new Rectangle((bmap.Width - mOBEquineTable.Width) / 2, bmap.Height - mOBEquineTable.Height,
+                    Utils.ScreenCapture.DrawToBitmap(mOBEquineTable, bmap, new Rectangle((bmap.Width - mOBEquineTable.Width) / 2, bmap.Height - mOBEquineTable.Height,
                         mOBEquineTable.Width, mOBEquineTable.Height));
                 }
             }
@@ -416,33 +416,33 @@ namespace Ultrasound
             {
                 bmap = new Bitmap(mUsImgVList[0].Width + flowLayoutPanel_Right_Panel.Width, mUsImgVList[0].Height);
 
-                mUsImgVList[0].DrawToBitmap(bmap, new Rectangle(0, 0, mUsImgVList[0].Width, mUsImgVList[0].Height));
-                flowLayoutPanel_Right_Panel.DrawToBitmap(bmap, new Rectangle(mUsImgVList[0].Width, 0, flowLayoutPanel_Right_Panel.Width, flowLayoutPanel_Right_Panel.Height));
+                Utils.ScreenCapture.DrawToBitmap(mUsImgVList[0], bmap, new Rectangle(0, 0, mUsImgVList[0].Width, mUsImgVList[0].Height));
+                Utils.ScreenCapture.DrawToBitmap(flowLayoutPanel_Right_Panel, bmap, new Rectangle(mUsImgVList[0].Width, 0, flowLayoutPanel_Right_Panel.Width, flowLayoutPanel_Right_Panel.Height));
 
                 bmap2 = new Bitmap(mUsImgVList[1].Width + mUsImgVList[0].Width, mUsImgVList[0].Height);
 
                 // Draw OBBovineTable
                 if ((mOBBovineTableExpand.Visible) && (mOBBovineTable.Visible))
                 {
-                    mOBBovineTable.DrawToBitmap(bmap, new Rectangle((bmap.Width - mOBBovineTable.Width) / 2, bmap.Height - mOBBovineTable.Height,
+                    Utils.ScreenCapture.DrawToBitmap(mOBBovineTable, bmap, new Rectangle((bmap.Width - mOBBovineTable.Width) / 2, bmap.Height - mOBBovineTable.Height,
                         mOBBovineTable.Width, mOBBovineTable.Height));
                 }
                 // Draw OBOvineTable
                 if ((mOBOvineTableExpand.Visible) && (mOBOvineTable.Visible))
                 {
-                    mOBOvineTable.DrawToBitmap(bmap, new Rectangle((bmap.Width - mOBOvineTable.Width) / 2, bmap.Height - mOBOvineTable.Height,
+                    Utils.ScreenCapture.DrawToBitmap(mOBOvineTable, bmap, new Rectangle((bmap.Width - mOBOvineTable.Width) / 2, bmap.Height - mOBOvineTable.Height,
                         mOBOvineTable.Width, mOBOvineTable.Height));
                 }
                 // Draw OBPorcineTable
                 if ((mOBPorcineTableExpand.Visible) && (mOBPorcineTable.Visible))
                 {
-                    mOBPorcineTable.DrawToBitmap(bmap, new Rectangle((bmap.Width - mOBPorcineTable.Width) / 2, bmap.Height - mOBPorcineTable.Height,
+                    Utils.ScreenCapture.DrawToBitmap(mOBPorcineTable, bmap, new Rectangle((bmap.Width - mOBPorcineTable.Width) / 2, bmap.Height - mOBPorcineTable.Height,
                         mOBPorcineTable.Width, mOBPorcineTable.Height));
                 }
                 // Draw OBEquineTable
                 if ((mOBEquineTableExpand.Visible) && (mOBEquineTable.Visible))
                 {
-                    mOBEquineTable.DrawToBitmap(bmap, new Rectangle((bmap.Width - mOBEquineTable.Width) / 2, bmap.Height - mOBEquineTable.Height,
+                    Utils.ScreenCapture.DrawToBitmap(mOBEquineTable, bmap, new Rectangle((bmap.Width - mOBEquineTable.Width) / 2, bmap.Height - mOBEquineTable.Height,
                         mOBEquineTable.Width, mOBEquineTable.Height));
                 }
             }
@@ -450,9 +450,9 @@ namespace Ultrasound
             {
                 bmap = new Bitmap(mUsImgVList[1].Width + mUsImgVList[0].Width + flowLayoutPanel_Right_Panel.Width, mUsImgVList[0].Height);
 
-                mUsImgVList[1].DrawToBitmap(bmap, new Rectangle(0, 0, mUsImgVList[1].Width, mUsImgVList[1].Height));
-                mUsImgVList[0].DrawToBitmap(bmap, new Rectangle(mUsImgVList[1].Width, 0, mUsImgVList[1].Width + mUsImgVList[0].Width, mUsImgVList[0].Height));
-                flowLayoutPanel_Right_Panel.DrawToBitmap(bmap, new Rectangle(mUsImgVList[1].Width + mUsImgVList[0].Width, 0, mUsImgVList[1].Width + mUsImgVList[0].Width + flowLayoutPanel_Right_Panel.Width, flowLayoutPanel_Right_Panel.Height));
+                Utils.ScreenCapture.DrawToBitmap(mUsImgVList[1], bmap, new Rectangle(0, 0, mUsImgVList[1].Width, mUsImgVList[1].Height));
+                Utils.ScreenCapture.DrawToBitmap(mUsImgVList[0], bmap, new Rectangle(mUsImgVList[1].Width, 0, mUsImgVList[1].Width + mUsImgVList[0].Width, mUsImgVList[0].Height));
+                Utils.ScreenCapture.DrawToBitmap(flowLayoutPanel_Right_Panel, bmap, new Rectangle(mUsImgVList[1].Width + mUsImgVList[0].Width, 0, mUsImgVList[1].Width + mUsImgVList[0].Width + flowLayoutPanel_Right_Panel.Width, flowLayoutPanel_Right_Panel.Height));
 
                 bmap2 = new Bitmap(mUsImgVList[1].Width + mUsImgVList[0].Width, mUsImgVList[0].Height);
             }
@@ -460,8 +460,8 @@ namespace Ultrasound
             {
                 bmap = new Bitmap(mUsImgVList[1].Width + mUsImgVList[0].Width + flowLayoutPanel_Right_Panel.Width, mUsImgVList[0].Height);
 
-                mUsImgVList[1].DrawToBitmap(bmap, new Rectangle(0, 0, mUsImgVList[1].Width, mUsImgVList[1].Height));
-                mUsImgVList[0].DrawToBitmap(bmap, new Rectangle(mUsImgVList[1].Width, 0, mUsImgVList[1].Width + mUsImgVList[0].Width,
+                Utils.ScreenCapture.DrawToBitmap(mUsImgVList[1], bmap, new Rectangle(0, 0, mUsImgVList[1].Width, mUsImgVList[1].Height));
+                Utils.ScreenCapture.DrawToBitmap(mUsImgVList[0], bmap, new Rectangle(mUsImgVList[1].Width, 0, mUsImgVList[1].Width + mUsImgVList[0].Width,
                     mUsImgVList[0].Height));
                 bmap2 = new Bitmap(mUsImgVList[1].Width + mUsImgVList[0].Width, mUsImgVList[0].Height);
 
@@ -469,17 +469,17 @@ namespace Ultrasound
                 {
                     // The EF table is centred across two image widths rather than the whole
                     // bitmap. It is drawn before the right panel.
-                    mEFTable.DrawToBitmap(bmap, new Rectangle((mUsImgVList[0].Width * 2 - mEFTable.Width) / 2,
+                    Utils.ScreenCapture.DrawToBitmap(mEFTable, bmap, new Rectangle((mUsImgVList[0].Width * 2 - mEFTable.Width) / 2,
                         mUsImgVList[0].Height - mEFTable.Height, mEFTable.Width, mEFTable.Height));
                 }
-                flowLayoutPanel_Right_Panel.DrawToBitmap(bmap, new Rectangle(mUsImgVList[1].Width + mUsImgVList[0].Width, 0,
+                Utils.ScreenCapture.DrawToBitmap(flowLayoutPanel_Right_Panel, bmap, new Rectangle(mUsImgVList[1].Width + mUsImgVList[0].Width, 0,
                     mUsImgVList[1].Width + mUsImgVList[0].Width + flowLayoutPanel_Right_Panel.Width, flowLayoutPanel_Right_Panel.Height));
             }
             else if ((LibManager.libGetMode() == EnumMode.MODE_B) || (LibManager.libGetMode() == EnumMode.MODE_C) || (LibManager.libGetMode() == EnumMode.MODE_PD))
             {
                 bmap = new Bitmap(mUsImgVList[0].Width + flowLayoutPanel_Right_Panel.Width, mUsImgVList[0].Height);
-                mUsImgVList[0].DrawToBitmap(bmap, new Rectangle(0, 0, mUsImgVList[0].Width, mUsImgVList[0].Height));
-                flowLayoutPanel_Right_Panel.DrawToBitmap(bmap, new Rectangle(mUsImgVList[0].Width, 0, flowLayoutPanel_Right_Panel.Width, flowLayoutPanel_Right_Panel.Height));
+                Utils.ScreenCapture.DrawToBitmap(mUsImgVList[0], bmap, new Rectangle(0, 0, mUsImgVList[0].Width, mUsImgVList[0].Height));
+                Utils.ScreenCapture.DrawToBitmap(flowLayoutPanel_Right_Panel, bmap, new Rectangle(mUsImgVList[0].Width, 0, flowLayoutPanel_Right_Panel.Width, flowLayoutPanel_Right_Panel.Height));
 
                 bmap2 = new Bitmap(mUsImgVList[0].Width, mUsImgVList[0].Height);
                 // Disable drawing of the overlay image on the screenshot.
@@ -517,7 +517,7 @@ namespace Ultrasound
                         Ultrasound.Tools.ScrScaleFactor.GetScrDPIFactor());
                     if (mOBMidLateTable.Visible)
                     {
-                        mOBMidLateTable.DrawToBitmap(bmap, new Rectangle((mUsImgVList[0].Width - mOBMidLateTable.Width) / 2,
+                        Utils.ScreenCapture.DrawToBitmap(mOBMidLateTable, bmap, new Rectangle((mUsImgVList[0].Width - mOBMidLateTable.Width) / 2,
                             mUsImgVList[0].Height - mOBMidLateTable.Height, mOBMidLateTable.Width, mOBMidLateTable.Height));
                     }
                 }
@@ -528,7 +528,7 @@ namespace Ultrasound
                         Ultrasound.Tools.ScrScaleFactor.GetScrDPIFactor());
                     if (mOBEarlyTable.Visible)
                     {
-                        mOBEarlyTable.DrawToBitmap(bmap, new Rectangle((mUsImgVList[0].Width - mOBEarlyTable.Width) / 2,
+                        Utils.ScreenCapture.DrawToBitmap(mOBEarlyTable, bmap, new Rectangle((mUsImgVList[0].Width - mOBEarlyTable.Width) / 2,
                             mUsImgVList[0].Height - mOBEarlyTable.Height, mOBEarlyTable.Width, mOBEarlyTable.Height));
                     }
                 }
@@ -539,7 +539,7 @@ namespace Ultrasound
                         Ultrasound.Tools.ScrScaleFactor.GetScrDPIFactor());
                     if (mOBCanineTable.Visible)
                     {
-                        mOBCanineTable.DrawToBitmap(bmap, new Rectangle((mUsImgVList[0].Width - mOBCanineTable.Width) / 2,
+                        Utils.ScreenCapture.DrawToBitmap(mOBCanineTable, bmap, new Rectangle((mUsImgVList[0].Width - mOBCanineTable.Width) / 2,
                             mUsImgVList[0].Height - mOBCanineTable.Height, mOBCanineTable.Width, mOBCanineTable.Height));
                     }
                 }
@@ -550,32 +550,32 @@ namespace Ultrasound
                         Ultrasound.Tools.ScrScaleFactor.GetScrDPIFactor());
                     if (mOBFelineTable.Visible)
                     {
-                        mOBFelineTable.DrawToBitmap(bmap, new Rectangle((mUsImgVList[0].Width - mOBFelineTable.Width) / 2,
+                        Utils.ScreenCapture.DrawToBitmap(mOBFelineTable, bmap, new Rectangle((mUsImgVList[0].Width - mOBFelineTable.Width) / 2,
                             mUsImgVList[0].Height - mOBFelineTable.Height, mOBFelineTable.Width, mOBFelineTable.Height));
                     }
                 }
                 // Draw OBBovineTable
                 if ((mOBBovineTableExpand.Visible) && (mOBBovineTable.Visible))
                 {
-                    mOBBovineTable.DrawToBitmap(bmap, new Rectangle((mUsImgVList[0].Width - mOBBovineTable.Width) / 2,
+                    Utils.ScreenCapture.DrawToBitmap(mOBBovineTable, bmap, new Rectangle((mUsImgVList[0].Width - mOBBovineTable.Width) / 2,
                         mUsImgVList[0].Height - mOBBovineTable.Height, mOBBovineTable.Width, mOBBovineTable.Height));
                 }
                 // Draw OBOvineTable
                 if ((mOBOvineTableExpand.Visible) && (mOBOvineTable.Visible))
                 {
-                    mOBOvineTable.DrawToBitmap(bmap, new Rectangle((mUsImgVList[0].Width - mOBOvineTable.Width) / 2,
+                    Utils.ScreenCapture.DrawToBitmap(mOBOvineTable, bmap, new Rectangle((mUsImgVList[0].Width - mOBOvineTable.Width) / 2,
                         mUsImgVList[0].Height - mOBOvineTable.Height, mOBOvineTable.Width, mOBOvineTable.Height));
                 }
                 // Draw OBPorcineTable
                 if ((mOBPorcineTableExpand.Visible) && (mOBPorcineTable.Visible))
                 {
-                    mOBPorcineTable.DrawToBitmap(bmap, new Rectangle((mUsImgVList[0].Width - mOBPorcineTable.Width) / 2,
+                    Utils.ScreenCapture.DrawToBitmap(mOBPorcineTable, bmap, new Rectangle((mUsImgVList[0].Width - mOBPorcineTable.Width) / 2,
                         mUsImgVList[0].Height - mOBPorcineTable.Height, mOBPorcineTable.Width, mOBPorcineTable.Height));
                 }
                 // Draw OBEquineTable
                 if ((mOBEquineTableExpand.Visible) && (mOBEquineTable.Visible))
                 {
-                    mOBEquineTable.DrawToBitmap(bmap, new Rectangle((mUsImgVList[0].Width - mOBEquineTable.Width) / 2,
+                    Utils.ScreenCapture.DrawToBitmap(mOBEquineTable, bmap, new Rectangle((mUsImgVList[0].Width - mOBEquineTable.Width) / 2,
                         mUsImgVList[0].Height - mOBEquineTable.Height, mOBEquineTable.Width, mOBEquineTable.Height));
                 }
             }
@@ -589,21 +589,21 @@ namespace Ultrasound
 
                 if (LibManager.libGetMode() == EnumMode.MODE_M)
                 {
-                    mUsImgVList[0].DrawToBitmap(bmap, new Rectangle(0, 0, mUsImgVList[0].Width, mUsImgVList[0].Height));
-                    mUsImgVList[4].DrawToBitmap(bmap, new Rectangle(0, mUsImgVList[0].Height, mUsImgVList[4].Width, mUsImgVList[4].Height));
+                    Utils.ScreenCapture.DrawToBitmap(mUsImgVList[0], bmap, new Rectangle(0, 0, mUsImgVList[0].Width, mUsImgVList[0].Height));
+                    Utils.ScreenCapture.DrawToBitmap(mUsImgVList[4], bmap, new Rectangle(0, mUsImgVList[0].Height, mUsImgVList[4].Width, mUsImgVList[4].Height));
                     if (mVentricleMeasureTable.Visible)
                     {
                         // The ventricle table is drawn at the top right corner of view 0.
-                        mVentricleMeasureTable.DrawToBitmap(bmap, new Rectangle(mUsImgVList[0].Width - mVentricleMeasureTable.Width, 0,
+                        Utils.ScreenCapture.DrawToBitmap(mVentricleMeasureTable, bmap, new Rectangle(mUsImgVList[0].Width - mVentricleMeasureTable.Width, 0,
                             mVentricleMeasureTable.Width, mVentricleMeasureTable.Height));
                     }
                 }
                 else
                 {
-                    mUsImgVList[0].DrawToBitmap(bmap, new Rectangle(0, 0, mUsImgVList[0].Width, mUsImgVList[0].Height));
-                    mUsImgVList[5].DrawToBitmap(bmap, new Rectangle(0, mUsImgVList[0].Height, mUsImgVList[5].Width, mUsImgVList[5].Height));
+                    Utils.ScreenCapture.DrawToBitmap(mUsImgVList[0], bmap, new Rectangle(0, 0, mUsImgVList[0].Width, mUsImgVList[0].Height));
+                    Utils.ScreenCapture.DrawToBitmap(mUsImgVList[5], bmap, new Rectangle(0, mUsImgVList[0].Height, mUsImgVList[5].Width, mUsImgVList[5].Height));
                 }
-                flowLayoutPanel_Right_Panel.DrawToBitmap(bmap, new Rectangle(mUsImgVList[0].Width, 0,
+                Utils.ScreenCapture.DrawToBitmap(flowLayoutPanel_Right_Panel, bmap, new Rectangle(mUsImgVList[0].Width, 0,
                     flowLayoutPanel_Right_Panel.Width, flowLayoutPanel_Right_Panel.Height));
 
             }

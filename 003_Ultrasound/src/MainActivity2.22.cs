@@ -914,10 +914,10 @@ namespace Ultrasound
             String pwInfo = "N";
             DeviceConnActivity.curPM.addPWInfo(pwInfo);
 
-            saveReviewReEditImage(LibManager.libGetMode(), mediaDir, _tempName, saveBitmap_base, true);
+            saveReviewReEditImage(LibManager.libGetMode(), mediaDir, _tempName, saveBitmap_base, mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_SINGLE || mUsImgVList[0].isNonReEditPresetMeasure());
             String newReviewReEditImage = PrefrenceData.getInstance().getNewReviewReEditImage();
             DeviceConnActivity.curPM.addReviewReEditImage(newReviewReEditImage);
-            saveReviewReEditInfo(LibManager.libGetMode(), mediaDir, _tempName, getDualParametersJsonArrayList(), true);
+            saveReviewReEditInfo(LibManager.libGetMode(), mediaDir, _tempName, getDualParametersJsonArrayList(), mUIFeature.GetScreenMode() != UIFeature.ScreenMode.MODE_SINGLE || mUsImgVList[0].isNonReEditPresetMeasure());
             String newReviewReEditInfo = PrefrenceData.getInstance().getNewReviewReEditInfo();
             DeviceConnActivity.curPM.addReviewReEditInfo(newReviewReEditInfo);
 
@@ -969,7 +969,7 @@ namespace Ultrasound
                             string token1 = "_basemap";
                             string token2 = ".bmp";
                             string temp = reviewReEditImagePath.Replace(".bmp", "") + token1 + token2;
-                            string saveReviewReEditImageDir = mediaDir + temp;
+                            string saveReviewReEditImageDir = (mediaDir + temp).Replace('\\', Path.DirectorySeparatorChar);
                             reviewReEditImage.Save(saveReviewReEditImageDir, System.Drawing.Imaging.ImageFormat.Bmp);
 
                             PrefrenceData.getInstance().saveReviewReEditImage(temp);

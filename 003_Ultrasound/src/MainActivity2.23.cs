@@ -287,7 +287,7 @@ namespace Ultrasound
                 // This bitmap captures the whole first image view control, overlays included, at
                 // its current pixel size.
                 Bitmap m_BitmapImgVSingle = new Bitmap(mUsImgVList[0].Width, mUsImgVList[0].Height);
-                mUsImgVList[0].DrawToBitmap(m_BitmapImgVSingle, new Rectangle(0, 0, mUsImgVList[0].Width, mUsImgVList[0].Height));
+                Utils.ScreenCapture.DrawToBitmap(mUsImgVList[0], m_BitmapImgVSingle, new Rectangle(0, 0, mUsImgVList[0].Width, mUsImgVList[0].Height));
                 if (m_BitmapImgVSingle != null)
                 {
                     m_BitmapImgVSingle.Save(sourceOverlayPath, ImageFormat.Png);

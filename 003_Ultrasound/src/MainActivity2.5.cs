@@ -1060,6 +1060,7 @@ namespace Ultrasound
             // first.
             mUIFeature = new UIFeature(LibManager.libGetProbeRealId());
             mUIFeature.setFeature(mDefpart_idx, preset_partid);
+            UsImageView.SyncUIFeature(mUIFeature);
 
             if (mPanelPreset != null)
             {

@@ -140,11 +140,11 @@ namespace Ultrasound {
                 using (Graphics g = Graphics.FromImage(combined))
                 {
                     // 左側《超音波影像》
-                    mUsImgVList[0].DrawToBitmap(combined,
+                    Utils.ScreenCapture.DrawToBitmap(mUsImgVList[0], combined,
                         new Rectangle(0, 0, leftImageWidth, height));
 
                     // 右側 panel
-                    flowLayoutPanel_Right_Panel.DrawToBitmap(combined,
+                    Utils.ScreenCapture.DrawToBitmap(flowLayoutPanel_Right_Panel, combined,
                         new Rectangle(leftImageWidth, 0, rightPanelWidth, height));
                 }
 

@@ -372,36 +372,36 @@ namespace Ultrasound
                 // Dual layout: view 1 on the left, then view 0, then the right panel, all in one
                 // bitmap as wide as the three together.
                 bitmap_image = new Bitmap(mUsImgVList[1].Width + mUsImgVList[0].Width + flowLayoutPanel_Right_Panel.Width, mUsImgVList[0].Height);
-                mUsImgVList[1].DrawToBitmap(bitmap_image, new Rectangle(0, 0, mUsImgVList[1].Width, mUsImgVList[1].Height));
+                Utils.ScreenCapture.DrawToBitmap(mUsImgVList[1], bitmap_image, new Rectangle(0, 0, mUsImgVList[1].Width, mUsImgVList[1].Height));
                 // Rectangle takes a width, not a right edge, so the size given here is larger than
                 // the view. DrawToBitmap keeps to the control's size and the bitmap's bounds.
-                mUsImgVList[0].DrawToBitmap(bitmap_image, new Rectangle(mUsImgVList[1].Width, 0, mUsImgVList[1].Width + mUsImgVList[0].Width, mUsImgVList[0].Height));
-                flowLayoutPanel_Right_Panel.DrawToBitmap(bitmap_image, new Rectangle(mUsImgVList[1].Width + mUsImgVList[0].Width, 0, mUsImgVList[1].Width + mUsImgVList[0].Width + flowLayoutPanel_Right_Panel.Width, flowLayoutPanel_Right_Panel.Height));
+                Utils.ScreenCapture.DrawToBitmap(mUsImgVList[0], bitmap_image, new Rectangle(mUsImgVList[1].Width, 0, mUsImgVList[1].Width + mUsImgVList[0].Width, mUsImgVList[0].Height));
+                Utils.ScreenCapture.DrawToBitmap(flowLayoutPanel_Right_Panel, bitmap_image, new Rectangle(mUsImgVList[1].Width + mUsImgVList[0].Width, 0, mUsImgVList[1].Width + mUsImgVList[0].Width + flowLayoutPanel_Right_Panel.Width, flowLayoutPanel_Right_Panel.Height));
 
                 bitmap_object = new Bitmap(mUsImgVList[0].Width, mUsImgVList[0].Height);
             }
             else if (mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_DUAL_UNFOLD)
             {
                 bitmap_image = new Bitmap(mUsImgVList[0].Width + flowLayoutPanel_Right_Panel.Width, mUsImgVList[0].Height);
-                mUsImgVList[0].DrawToBitmap(bitmap_image, new Rectangle(0, 0, mUsImgVList[0].Width, mUsImgVList[0].Height));
-                flowLayoutPanel_Right_Panel.DrawToBitmap(bitmap_image, new Rectangle(mUsImgVList[0].Width, 0, flowLayoutPanel_Right_Panel.Width, flowLayoutPanel_Right_Panel.Height));
+                Utils.ScreenCapture.DrawToBitmap(mUsImgVList[0], bitmap_image, new Rectangle(0, 0, mUsImgVList[0].Width, mUsImgVList[0].Height));
+                Utils.ScreenCapture.DrawToBitmap(flowLayoutPanel_Right_Panel, bitmap_image, new Rectangle(mUsImgVList[0].Width, 0, flowLayoutPanel_Right_Panel.Width, flowLayoutPanel_Right_Panel.Height));
 
                 bitmap_object = new Bitmap(mUsImgVList[0].Width, mUsImgVList[0].Height);
             }
             else if ((mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_EF_FREEZE && true))
             {
                 bitmap_image = new Bitmap(mUsImgVList[1].Width + mUsImgVList[0].Width + flowLayoutPanel_Right_Panel.Width, mUsImgVList[0].Height);
-                mUsImgVList[1].DrawToBitmap(bitmap_image, new Rectangle(0, 0, mUsImgVList[1].Width, mUsImgVList[1].Height));
-                mUsImgVList[0].DrawToBitmap(bitmap_image, new Rectangle(mUsImgVList[1].Width, 0, mUsImgVList[1].Width + mUsImgVList[0].Width, mUsImgVList[0].Height));
-                flowLayoutPanel_Right_Panel.DrawToBitmap(bitmap_image, new Rectangle(mUsImgVList[1].Width + mUsImgVList[0].Width, 0, mUsImgVList[1].Width + mUsImgVList[0].Width + flowLayoutPanel_Right_Panel.Width, flowLayoutPanel_Right_Panel.Height));
+                Utils.ScreenCapture.DrawToBitmap(mUsImgVList[1], bitmap_image, new Rectangle(0, 0, mUsImgVList[1].Width, mUsImgVList[1].Height));
+                Utils.ScreenCapture.DrawToBitmap(mUsImgVList[0], bitmap_image, new Rectangle(mUsImgVList[1].Width, 0, mUsImgVList[1].Width + mUsImgVList[0].Width, mUsImgVList[0].Height));
+                Utils.ScreenCapture.DrawToBitmap(flowLayoutPanel_Right_Panel, bitmap_image, new Rectangle(mUsImgVList[1].Width + mUsImgVList[0].Width, 0, mUsImgVList[1].Width + mUsImgVList[0].Width + flowLayoutPanel_Right_Panel.Width, flowLayoutPanel_Right_Panel.Height));
 
                 bitmap_object = new Bitmap(mUsImgVList[0].Width, mUsImgVList[0].Height);
             }
             else if (LibManager.libGetMode() == 0 || LibManager.libGetMode() == EnumMode.MODE_C || LibManager.libGetMode() == EnumMode.MODE_PD)
             {
                 bitmap_image = new Bitmap(mUsImgVList[0].Width + flowLayoutPanel_Right_Panel.Width, mUsImgVList[0].Height);
-                mUsImgVList[0].DrawToBitmap(bitmap_image, new Rectangle(0, 0, mUsImgVList[0].Width, mUsImgVList[0].Height));
-                flowLayoutPanel_Right_Panel.DrawToBitmap(bitmap_image, new Rectangle(mUsImgVList[0].Width, 0, flowLayoutPanel_Right_Panel.Width, flowLayoutPanel_Right_Panel.Height));
+                Utils.ScreenCapture.DrawToBitmap(mUsImgVList[0], bitmap_image, new Rectangle(0, 0, mUsImgVList[0].Width, mUsImgVList[0].Height));
+                Utils.ScreenCapture.DrawToBitmap(flowLayoutPanel_Right_Panel, bitmap_image, new Rectangle(mUsImgVList[0].Width, 0, flowLayoutPanel_Right_Panel.Width, flowLayoutPanel_Right_Panel.Height));
 
                 bitmap_object = new Bitmap(mUsImgVList[0].Width, mUsImgVList[0].Height);
                 bool centerOn = false;
@@ -433,15 +433,15 @@ namespace Ultrasound
 
                 if (LibManager.libGetMode() == EnumMode.MODE_M)
                 {
-                    mUsImgVList[0].DrawToBitmap(bitmap_image, new Rectangle(0, 0, mUsImgVList[0].Width, mUsImgVList[0].Height));
-                    mUsImgVList[4].DrawToBitmap(bitmap_image, new Rectangle(0, mUsImgVList[0].Height, mUsImgVList[4].Width, mUsImgVList[4].Height));
+                    Utils.ScreenCapture.DrawToBitmap(mUsImgVList[0], bitmap_image, new Rectangle(0, 0, mUsImgVList[0].Width, mUsImgVList[0].Height));
+                    Utils.ScreenCapture.DrawToBitmap(mUsImgVList[4], bitmap_image, new Rectangle(0, mUsImgVList[0].Height, mUsImgVList[4].Width, mUsImgVList[4].Height));
                 }
                 else
                 {
-                    mUsImgVList[0].DrawToBitmap(bitmap_image, new Rectangle(0, 0, mUsImgVList[0].Width, mUsImgVList[0].Height));
-                    mUsImgVList[5].DrawToBitmap(bitmap_image, new Rectangle(0, mUsImgVList[0].Height, mUsImgVList[5].Width, mUsImgVList[5].Height));
+                    Utils.ScreenCapture.DrawToBitmap(mUsImgVList[0], bitmap_image, new Rectangle(0, 0, mUsImgVList[0].Width, mUsImgVList[0].Height));
+                    Utils.ScreenCapture.DrawToBitmap(mUsImgVList[5], bitmap_image, new Rectangle(0, mUsImgVList[0].Height, mUsImgVList[5].Width, mUsImgVList[5].Height));
                 }
-                flowLayoutPanel_Right_Panel.DrawToBitmap(bitmap_image, new Rectangle(mUsImgVList[0].Width, 0, flowLayoutPanel_Right_Panel.Width, flowLayoutPanel_Right_Panel.Height));
+                Utils.ScreenCapture.DrawToBitmap(flowLayoutPanel_Right_Panel, bitmap_image, new Rectangle(mUsImgVList[0].Width, 0, flowLayoutPanel_Right_Panel.Width, flowLayoutPanel_Right_Panel.Height));
 
                 bitmap_object = new Bitmap(mUsImgVList[0].Width, mUsImgVList[0].Height);
             }

@@ -565,6 +565,7 @@ namespace Ultrasound
             // Features are set from the default part index and preset part id; both must be set
             // before this call.
             mUIFeature.setFeature(mDefpart_idx, preset_partid);
+            UsImageView.SyncUIFeature(mUIFeature);
 
             // The top bar shows the MRN of the current patient.
             label_MRN_Top_Title.Text = DeviceConnActivity.curPM.get_MRN();

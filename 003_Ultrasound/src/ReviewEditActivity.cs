@@ -167,6 +167,9 @@ namespace Ultrasound {
 
             // The view reports to this form as it reports to the scan form (ShowToast).
             reEdit_image_view.initCommonCallback(this);
+            // The view's layouts (annotations) read the UIFeature the scan form hands on; without
+            // a scan in this run the edit view gets a single-screen one of the current probe.
+            UsImageView.SyncUIFeature(MainActivity2.mUIFeature ?? new UIFeature(LibManager.libGetProbeRealId()));
             reEdit_image_view.eventUsImageViewBodymarkViewClickHandler += new UsImageView.UsImageViewBodymarkViewClickHandler(UsImageViewBodymarkView_Click);
             // The edit view (mode 6) does not hold the small body mark view the scan views have.
             reEdit_image_view.mUsImageFull.pictureBox_object_bg.Controls.Add(reEdit_image_view.mUsImageFull.mBodymarkView);

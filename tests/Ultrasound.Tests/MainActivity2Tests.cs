@@ -27,7 +27,7 @@ namespace Ultrasound.Tests
                                              ("button_PW", Listener.EnumMode.MODE_PW), ("button_B", Listener.EnumMode.MODE_B) })
                 {
                     Get<Button>(form, step.Item1).PerformClick();
-                    WaitFor(() => LibMode() == step.Item2);
+                    WaitForMode(form, step.Item1, step.Item2);
                 }
             });
         }
@@ -56,9 +56,9 @@ namespace Ultrasound.Tests
             WithScanForm(form =>
             {
                 PressKey(form, Keys.M);
-                WaitFor(() => LibMode() == Listener.EnumMode.MODE_M);
+                WaitForMode(form, "button_M", Listener.EnumMode.MODE_M);
                 PressKey(form, Keys.B);
-                WaitFor(() => LibMode() == Listener.EnumMode.MODE_B);
+                WaitForMode(form, "button_B", Listener.EnumMode.MODE_B);
 
                 PressKey(form, Keys.Space);
                 WaitFor(() => Get<bool>(form, "bIsFreeze") && MainActivity2.bPause_on);
@@ -100,6 +100,15 @@ namespace Ultrasound.Tests
             });
         }
 
+        /// <summary>
+        /// The probe library is in the mode and the form shows it: the mode's button is the
+        /// active (green) one.
+        /// </summary>
+        private static void WaitForMode(MainActivity2 form, string button, Listener.EnumMode mode)
+        {
+            WaitFor(() => LibMode() == mode && Get<Button>(form, button).ForeColor.ToArgb() == System.Drawing.Color.FromArgb(0, 255, 0).ToArgb());
+        }
+
         private static Listener.EnumMode LibMode()
         {
             Type libManager = typeof(MainActivity2).Assembly.GetType("Ultrasound.LibManager");
@@ -134,9 +143,8 @@ namespace Ultrasound.Tests
                 MainActivity2.bDevice_connected = false;
                 Control probe = WaitFor(() => home.Controls.Find("flowLayoutPanel_probe_list", true)[0].Controls.Cast<Control>().FirstOrDefault());
                 typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(probe, new object[] { EventArgs.Empty });
-                try { WaitFor(() => MainActivity2.bDevice_connected && DeviceConnActivity.mMainActivity2 != null
-                              && DeviceConnActivity.mMainActivity2.Visible && MainActivity2.bOnNewRawImageReadyNotification); }
-                catch (TimeoutException) { throw new Exception("DBG conn=" + MainActivity2.bDevice_connected + " form=" + (DeviceConnActivity.mMainActivity2 != null) + " vis=" + DeviceConnActivity.mMainActivity2?.Visible + " disposed=" + DeviceConnActivity.mMainActivity2?.IsDisposed + " frame=" + MainActivity2.bOnNewRawImageReadyNotification + " status=" + home.Controls.Find("label_status", true)[0].Text + " homevis=" + home.Visible + " views=" + string.Join(",", home.Controls.Cast<Control>().Where(c => c.Visible).Select(c => c.Name))); }
+                WaitFor(() => MainActivity2.bDevice_connected && DeviceConnActivity.mMainActivity2 != null
+                              && DeviceConnActivity.mMainActivity2.Visible && MainActivity2.bOnNewRawImageReadyNotification);
                 MainActivity2 form = DeviceConnActivity.mMainActivity2;
                 Pump(1000);
                 try
@@ -217,6 +225,9 @@ namespace Ultrasound.Tests
                     // Probe keeps its start-up timer in a static field; one made on an earlier
                     // test's (ended) UI thread would never tick on this one.
                     typeof(Probe).GetField("timer_initialize", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                    // Under Mono a form's timers made before this thread's message queue exists
+                    // never tick: pumping once first makes the queue.
+                    Application.DoEvents();
                     uiException = null;
                     Application.ThreadException += (s, e) => uiException = e.Exception;
                     test();

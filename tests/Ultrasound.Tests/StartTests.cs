@@ -128,6 +128,11 @@ namespace Ultrasound.Tests
                     UseOwnAddressAsHostName();
                     uiException = null;
                     Application.ThreadException += (s, e) => uiException = e.Exception;
+                    // Probe's start-up timer (static) made on an earlier test's UI thread never
+                    // ticks on this one; and under Mono timers made before this thread's message
+                    // queue exists never tick: pumping once first makes the queue.
+                    typeof(Probe).GetField("timer_initialize", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                    Application.DoEvents();
                     test();
                 }
                 catch (Exception ex)

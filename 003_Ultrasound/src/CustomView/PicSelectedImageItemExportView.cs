@@ -28,6 +28,8 @@ namespace Ultrasound.CustomView
         {
             InitializeComponent();
             mFormatButtons = new RadioButton[] { radioButton_jpg, radioButton_png, radioButton_bmp, radioButton_dicom, radioButton_dicom_server };
+            // Laid out once at the designer size: a host that never resizes the view still gets its rows.
+            PicSelectedImageItemExportView_Resize(this, System.EventArgs.Empty);
         }
 
         private void button_ok_Click(object sender, System.EventArgs e)

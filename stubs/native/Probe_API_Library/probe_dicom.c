@@ -478,7 +478,8 @@ char *GetOutputDICOMTagInfo(const char *tag)
     return value;
 }
 
-/* Millimetres per screen pixel when an image of px_w x px_h is fitted into scr_w x scr_h: "row\col". */
+/* Millimetres per screen pixel when an image of px_w x px_h is fitted into scr_w x scr_h: "row_col"
+ * (the program turns it into the DICOM form "row\col", PatientModel.ConvertToStringArray). */
 char *GetDicomPixelSpacing(float depth, int px_w, int px_h, int scr_w, int scr_h)
 {
     static char out[64];
@@ -486,7 +487,7 @@ char *GetDicomPixelSpacing(float depth, int px_w, int px_h, int scr_w, int scr_h
     if (depth <= 0 || px_w <= 0 || px_h <= 0 || scr_w <= 0 || scr_h <= 0) return out;
     float mm = px_h == g_probe.geo.height && g_probe.geo.px_per_cm > 0 ? 10 / g_probe.geo.px_per_cm : depth * 10 / px_h;
     float scale = (float)scr_w / px_w < (float)scr_h / px_h ? (float)scr_w / px_w : (float)scr_h / px_h;
-    snprintf(out, sizeof out, "%.6f\\%.6f", mm / scale, mm / scale);
+    snprintf(out, sizeof out, "%.6f_%.6f", mm / scale, mm / scale);
     return out;
 }
 
