@@ -954,8 +954,8 @@ namespace Ultrasound {
         private Bitmap CaptureReviewEditImage() {
             pictureBox_CenterLine.Visible = false;
             Bitmap bmap = new Bitmap(reEdit_image_view.Width + flowLayoutPanel_Right_Panel.Width, reEdit_image_view.Height);
-            reEdit_image_view.DrawToBitmap(bmap, new Rectangle(0, 0, reEdit_image_view.Width, reEdit_image_view.Height));
-            flowLayoutPanel_Right_Panel.DrawToBitmap(bmap, new Rectangle(reEdit_image_view.Width, 0, flowLayoutPanel_Right_Panel.Width, flowLayoutPanel_Right_Panel.Height));
+            ScreenCapture.DrawToBitmap(reEdit_image_view, bmap, new Rectangle(0, 0, reEdit_image_view.Width, reEdit_image_view.Height));
+            ScreenCapture.DrawToBitmap(flowLayoutPanel_Right_Panel, bmap, new Rectangle(reEdit_image_view.Width, 0, flowLayoutPanel_Right_Panel.Width, flowLayoutPanel_Right_Panel.Height));
             pictureBox_CenterLine.Visible = true;
             return bmap;
         }
