@@ -73,7 +73,7 @@ namespace Ultrasound
                 Properties.Resources.station_Name, Properties.Resources.study_description, Properties.Resources.institution_name
             };
             mTextBoxes = new TextBox[mTitles.Length];
-            tableLayoutPanel_fields.RowCount = mTitles.Length + 1;
+            tableLayoutPanel_fields.RowCount = mTitles.Length + 2;
             for (int i = 0; i < mTitles.Length; i++)
             {
                 Label label = new Label();
@@ -95,6 +95,7 @@ namespace Ultrasound
             label_sex.ForeColor = Color.White;
             label_sex.Anchor = AnchorStyles.Left;
             tableLayoutPanel_fields.Controls.Add(label_sex, 0, mTitles.Length);
+            comboBox_sex.Dock = DockStyle.Fill;
             comboBox_sex.Items.AddRange(new object[] { Properties.Resources.sex_male, Properties.Resources.sex_female, Properties.Resources.sex_other });
             tableLayoutPanel_fields.Controls.Add(comboBox_sex, 1, mTitles.Length);
         }
@@ -243,6 +244,9 @@ namespace Ultrasound
                     savedExamActivity.FormInitialize(this.Name);
                 }
                 (nextForm as IReturnToParentForm)?.ResumeFromChildForm();
+                // The scan form froze itself before it opened this page; it comes back live, as from
+                // DiagnosticsActivity.
+                (nextForm as MainActivity2)?.button_Freeze_Click(this, EventArgs.Empty);
                 this.Invalidate();
                 timer_Delay.Enabled = true;
                 timer_Delay.Start();

@@ -272,6 +272,9 @@ namespace Ultrasound
                     savedExamActivity.FormInitialize(this.Name);
                 }
                 (nextForm as IReturnToParentForm)?.ResumeFromChildForm();
+                // The scan form froze itself before it opened this page; it comes back live, as from
+                // DiagnosticsActivity.
+                (nextForm as MainActivity2)?.button_Freeze_Click(this, EventArgs.Empty);
                 this.Invalidate();
                 timer_Delay.Enabled = true;
                 timer_Delay.Start();

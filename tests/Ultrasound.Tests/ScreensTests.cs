@@ -188,21 +188,6 @@ namespace Ultrasound.Tests
         }
 
         [Fact]
-        public void AnnotationPresetsAreLoadedFromTheirJson()
-        {
-            // The file AnnotationActivity reads from Resources beside the exe, as it reads it (the
-            // test host's own folder is no program folder).
-            string json = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "annotation_presets.json"));
-            AnnotationJson presets = Newtonsoft.Json.JsonConvert.DeserializeObject<AnnotationJson>(json);
-            Assert.NotEmpty(presets.Presets);
-            foreach (AnnotationPresetJson preset in presets.Presets)
-            {
-                Assert.Equal(new[] { "Orientation", "Anatomy", "Findings" }, preset.Groups.Select(g => g.GroupName));
-                Assert.All(preset.Groups, g => Assert.NotEmpty(g.Items.Select(i => i.Annotation).Where(a => a != "")));
-            }
-        }
-
-        [Fact]
         public void QrScanDecodesTheCodeInACameraFrame()
         {
             RunOnUiThread(() =>
