@@ -88,7 +88,10 @@ namespace Ultrasound
             mReportImages = new List<string>(images);
             foreach (Control c in flowLayoutPanel_images.Controls)
             {
-                ((PictureBox)c).Image?.Dispose();
+                // Taken from the box first: under Mono a removed box may still be painted.
+                Image image = ((PictureBox)c).Image;
+                ((PictureBox)c).Image = null;
+                image?.Dispose();
             }
             flowLayoutPanel_images.Controls.Clear();
             foreach (string image in mReportImages)

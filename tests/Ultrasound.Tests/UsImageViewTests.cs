@@ -30,7 +30,7 @@ namespace Ultrasound.Tests
             string dir = Path.Combine(Path.GetTempPath(), "ultrasound-usimageview-tests");
             Directory.CreateDirectory(dir);
             Lib<object>("Initialize", dir, dir, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
-            Assert.Equal(1, Lib<int>("Connect", "192.168.1.1", "", "", 0, (byte)0, false, 0, 0, 0, ssid, 0, false));
+            Assert.Equal(1, Lib<int>("Connect", "", "", "", 0, (byte)0, false, 0, 0, 0, ssid, 0, false));
         }
 
         /// <summary>Lays out view 0 as MainActivity2.ResetUsImage does; returns its px per cm.</summary>

@@ -28,16 +28,26 @@ namespace Ultrasound.Utils
         }
 
         /// <summary>
-        /// Copies the control as the screen shows it into the bitmap at the target's location (the
-        /// target's size caps the copy). The control is painted first, so a change made just before
-        /// the call is in the copy.
+        /// Paints the control and, over it, its visible child controls (back to front, each cut to
+        /// its parent) into the bitmap at the target's location, the target's size capping it:
+        /// what Control.DrawToBitmap gives on Windows, where Mono's paints the control alone.
+        /// Controls of the form lying over it are not in the picture.
         /// </summary>
         public static void DrawToBitmap(Control control, Bitmap bitmap, Rectangle targetBounds)
         {
-            control.Refresh();
-            Rectangle source = control.RectangleToScreen(control.ClientRectangle);
-            source.Size = new Size(Math.Min(source.Width, targetBounds.Width), Math.Min(source.Height, targetBounds.Height));
-            CopyFromScreen(source, bitmap, targetBounds.Location);
+            using (Bitmap own = new Bitmap(Math.Max(1, control.Width), Math.Max(1, control.Height)))
+            {
+                control.DrawToBitmap(own, new Rectangle(Point.Empty, own.Size));
+                for (int i = control.Controls.Count - 1; i >= 0; i--)
+                {
+                    if (control.Controls[i].Visible)
+                        DrawToBitmap(control.Controls[i], own, control.Controls[i].Bounds);
+                }
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    g.DrawImageUnscaledAndClipped(own, new Rectangle(targetBounds.Location, new Size(Math.Min(own.Width, targetBounds.Width), Math.Min(own.Height, targetBounds.Height))));
+                }
+            }
         }
 
         /// <summary>

@@ -307,6 +307,7 @@ static void switch_mode(int mode)
     }
     image_restart_strips();
     queue_event(EV_SCAN, 407, 0, 0);
+    if (mode == MODE_C || mode == MODE_PD) queue_scan_event(461, 30, 0);   /* its colour map takes effect */
 }
 
 void SwitchToBMode(void) { switch_mode(MODE_B); }

@@ -109,7 +109,7 @@ void colormap(int kind, int gray_map, int i, float out[4])
     float v = i / 255.0f, r, g, b;
     out[0] = 255;
     if (kind == MODE_C) {                       /* velocity: blue away from, red towards the probe */
-        float u = (i - 128) / 127.0f, a = fabsf(u);
+        float u = (i - 127.5f) / 127.5f, a = fabsf(u);
         r = u > 0 ? 60 + 195 * a : 0;
         b = u < 0 ? 60 + 195 * a : 0;
         g = 90 * a * a;
