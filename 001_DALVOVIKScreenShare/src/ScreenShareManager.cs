@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
-using System.Threading;
 using DALVOVIK.Utility;
 
 namespace DALVOVIK.ScreenShare
@@ -25,7 +24,6 @@ namespace DALVOVIK.ScreenShare
         private static ScreenShareServer _server;
         private static ScreenShareBridge.OutboundCallback _outbound; // kept alive while the engine holds it
         private static nint _session;
-        private static Timer _followTimer;
         private static nint _capturedHandle;
 
         public static bool IsSharing { get; private set; }
@@ -98,8 +96,6 @@ namespace DALVOVIK.ScreenShare
                     server.Session = _session;
                     _capturedHandle = target.GetHandleThreadSafe();
                     ScreenShareBridge.bridge_webrtc_set_capture_target(_session, _capturedHandle, target.Width, target.Height);
-                    // The active window changes as the user goes from page to page: follow it.
-                    _followTimer = new Timer(_ => FollowActiveTarget(), null, 500, 500);
                     IsSharing = true;
                     Log.i("[screen-share] capture started: " + target.Name);
                     return true;
@@ -144,38 +140,8 @@ namespace DALVOVIK.ScreenShare
                 p.WaitForExit(5000);
         }
 
-        private static void FollowActiveTarget()
-        {
-            // The target is looked up outside the lock: its handle may need the UI thread, which
-            // may be waiting for the lock in StopSharing.
-            var host = _host;
-            if (!IsSharing || host == null)
-                return;
-            try
-            {
-                var target = host.GetActiveCaptureTarget();
-                if (target == null || !target.IsAlive)
-                    return;
-                var handle = target.GetHandleThreadSafe();
-                lock (_lock)
-                {
-                    if (!IsSharing || handle == _capturedHandle)
-                        return;
-                    _capturedHandle = handle;
-                    ScreenShareBridge.bridge_webrtc_set_capture_target(_session, handle, target.Width, target.Height);
-                }
-                Log.i("[screen-share] capture follows " + target.Name);
-            }
-            catch (Exception ex)
-            {
-                Log.i("[screen-share] follow failed: " + ex.Message);
-            }
-        }
-
         private static void StopCapture()
         {
-            _followTimer?.Dispose();
-            _followTimer = null;
             if (_session != 0)
             {
                 if (_server != null)

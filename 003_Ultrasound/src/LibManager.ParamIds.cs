@@ -207,16 +207,6 @@ namespace Ultrasound
         {
             public const EnumMode US_B = EnumMode.MODE_B;
         }
-
-        /// <summary>
-        /// The saved-exam records kept by the library under the patient string ids.
-        /// </summary>
-        public static class DALVOVIK_PARAM
-        {
-            public const int LELSAVEDEXAMCOUNT = (int)ParamId.STR_PATIENT_INFO_TOTAL;
-            public const int LELGETSAVEDEXAMMODEL = (int)ParamId.STR_PATIENT_INFO_LIMIT_OFFSET;
-            public const int LELSELECTSAVEDEXAMID = (int)ParamId.STR_PATIENT_INFO_DELETE;
-        }
     }
 
     /// <summary>

@@ -907,10 +907,6 @@ namespace Ultrasound {
             string name = pm.get_MRN() + "_" + pm.get_lastName() + "_" + pm.get_firstName() + "_" + pm.get_middleName()
                 + "_" + AndroidSystem.currentTimeMillisFormat(currentTimeMillis, "yyyyMMdd") + "_" + AndroidSystem.currentTimeMillisFormat(currentTimeMillis, "HHmmss") + ".bmp";
             int imageCount = pm.get_imagePath().Split(',').Length;
-            // Names carry only second resolution: a second save within the same second is dropped.
-            if (Array.IndexOf(pm.get_imagePath().Split(','), name) >= 0) {
-                return;
-            }
             string mediaDir = GetMediaDir();
             using (Bitmap bmap = CaptureReviewEditImage()) {
                 bmap.Save(mediaDir + name, System.Drawing.Imaging.ImageFormat.Bmp);

@@ -237,10 +237,10 @@ namespace Ultrasound
         private bool distanceLineStyle = true; // 선의 형태 표출 (true, 수직선), (false, :)
 
         /// <summary>
-        /// Starts at 0, so the first comparison against a new color init percentage has a known
-        /// baseline.
+        /// Starts at the MainView default so the first comparison against a new color init
+        /// percentage has a known baseline.
         /// </summary>
-        public float prevColorInitPercentage = 0f;
+        public float prevColorInitPercentage = MainView.defaultColorInitPer;
 
         bool distanceOn = false;
         bool isImportDistance = false;
@@ -687,10 +687,10 @@ namespace Ultrasound
         private bool mIsEnterFreeze_pre = false;
 
         // Direction Indicator Mark 좌표 설정 // 
-        private float DirectionMarkLocationX = 0f;
-        private float DirectionMarkLocationY = 0f;
+        private float DirectionMarkLocationX = DirectionIndicatorSetting.DirectionIndicatorLocationX_CENTER;
+        private float DirectionMarkLocationY = DirectionIndicatorSetting.DirectionIndicatorLocationY_CENTER;
         // Save directionMarkLocationX_copied // 
-        private static float DirectionMarkLocationX_copied = 0f;
+        private static float DirectionMarkLocationX_copied = DirectionIndicatorSetting.DirectionIndicatorLocationX_CENTER;
 
         public int nIsPWmode;
 

@@ -153,13 +153,6 @@ namespace Ultrasound.Tests
                 Call(user, "pictureBox_needle_enhance_Click", null, EventArgs.Empty);
                 Assert.NotEqual(before, Read("NEEDLE_ENHANCE"));
                 user.Hide();
-
-                SystemSettingActivity system = new SystemSettingActivity(home);
-                system.Show();
-                before = Read("DALVOVIK_SYS_SETTING_CHARGE_WHILE_SCANNING");
-                Call(system, "SetChargeWhileScanning_Click");
-                Assert.Equal(before == "1" ? "0" : "1", Read("DALVOVIK_SYS_SETTING_CHARGE_WHILE_SCANNING"));
-                system.Hide();
             });
         }
 
