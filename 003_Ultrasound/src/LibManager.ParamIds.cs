@@ -38,13 +38,13 @@ namespace Ultrasound
         public enum EnumParam
         {
             FREQUENCY = ParamId.PARAM_FREQ,
-            ENHANCE = ParamId.PARAM_ENHANCEMENT,
-            FLOW_ENHANCE = ParamId.PARAM_C_MODE_ENHANCE_KERNEL_SIZE,
+            ENHANCE = ParamId.PARAM_C_MODE_ENHANCE_KERNEL_SIZE,
+            FLOW_ENHANCE = ParamId.PARAM_ENHANCEMENT,
             FRAME_RATE = ParamId.PARAM_FRAME_RATE,
             DYNAMIC_RANGE = ParamId.PARAM_DR,
             GRAYMAP = ParamId.PARAM_GRAY_MAP,
-            PERSISTENCE = ParamId.PARAM_PERSISTENCE,
-            PERSISTENCE2 = ParamId.PARAM_C_MODE_PERSISTENCE_COEF,
+            PERSISTENCE = ParamId.PARAM_C_MODE_PERSISTENCE_COEF,
+            PERSISTENCE2 = ParamId.PARAM_PERSISTENCE,
             VOLTAGE = ParamId.PARAM_VOLTAGE,
             BMODE_GAIN = ParamId.PARAM_GAIN,
             COLOR_GAIN = ParamId.PARAM_COLOR_SENSITIVITY,
@@ -318,6 +318,7 @@ namespace Ultrasound
     {
         public static readonly EnumPW B = new EnumPW(0);
         public static readonly EnumPW Angle = new EnumPW(1);
+        public static readonly EnumPW PW = new EnumPW(2);
 
         public int Value { get; }
 

@@ -756,6 +756,7 @@ namespace Ultrasound
                 }
 
                 LibManager.libSwitchToPWMode(duplex: true);
+                nIsPWmode = EnumPW.PW.Value;
                 if(!enableTDI)
                     AddToastLabel(Ultrasound.Properties.Resources.sw_to_pw);
             }

@@ -160,7 +160,7 @@ namespace  Ultrasound
                 mOBEarlyTable.Visible || mOBMidLateTable.Visible || mLVOTEditTable.Visible || mOBFelineTable.Visible || mOBCanineTable.Visible ||
                 mEndExamView.Visible || mOBBovineTable.Visible || mOBOvineTable.Visible || mOBPorcineTable.Visible ||
                 mOBEarlyTable.Visible || mHipJointDialog.Visible ||
-                mInvalidWiFiWarningView.Visible || mWiFiConfirmView.Visible || mDisconnectDialogView.Visible || mProbeConnectionImprovementNotificationView.Visible || mPresetChangeMessageView.Visible || mPanelPreset.Visible || mUsImgVList[0].textBox_annotation.Visible || mShareScreenView.Visible) return;
+                mInvalidWiFiWarningView.Visible || mWiFiConfirmView.Visible || mDisconnectDialogView.Visible || mProbeConnectionImprovementNotificationView.Visible || mPresetChangeMessageView.Visible || mPanelPreset.Visible || mUsImgVList[0].textBox_annotation.Visible || mShareScreenView.Visible || RegRW.Visible) return;
 
             // Mode, gain, frequency and screenshot keys work only while live. Only Space, which
             // toggles freeze, also works while frozen.

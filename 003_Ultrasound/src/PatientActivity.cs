@@ -70,7 +70,7 @@ namespace Ultrasound
                 Properties.Resources.p_mrn, Properties.Resources.p_last_name, Properties.Resources.p_first_name, Properties.Resources.p_middle_name,
                 Properties.Resources.p_birthday, Properties.Resources.accession_no, Properties.Resources.p_performed_by,
                 Properties.Resources.referring_physician, Properties.Resources.referring_record, Properties.Resources.indication,
-                Properties.Resources.station_Name, Properties.Resources.study_description, Properties.Resources.institution_name
+                Properties.Resources.station_Name, Properties.Resources.study_description
             };
             mTextBoxes = new TextBox[mTitles.Length];
             tableLayoutPanel_fields.RowCount = mTitles.Length + 2;
@@ -121,7 +121,7 @@ namespace Ultrasound
             {
                 pm.get_MRN(), pm.get_lastName(), pm.get_firstName(), pm.get_middleName(), pm.get_birthday(), pm.get_accessionNumber(),
                 pm.get_performedBy(), pm.get_referring_physician_name(), pm.get_referring_record(), pm.get_indication(),
-                pm.get_stationName(), pm.get_study_description(), pm.get_institutionName()
+                pm.get_stationName(), pm.get_study_description()
             };
         }
 
@@ -169,7 +169,6 @@ namespace Ultrasound
             pm.set_indication(mTextBoxes[9].Text);
             pm.set_stationName(mTextBoxes[10].Text);
             pm.set_study_description(mTextBoxes[11].Text);
-            pm.set_institutionName(mTextBoxes[12].Text);
             pm.set_sex(comboBox_sex.SelectedIndex == 1 ? PatientInfo.SEX_FEMALE : comboBox_sex.SelectedIndex == 2 ? PatientInfo.SEX_OTHER : PatientInfo.SEX_MALE);
             pm.set_full_name((pm.get_lastName() + " " + pm.get_firstName() + " " + pm.get_middleName()).Trim());
 

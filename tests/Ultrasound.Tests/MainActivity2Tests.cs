@@ -51,6 +51,26 @@ namespace Ultrasound.Tests
         }
 
         [Fact]
+        public void MeasureInFrozenPWOpensThePWMeasureMenu()
+        {
+            WithScanForm(form =>
+            {
+                Get<Button>(form, "button_PW").PerformClick();
+                WaitForMode(form, "button_PW", Listener.EnumMode.MODE_PW);
+                Get<Button>(form, "button_Freeze").PerformClick();
+                WaitFor(() => MainActivity2.bPause_on);
+
+                Control measure = Get<Control>(Get<Control>(form, "mFreezeLeftView"), "pictureBox_measure");
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(measure, new object[] { EventArgs.Empty });
+
+                Control menu = Get<Control>(form, "mMeasureWindowView");
+                Assert.True(menu.Visible);
+                Assert.True(Get<Control>(menu, "measureViewItem_pwMeasureRPE").Visible);
+                Assert.False(Get<Control>(menu, "measureViewItem_ellipse").Visible);
+            });
+        }
+
+        [Fact]
         public void KeysTriggerTheirButtons()
         {
             WithScanForm(form =>

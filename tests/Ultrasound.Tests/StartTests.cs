@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Ultrasound.CustomView;
 using Ultrasound.Model;
 using Xunit;
 
@@ -47,6 +48,36 @@ namespace Ultrasound.Tests
                 finally
                 {
                     // Stops the stand-in's threads whatever the outcome.
+                    DeviceConnActivity.ForceDisconnectProbeAndWiFi();
+                    home.Hide();
+                }
+            });
+        }
+
+        [Fact]
+        public void FirstConnectToTheLinearProbeListsItsPresets()
+        {
+            RunOnUiThread(() =>
+            {
+                DeviceConnActivity home = new DeviceConnActivity();
+                home.Show();
+                try
+                {
+                    // The other tests connect the convex probe (the first in the list).
+                    MainActivity2.bDevice_connected = false;
+                    Control linear = WaitFor(() => ProbeItems(home).FirstOrDefault(p => p.Name.Contains("-L")));
+                    Click(linear);
+                    WaitFor(() => MainActivity2.bDevice_connected && DeviceConnActivity.mMainActivity2 != null
+                                  && DeviceConnActivity.mMainActivity2.Visible);
+
+                    // The preset panel was filled while the scan form was built.
+                    PanelPreset panel = (PanelPreset)typeof(MainActivity2).GetField("mPanelPreset", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .GetValue(DeviceConnActivity.mMainActivity2);
+                    Assert.NotEmpty(panel.mListPresettings);
+                    Assert.All(panel.mListPresettings, preset => Assert.Equal(0x61, preset.probeId));   // the linear probe's id
+                }
+                finally
+                {
                     DeviceConnActivity.ForceDisconnectProbeAndWiFi();
                     home.Hide();
                 }

@@ -1,5 +1,7 @@
 /* Probe_API_Library stand-in: a plain stand-in for the wireless ultrasound probe and its SDK, so that the
- * program runs on Linux without the device. Shared declarations of the files in this folder. */
+ * program runs on Linux without the device. STUB_PROBE_FPGA_UPDATE=1 in the environment makes the probe's
+ * FPGA image out of date until an update has run (probe_core.c). Shared declarations of the files in this
+ * folder. */
 #ifndef PROBE_STANDIN_H
 #define PROBE_STANDIN_H
 
@@ -20,7 +22,7 @@ enum {
     P_TGC_DEFAULT = 59, P_SCI_ANGLE = 80, P_M_SCANLINE = 84, P_SCI_MAX_DEPTH = 85,
     S_PROBE_ANGLE = 201, S_COLOR_MAP = 202, S_FREEZE_TIMER = 203, S_FEATURES = 214, S_RECONNECT = 215,
     S_RECONNECT_OK = 216, S_UPSIDE_DOWN = 217, S_CH_24G = 221, S_CH_5G = 222, S_MI = 225, S_TI = 226,
-    X_MEDIA_BUF_NUM = 102, X_THI_INDEX = 104, X_MODALITY = 107,
+    X_MEDIA_BUF_NUM = 102, X_THI_INDEX = 104, X_MODALITY = 107, X_REGISTERS_LOG = 400,
     S_IS_DUAL = 241, S_DEFAULT_SETTING_ID = 242, S_DEFAULT_PRESET_ID = 243, S_MAX_CUSTOM_PRESET = 249,
     S_ELASTO_BAR = 256, S_IS_LINEAR = 266, S_IS_CONVEX = 267, S_SUPPORT_THI = 271, S_USING_PRESET = 276,
     S_SELFTEST_START = 279, S_SELFTEST_PROGRESS = 280, S_SELFTEST_STATUS = 281, S_FREEZE_READY = 287,
@@ -82,6 +84,7 @@ double now_sec(void);
 void queue_scan_event(unsigned id, int delay_ms, int ui_event_id);
 void path_join(char *out, size_t n, const char *dir, const char *name);
 int GetMode(void);
+void regs_export(void);
 
 /* probe_image.c */
 void image_reset(void);

@@ -1,16 +1,24 @@
 /* Probe_API_Library stand-in: a plain stand-in for the wireless ultrasound probe and its SDK.
  * This file: the session (Initialize, Connect, StartScan, StopScan, Termination), the worker threads that
- * raise the system/info/scan callbacks, the mode switches and the probe's identity and status getters. */
+ * raise the system/info/scan callbacks, the mode switches and the probe's identity and status getters.
+ * Initialize knows the probe from the network the PC joined (the WiFiScan stand-in's SSID). The FPGA
+ * update: with STUB_PROBE_FPGA_UPDATE=1 in the environment the probe's FPGA image is out of date, so
+ * Initialize raises ON_INITIALIZED_FPGA_SPI_TRIGGER (103), FPGA_SPI_Trigger starts the update and
+ * FPGA_SPI_Progress climbs to 100 in FPGA_UPDATE_SEC seconds, after which the image is current. The
+ * engineering page's register file; parameter 400 exports it to cfg/<probe type>/RegistersLog.txt. */
+#define _GNU_SOURCE
 #include "probe.h"
+#include <dlfcn.h>
 #include <errno.h>
 #include <math.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <sys/stat.h>
 #include <time.h>
 #include <unistd.h>
 
-/* Until Connect names another, the probe is the convex one. */
+/* Until Initialize or Connect names another, the probe is the convex one. */
 probe_t g_probe = { .lock = PTHREAD_MUTEX_INITIALIZER, .mode = MODE_B, .wifi_channel = 149, .real_id = 0x31,
                     .name = "C5-2 Convex", .unique_id = "0001" };
 
@@ -187,10 +195,42 @@ static void stop_threads(void)
 
 /* ---- session ---- */
 
+#define FPGA_UPDATE_SEC 5.0
+static int fpga_updated;
+static double fpga_update_start;
+
+/* Out of date while STUB_PROBE_FPGA_UPDATE=1 and no update has run to its end. */
+static int fpga_outdated(void)
+{
+    const char *s = getenv("STUB_PROBE_FPGA_UPDATE");
+    return s && !strcmp(s, "1") && !fpga_updated;
+}
+
+/* The SSID the WiFiScan stand-in (beside this library, loaded by the app) has joined; "" without it. */
+static void joined_ssid(char *out, size_t n)
+{
+    Dl_info self;
+    char path[600];
+    *out = 0;
+    if (!dladdr((void *)joined_ssid, &self) || !self.dli_fname) return;
+    const char *slash = strrchr(self.dli_fname, '/');
+    snprintf(path, sizeof path, "%.*slibWiFiScan.so", slash ? (int)(slash - self.dli_fname + 1) : 0, self.dli_fname);
+    void *wifi = dlopen(path, RTLD_LAZY | RTLD_NOLOAD);
+    if (!wifi) return;
+    char *(*get)(void) = (char *(*)(void))dlsym(wifi, "GetCurrConnectedWiFiSSID");
+    if (get) snprintf(out, n, "%s", get());
+    dlclose(wifi);
+}
+
+static void select_probe(const char *ssid, int probe_type);
+
 void Initialize(const char *dir, const char *user_dir, void *sys_cb, void *info_cb, void *scan_cb)
 {
+    char ssid[100];
+    joined_ssid(ssid, sizeof ssid);
     pthread_mutex_lock(&g_probe.lock);
     int again = g_probe.initialized;
+    if (*ssid) select_probe(ssid, 0);          /* the probe is the one whose network the PC joined */
     set_dir(g_probe.work_dir, dir);
     set_dir(g_probe.user_dir, (user_dir && *user_dir) ? user_dir : dir);
     g_probe.cb_sys = (probe_cb)sys_cb;
@@ -205,7 +245,7 @@ void Initialize(const char *dir, const char *user_dir, void *sys_cb, void *info_
         pthread_create(&scan_thread, NULL, scan_loop, NULL);
         threads_running = 1;
     }
-    queue_event(EV_SYS, again ? 102 : 100, 50, 0);
+    queue_event(EV_SYS, fpga_outdated() ? 103 : again ? 102 : 100, 50, 0);
 }
 
 static void select_probe(const char *ssid, int probe_type)
@@ -333,8 +373,17 @@ char *GetProbeAPIVersion(void) { static char v[] = "1.0.0-standin"; return v; }
 char *GetProbeUniqueID(void) { return g_probe.unique_id; }
 int GetFpgaRev(void) { return 0x0325; }
 int FPGA_SPI_Update_FPGA_Rev(void) { return GetFpgaRev(); }
-int FPGA_SPI_Trigger(void) { return 0; }               /* nothing to update: the image is current */
-int FPGA_SPI_Progress(void) { return 100; }
+int FPGA_SPI_Trigger(void) { if (fpga_outdated()) fpga_update_start = now_sec(); return 0; }
+
+int FPGA_SPI_Progress(void)
+{
+    if (!fpga_outdated()) return 100;           /* the image is current */
+    if (fpga_update_start <= 0) return 0;
+    int p = (int)((now_sec() - fpga_update_start) / FPGA_UPDATE_SEC * 100);
+    if (p < 100) return p;
+    fpga_updated = 1;
+    return 100;
+}
 bool FPGA_SPI_Check_Golden_Loaded(void) { return true; }
 bool GetMissingGoldenImage(void) { return false; }
 bool GetDoNotFPGAUpgrade(void) { return g_probe.do_not_upgrade; }
@@ -381,6 +430,21 @@ bool AllowSetWiFiChannel(void) { return true; }
 static int regs[4096];
 int GetRegData(int adr, int len) { (void)len; return adr >= 0 && adr < 4096 ? regs[adr] : 0; }
 bool SetRegData(int adr, int len, int value) { (void)len; if (adr < 0 || adr >= 4096) return false; regs[adr] = value; return true; }
+
+/* Parameter 400: the table to cfg/<probe type in hex>/RegistersLog.txt under the working folder, an
+ * address and its value a line. */
+void regs_export(void)
+{
+    char path[64];
+    mkdir("cfg", 0777);
+    snprintf(path, sizeof path, "cfg/%X", g_probe.real_id);
+    mkdir(path, 0777);
+    snprintf(path, sizeof path, "cfg/%X/RegistersLog.txt", g_probe.real_id);
+    FILE *f = fopen(path, "w");
+    if (!f) return;
+    for (int adr = 0; adr < 4096; adr++) fprintf(f, "0x%04X 0x%04X\n", adr, regs[adr]);
+    fclose(f);
+}
 
 /* Licence checks stay in force: no licence is ever available. */
 bool GetSoftwareLicenceAvailable(int which) { (void)which; return false; }

@@ -1,8 +1,9 @@
 /* Probe_API_Library stand-in: a plain stand-in for the wireless ultrasound probe and its SDK.
  * This file: the imaging parameters. A float table [mode][id] (ids of Listener.ParamId) with defaults for
  * the connected probe and preset, option lists and other arrays, the events that follow some settings
- * (depth 411, colour angle 421, UI settings 456 ...), preset application, the PW VTI trace, the self
- * test, and the string ids (DalvovikGetStr/SetStr, DalvovikGetStrArray/SetStrArray). */
+ * (depth 411, colour angle 421, UI settings 456 ..., the register export 400), the default TGC (59) made
+ * current when it is read, preset application, the PW VTI trace, the self test, and the string ids
+ * (DalvovikGetStr/SetStr, DalvovikGetStrArray/SetStrArray). */
 #include "probe.h"
 #include <math.h>
 #include <stdio.h>
@@ -174,6 +175,7 @@ int param_array(int mode, int id, float *out, int cap)
     static const float volt[] = { 40, 50 }, gate_angle[] = { -60, -45, -30, 0, 30, 45, 60 };
     static const float sweep[] = { 2, 4, 6, 8, 10 }, tgc[8] = { 0 }, freeze[] = { 0, 60, 120, 180, 300, 600 };
     static const float ch24[] = { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11 };
+    static const float mf_ratio[] = { 10, 20, 30, 40, 50, 60, 70, 80, 90 };   /* second focus, % of the first's depth */
     static const float ch5[] = { 36, 40, 44, 48, 149, 153, 157, 161, 165 };
     int doppler = mode == MODE_C || mode == MODE_PD || mode == MODE_PW;
     switch (id) {
@@ -187,10 +189,13 @@ int param_array(int mode, int id, float *out, int cap)
     case P_PRF: return mode == MODE_PW ? fill(out, cap, prf_pw, 8) : fill(out, cap, prf_c, 9);
     case P_FRAME_RATE: return fill(out, cap, fr, 3);
     case P_PERSISTENCE: return fill(out, cap, pers, 5);
+    case 67: return fill(out, cap, pers, 5);                /* C-mode persistence coefficient */
+    case 68: return fill(out, cap, enh, 4);                 /* C-mode enhance kernel size */
     case P_COLOR_ANGLE: return lin ? fill(out, cap, steer, 3) : fill(out, cap, zero, 1);
     case P_VOLTAGE: return fill(out, cap, volt, 2);
     case P_GATE_ANGLE: return fill(out, cap, gate_angle, 7);
     case P_PW_SWEEP: return fill(out, cap, sweep, 5);
+    case P_MULTI_FOCUS_POINT: return fill(out, cap, mf_ratio, 9);
     case P_TGC: case P_TGC_DEFAULT: return fill(out, cap, tgc, 8);
     case S_CH_24G: return fill(out, cap, ch24, 11);
     case S_CH_5G: return fill(out, cap, ch5, 9);
@@ -259,6 +264,7 @@ void DalvovikSetParam(int mode, int id, float v, int callback_id)
     case P_SCI_ANGLE: queue_scan_event(465, 30, 0); break;
     case P_GRAY_MAP: if (mode == MODE_C || mode == MODE_PD) queue_scan_event(461, 30, 0); break;
     case S_SELFTEST_START: if (v >= 1) g_probe.selftest_start = now_sec(); break;
+    case X_REGISTERS_LOG: regs_export(); break;
     case P_VTI_POINT: if (v == 0) { vti.sum = 0; vti.has_last = 0; } break;
     }
 }
@@ -266,6 +272,7 @@ void DalvovikSetParam(int mode, int id, float v, int callback_id)
 void DalvovikGetParamArray(int mode, int id, float *data, int *len)
 {
     int n = param_array(mode, id, data, id == S_COLOR_MAP || id == S_ELASTO_BAR ? 1024 : 32);
+    if (id == P_TGC_DEFAULT) store_array(MODE_B, P_TGC, data, n);   /* reading the default TGC makes it current */
     if (len) *len = n;
 }
 

@@ -1,7 +1,7 @@
 /* WiFiScan stand-in: a plain stand-in for the probe WiFi helper (scanning for the access points of the
  * wireless ultrasound probes and joining one). A scan finds two probes, a convex and a linear one; their
  * SSIDs have the form NAME-MODEL-SERIAL, and the Probe_API_Library stand-in tells the probe type from
- * the MODEL part (L... is linear). */
+ * the MODEL part (L... is linear) of the SSID joined here, read at its Initialize. */
 #include <pthread.h>
 #include <stdbool.h>
 #include <stdint.h>

@@ -82,23 +82,3 @@ int PostMessage(intptr_t hwnd, int msg, intptr_t wParam, intptr_t lParam)
     (void)hwnd; (void)msg; (void)wParam; (void)lParam;
     return 1;
 }
-
-/* Painting a window's client area (the WebView2 control paints through these while its browser is
- * absent): there is no Windows device context; the paint is accepted and nothing is drawn. */
-typedef struct { intptr_t hdc; int32_t fErase; RECT rcPaint; int32_t fRestore, fIncUpdate; uint8_t reserved[32]; } PAINTSTRUCT;
-
-intptr_t BeginPaint(intptr_t hwnd, PAINTSTRUCT *paint)
-{
-    (void)hwnd;
-    if (paint) {
-        uint8_t *p = (uint8_t *)paint;
-        for (size_t i = 0; i < sizeof *paint; i++) p[i] = 0;
-    }
-    return 0;
-}
-
-int EndPaint(intptr_t hwnd, const PAINTSTRUCT *paint)
-{
-    (void)hwnd; (void)paint;
-    return 1;
-}
