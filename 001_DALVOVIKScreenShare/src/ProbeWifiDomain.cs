@@ -105,6 +105,12 @@ namespace DALVOVIK.ScreenShare
                     if (!string.IsNullOrEmpty(ssid) && !string.IsNullOrEmpty(url))
                         return new ParsedQr(ssid, password, url, ExtractProtocolVersion(url));
                 }
+                else
+                {
+                    var ssid = ExtractWifiField(trimmed, "S:");
+                    if (!string.IsNullOrEmpty(ssid))
+                        return new ParsedQr(ssid, ExtractWifiField(trimmed, "P:"), null, Unversioned);
+                }
             }
             else if (trimmed.StartsWith("http://") || trimmed.StartsWith("https://"))
             {
