@@ -27,6 +27,13 @@ namespace DALVOVIK.ScreenShare
         private readonly ConcurrentDictionary<Task, byte> _inFlightHandlers = new ConcurrentDictionary<Task, byte>();
         // Time of the last frame received per channel, read by the idle watchdog.
         private readonly ConcurrentDictionary<string, DateTime> _lastActivityByChannelId = new ConcurrentDictionary<string, DateTime>();
+        // One send gate per socket, since a WebSocket allows only one outstanding send.
+        private readonly ConcurrentDictionary<WebSocket, SemaphoreSlim> _sendLocks = new ConcurrentDictionary<WebSocket, SemaphoreSlim>();
+
+        private SemaphoreSlim GetSendLock(WebSocket socket)
+        {
+            return _sendLocks.GetOrAdd(socket, _ => new SemaphoreSlim(1, 1));
+        }
 
         public ScreenShareServer(string prefix)
         {
@@ -60,7 +67,16 @@ namespace DALVOVIK.ScreenShare
             var buf = Encoding.UTF8.GetBytes(json);
             try
             {
-                socket.SendAsync(new ArraySegment<byte>(buf), WebSocketMessageType.Text, true, CancellationToken.None).GetAwaiter().GetResult();
+                var sendLock = GetSendLock(socket);
+                sendLock.Wait();
+                try
+                {
+                    socket.SendAsync(new ArraySegment<byte>(buf), WebSocketMessageType.Text, true, CancellationToken.None).GetAwaiter().GetResult();
+                }
+                finally
+                {
+                    sendLock.Release();
+                }
             }
             catch (Exception ex)
             {
@@ -276,7 +292,16 @@ namespace DALVOVIK.ScreenShare
                     if (text.Contains("\"type\":\"ping\""))
                     {
                         var pong = Encoding.UTF8.GetBytes("{\"type\":\"pong\"}");
-                        await socket.SendAsync(new ArraySegment<byte>(pong), WebSocketMessageType.Text, true, CancellationToken.None);
+                        var sendLock = GetSendLock(socket);
+                        await sendLock.WaitAsync();
+                        try
+                        {
+                            await socket.SendAsync(new ArraySegment<byte>(pong), WebSocketMessageType.Text, true, CancellationToken.None);
+                        }
+                        finally
+                        {
+                            sendLock.Release();
+                        }
                         continue;
                     }
 
@@ -294,6 +319,8 @@ namespace DALVOVIK.ScreenShare
                 _socketsByChannelId.TryRemove(channelId, out _);
                 DateTime __;
                 _lastActivityByChannelId.TryRemove(channelId, out __);
+                SemaphoreSlim ___;
+                _sendLocks.TryRemove(socket, out ___);
                 if (Session != System.IntPtr.Zero)
                     ScreenShareBridge.bridge_webrtc_on_channel_closed(Session, channelId);
                 Log.i("[screen-share server] ws closed, channel=" + channelId);
