@@ -396,18 +396,22 @@ namespace DALVOVIK.Utility
             try
             {
                 // Writing to the Windows event log needs rights to create the "ThreadException"
-                // source. Without them this throws, and the catch exits the app before the
-                // callback runs.
+                // source. Without them the event log write is skipped and the callback still runs.
                 var exception=_getExceptionMessage((Exception)e.ExceptionObject);
 
-                if(!EventLog.SourceExists("ThreadException"))
+                try
                 {
-                    EventLog.CreateEventSource("ThreadException","Application");
-                }
+                    if(!EventLog.SourceExists("ThreadException"))
+                    {
+                        EventLog.CreateEventSource("ThreadException","Application");
+                    }
 
-                var log=new EventLog();
-                log.Source="ThreadException";
-                log.WriteEntry(exception);
+                    var log=new EventLog();
+                    log.Source="ThreadException";
+                    log.WriteEntry(exception);
+                }
+                catch(Exception)
+                {}
 
                 if(_onException != null)
                 {
@@ -421,7 +425,7 @@ namespace DALVOVIK.Utility
                 {}
                 finally
                 {
-                    // Any failure while logging or in the callback ends the WinForms message loop.
+                    // Any failure in the callback ends the WinForms message loop.
                     WinForm.Application.Exit();
                 }
             }
