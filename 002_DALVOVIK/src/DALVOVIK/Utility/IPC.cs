@@ -174,6 +174,15 @@ namespace DALVOVIK.Utility
 
         private static bool _showWindow(Window window)
         {
+            var handle=new WindowInteropHelper(window).Handle;
+
+            //縮小中
+            if(IsIconic(handle))
+            {
+                //SW_RESTORE=9
+                ShowWindowAsync(handle,9);
+            }
+
             //視窗隱藏中
             if(!window.IsVisible)
             {
@@ -297,7 +306,7 @@ namespace DALVOVIK.Utility
             var copyData=(CopyDataStruct) Marshal.PtrToStructure(lParam,typeof(CopyDataStruct));
 
             //2.將copyData.dwData轉為int，識別是否為傳送端的辨識碼
-            if(copyData.dwData.ToInt32() == 0x0401)
+            if(copyData.dwData.ToInt64() == 0x0401)
             {
                 // Copies exactly cbData bytes while the sender is still blocked, because lpData
                 // belongs to the sender.
