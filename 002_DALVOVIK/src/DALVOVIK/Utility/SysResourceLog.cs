@@ -152,8 +152,25 @@ namespace DALVOVIK.Utility
             return (totalMb, totalMb - freeMb, ms.dwMemoryLoad);
         }
 
+        private static void _refreshGpuCounters()
+        {
+            var current = _gpuCounters;
+            if (current == null) return;
+            try
+            {
+                var names = new PerformanceCounterCategory("GPU Engine").GetInstanceNames()
+                                .Where(n => n.Contains("engtype_3D"))
+                                .OrderBy(n => n);
+                if (names.SequenceEqual(current.Select(c => c.InstanceName).OrderBy(n => n))) return;
+            }
+            catch { }
+            foreach (var c in current) c.Dispose();
+            _gpuCounters = _buildGpuCounters();
+        }
+
         private static float _readGpu()
         {
+            _refreshGpuCounters();
             if (_gpuCounters == null || _gpuCounters.Length == 0) return -1f;
             try
             {
