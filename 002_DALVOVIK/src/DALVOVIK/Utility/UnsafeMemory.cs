@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -59,7 +60,7 @@ namespace DALVOVIK.Utility
 	public static partial class Memory
 	{
 		#region Native Methods
-        [DllImport("kernel32.dll", EntryPoint = "CopyMemory")]
+        [DllImport("kernel32.dll", EntryPoint = "RtlMoveMemory")]
 		private static extern void CopyMemory(
 			IntPtr dest,
             IntPtr src,
@@ -230,9 +231,17 @@ namespace DALVOVIK.Utility
 
 
 		public static object Clone(object obj)
+		{
+			return Clone(obj, new Dictionary<object, object>(new ReferenceComparer()));
+		}
+
+		private static object Clone(object obj, Dictionary<object, object> visited)
         {
             if (obj == null)
                 return null;
+			object existing;
+			if (visited.TryGetValue(obj, out existing))
+				return existing;
 			var t = obj.GetType();
 
 			// Value type or simple type.
@@ -243,16 +252,16 @@ namespace DALVOVIK.Utility
 			// Array
 			if (t.IsArray)
 			{
-				// The element type is found by name, so this only resolves types from mscorlib or
-				// assembly-qualified types.
-				Type et = Type.GetType(t.FullName.Replace("[]", string.Empty));
+				// The element type is taken from the array type itself.
+				Type et = t.GetElementType();
 				Array a = obj as Array;
 				Array subArray = Array.CreateInstance(et, a.Length);
+				visited[obj] = subArray;
 				for (int i = 0; i < a.Length; i++)
 				{
 					// Get the deep clone of the element in the original array and assign the
 					// clone to the new array.
-					subArray.SetValue(Clone(a.GetValue(i)), i);
+					subArray.SetValue(Clone(a.GetValue(i), visited), i);
 				}
 				return Convert.ChangeType(subArray, obj.GetType());
 			}
@@ -272,6 +281,7 @@ namespace DALVOVIK.Utility
 					// Needs a parameterless constructor; otherwise the call throws.
 					copiedObject = Activator.CreateInstance(t);
 				}
+				visited[obj] = copiedObject;
 				// Get the list of member fields of the current type. We will iterate over this list
 				// and copy the fields one by one.
 				var fields = t.GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
@@ -282,7 +292,7 @@ namespace DALVOVIK.Utility
 					// If not null then recursively invoke this function to get the deep clone
 					// of the field.
 					if (fieldValue != null)
-						field.SetValue(copiedObject, Clone(fieldValue));
+						field.SetValue(copiedObject, Clone(fieldValue, visited));
 				}
 				// Return the fully cloned object.
 				return copiedObject;
@@ -374,9 +384,14 @@ namespace DALVOVIK.Utility
 					if (copyChildren)
 					{
 						// Each child needs a parameterless constructor, and a null source child
-						// throws in the recursive call.
-						var destinationChild = Activator.CreateInstance(prop.PropertyType);
+						// is copied as null.
 						var originalValueThingy = prop.GetValue(copyFrom);
+						if (originalValueThingy == null)
+						{
+							prop.SetValue(copyTo, null);
+							continue;
+						}
+						var destinationChild = Activator.CreateInstance(prop.PropertyType);
 
 						CopyClass(originalValueThingy, destinationChild, copyChildren);
 
@@ -447,6 +462,18 @@ namespace DALVOVIK.Utility
 			Console.WriteLine($"Case4:{(originalArray.SequenceEqual(newArray) ? "Pass" : "Fail")}");
 		}
 
+
+		private sealed class ReferenceComparer : IEqualityComparer<object>
+		{
+			bool IEqualityComparer<object>.Equals(object x, object y)
+			{
+				return ReferenceEquals(x, y);
+			}
+			int IEqualityComparer<object>.GetHashCode(object obj)
+			{
+				return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(obj);
+			}
+		}
 
 		private static int _sizeof<T>(T arr)
 		{
