@@ -26,8 +26,7 @@ namespace DALVOVIK.Utility
         public void Close()
         {
             _stopSleepDetector();
-            // The hook handler is only released here and never closed, so its global hooks stay
-            // installed.
+            // The hook handler is closed and released here, which removes its global hooks.
             _closeSleepDetector();
         }
 
@@ -56,6 +55,7 @@ namespace DALVOVIK.Utility
             _callback = null;
             if (_clientIdleHandler != null)
             {
+                _clientIdleHandler.Dispose();
                 _clientIdleHandler = null;
             }
             if (_dispatcherTimer != null)
