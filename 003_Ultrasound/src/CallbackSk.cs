@@ -23,6 +23,7 @@ namespace Ultrasound
         private Thread mThread;
         private object lockObj = new object(); // 락 객체 
         private volatile int mLength = 0;
+        private volatile int mPendingRate = 0; // worker thread에서 적용할 재생 rate 
 
         public CallbackSk()
         {
@@ -43,8 +44,10 @@ namespace Ultrasound
             // Upsamples by PRF range: 5000 gives 10000 Hz, 3000 gives 12000 Hz, 1500 gives 12000
             // Hz. Below 1000 the current rate is kept.
             float rate = prf >= 4000f ? prf * 2 : (prf >= 2000f) ? prf * 4 : (prf >= 1000f) ? prf * 8 : mAudioManager.getPlaybackRate();
-            if (mAudioManager.getPlaybackRate() != (int)rate)
-                mAudioManager.setPlaybackRate((int)rate);
+            // The worker thread applies the rate before its next write, so playback is never reset
+            // from this thread.
+            if (prf >= 1000f)
+                mPendingRate = (int)rate;
 
             // Set before the pulse so that the worker sees the new length when it wakes.
             mLength = length;
@@ -74,6 +77,9 @@ namespace Ultrasound
                     Marshal.Copy(mByteBuffer, mPlayByte, 0, mLength);
 
                     System.Console.WriteLine($"🔊 Run(): Playing audio, length = {mLength}, first byte = {mPlayByte[0]}");
+                    int pendingRate = mPendingRate;
+                    if (pendingRate > 0 && mAudioManager.getPlaybackRate() != pendingRate)
+                        mAudioManager.setPlaybackRate(pendingRate);
                     // 오디오 출력 
                     mAudioManager.write(mPlayByte, mLength);
                     mLength = 0;
