@@ -105,7 +105,7 @@ namespace Ultrasound.CustomView.AI_Measure
             if (tmpSender.Tag.ToString().Contains(Listener.AIModeTag.aiMeasureViewItem_acf_measure.ToString()))
             {
                 isAcfMeasureON = !isAcfMeasureON;
-                eventAIMeasureViewItemClickedHandler_byPictureBox(Listener.AIModeTag.aiMeasureViewItem_acf_measure.ToString(), isAcfMeasureON);
+                eventAIMeasureViewItemClickedHandler_byLabel(Listener.AIModeTag.aiMeasureViewItem_acf_measure.ToString(), isAcfMeasureON);
                 Console.WriteLine("aimeasureViewItem_acf_measure is called");
             }
         }
