@@ -193,6 +193,8 @@ namespace Ultrasound.CustomView
                 polygonPoints = new List<PointF>();
             }
             polygonPoints.Clear();
+            bezierPoint.Clear();
+            allDrawPoint.Clear();
 
             // Iterate over the provided X and Y coordinates and create PointF objects
             for (int i = 0; i < pointXs.Count; i++)
@@ -1059,10 +1061,10 @@ namespace Ultrasound.CustomView
                     {
                         for (int i = 0; i < GetPolygonPoints().Count; i++)
                         {
-                            // Coordinates use the current culture's ToString, so the decimal
-                            // separator depends on the machine's locale.
-                            x.Append(i == 0 ? GetPolygonPoints()[i].X.ToString() : "," + GetPolygonPoints()[i].X.ToString());
-                            y.Append(i == 0 ? GetPolygonPoints()[i].Y.ToString() : "," + GetPolygonPoints()[i].Y.ToString());
+                            // Coordinates use the invariant culture's ToString, so the decimal
+                            // separator does not depend on the machine's locale.
+                            x.Append(i == 0 ? GetPolygonPoints()[i].X.ToString(System.Globalization.CultureInfo.InvariantCulture) : "," + GetPolygonPoints()[i].X.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                            y.Append(i == 0 ? GetPolygonPoints()[i].Y.ToString(System.Globalization.CultureInfo.InvariantCulture) : "," + GetPolygonPoints()[i].Y.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         }
                         jObject = JsonData.getPolygon(optionToString, x.ToString(), y.ToString(), GetPolygonStartPoint().X, GetPolygonStartPoint().Y, GetPolygonMeasureMousePoint().X, GetPolygonMeasureMousePoint().Y, GetArea(), GetPolygonColor());
                     }
