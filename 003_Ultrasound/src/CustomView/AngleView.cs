@@ -57,7 +57,7 @@ namespace Ultrasound.CustomView
         private int mOffsetY;
 
         /// <summary>
-        /// Visible canvas extent in image coordinates, used as the upper clamp while dragging. -1
+        /// Visible canvas extent in image coordinates when the angle was placed. -1
         /// means no StartAngle or StartImportAngle call has run yet, and clamping is skipped until
         /// one does.
         /// </summary>
@@ -290,11 +290,11 @@ namespace Ultrasound.CustomView
 
             if (imgWidth > 0 && imgHeight > 0)
             {
-                // Clamps the point between the canvas's left/top edge in image units and
-                // imgWidth/imgHeight, so it can't leave the visible area. The (int) cast applies
+                // Clamps the point between the canvas's left/top edge in image units and its
+                // right/bottom edge, so it can't leave the visible area. The (int) cast applies
                 // to -translate before the division.
-                mTriangle.mEndPointLeft.X = Math.Max((int)(0 - translateX) / scaleX, Math.Min(mTriangle.mEndPointLeft.X, (int)imgWidth));
-                mTriangle.mEndPointLeft.Y = Math.Max((int)(0 - translateY) / scaleY, Math.Min(mTriangle.mEndPointLeft.Y, (int)imgHeight));
+                mTriangle.mEndPointLeft.X = Math.Max((int)(0 - translateX) / scaleX, Math.Min(mTriangle.mEndPointLeft.X, (int)((canvasWidth - translateX) / scaleX)));
+                mTriangle.mEndPointLeft.Y = Math.Max((int)(0 - translateY) / scaleY, Math.Min(mTriangle.mEndPointLeft.Y, (int)((canvasHeight - translateY) / scaleY)));
             }
         }
 
@@ -309,8 +309,8 @@ namespace Ultrasound.CustomView
 
             if (imgWidth > 0 && imgHeight > 0)
             {
-                mTriangle.mPointPeak.X = Math.Max((int)(0 - translateX) / scaleX, Math.Min(mTriangle.mPointPeak.X, (int)imgWidth));
-                mTriangle.mPointPeak.Y = Math.Max((int)(0 - translateY) / scaleY, Math.Min(mTriangle.mPointPeak.Y, (int)imgHeight));
+                mTriangle.mPointPeak.X = Math.Max((int)(0 - translateX) / scaleX, Math.Min(mTriangle.mPointPeak.X, (int)((canvasWidth - translateX) / scaleX)));
+                mTriangle.mPointPeak.Y = Math.Max((int)(0 - translateY) / scaleY, Math.Min(mTriangle.mPointPeak.Y, (int)((canvasHeight - translateY) / scaleY)));
             }
         }
 
@@ -325,8 +325,8 @@ namespace Ultrasound.CustomView
 
             if (imgWidth > 0 && imgHeight > 0)
             {
-                mTriangle.mEndPointRight.X = Math.Max((int)(0 - translateX) / scaleX, Math.Min(mTriangle.mEndPointRight.X, (int)imgWidth));
-                mTriangle.mEndPointRight.Y = Math.Max((int)(0 - translateY) / scaleY, Math.Min(mTriangle.mEndPointRight.Y, (int)imgHeight));
+                mTriangle.mEndPointRight.X = Math.Max((int)(0 - translateX) / scaleX, Math.Min(mTriangle.mEndPointRight.X, (int)((canvasWidth - translateX) / scaleX)));
+                mTriangle.mEndPointRight.Y = Math.Max((int)(0 - translateY) / scaleY, Math.Min(mTriangle.mEndPointRight.Y, (int)((canvasHeight - translateY) / scaleY)));
             }
         }
 
@@ -353,14 +353,14 @@ namespace Ultrasound.CustomView
             // others keep moving, so the shape can change near a border.
             if (imgWidth > 0 && imgHeight > 0)
             {
-                mTriangle.mEndPointRight.X = Math.Max((int)(0 - translateX) / scaleX, Math.Min(mTriangle.mEndPointRight.X, (int)imgWidth));
-                mTriangle.mEndPointRight.Y = Math.Max((int)(0 - translateY) / scaleY, Math.Min(mTriangle.mEndPointRight.Y, (int)imgHeight));
+                mTriangle.mEndPointRight.X = Math.Max((int)(0 - translateX) / scaleX, Math.Min(mTriangle.mEndPointRight.X, (int)((canvasWidth - translateX) / scaleX)));
+                mTriangle.mEndPointRight.Y = Math.Max((int)(0 - translateY) / scaleY, Math.Min(mTriangle.mEndPointRight.Y, (int)((canvasHeight - translateY) / scaleY)));
 
-                mTriangle.mEndPointLeft.X = Math.Max((int)(0 - translateX) / scaleX, Math.Min(mTriangle.mEndPointLeft.X, (int)imgWidth));
-                mTriangle.mEndPointLeft.Y = Math.Max((int)(0 - translateY) / scaleY, Math.Min(mTriangle.mEndPointLeft.Y, (int)imgHeight));
+                mTriangle.mEndPointLeft.X = Math.Max((int)(0 - translateX) / scaleX, Math.Min(mTriangle.mEndPointLeft.X, (int)((canvasWidth - translateX) / scaleX)));
+                mTriangle.mEndPointLeft.Y = Math.Max((int)(0 - translateY) / scaleY, Math.Min(mTriangle.mEndPointLeft.Y, (int)((canvasHeight - translateY) / scaleY)));
 
-                mTriangle.mPointPeak.X = Math.Max((int)(0 - translateX) / scaleX, Math.Min(mTriangle.mPointPeak.X, (int)imgWidth));
-                mTriangle.mPointPeak.Y = Math.Max((int)(0 - translateY) / scaleY, Math.Min(mTriangle.mPointPeak.Y, (int)imgHeight));
+                mTriangle.mPointPeak.X = Math.Max((int)(0 - translateX) / scaleX, Math.Min(mTriangle.mPointPeak.X, (int)((canvasWidth - translateX) / scaleX)));
+                mTriangle.mPointPeak.Y = Math.Max((int)(0 - translateY) / scaleY, Math.Min(mTriangle.mPointPeak.Y, (int)((canvasHeight - translateY) / scaleY)));
             }
         }
 
