@@ -148,6 +148,7 @@ namespace Ultrasound.CustomView.Annotate
             // uses this scaled star.
             using (Stream stream = thisExe.GetManifestResourceStream("Ultrasound.Resources.measurement_star_green.png"))
             {
+                bitmap?.Dispose();
                 bitmap = new Bitmap(stream);
             }
 
@@ -158,7 +159,9 @@ namespace Ultrasound.CustomView.Annotate
             Ann_width = width;
             Ann_height = height;
 
-            bitmap = new Bitmap(bitmap, width, height);
+            Bitmap loaded = bitmap;
+            bitmap = new Bitmap(loaded, width, height);
+            loaded.Dispose();
 
             var font = new System.Drawing.Font("Text", (int)(20), FontStyle.Regular, GraphicsUnit.Pixel);
             // Ann_fontsize must be positive before the first paint, since a Font with a size of
