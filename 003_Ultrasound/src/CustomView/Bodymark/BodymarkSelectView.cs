@@ -71,6 +71,14 @@ namespace Ultrasound.CustomView.Bodymark
             flowLayoutPanel_bodymark_selectview.Location = new Point(0, panel_bodymark_selectview_topbar.Height);
 
             // After clearing the bodymark, the previous bodymark must not keep showing.
+            foreach (PictureBox oldImage in mListPictureBoxImageItem)
+            {
+                if (oldImage.Image != null)
+                {
+                    oldImage.Image.Dispose();
+                }
+                oldImage.Dispose();
+            }
             mListPictureBoxImageItem.Clear();
             mBodymarkFilePath.Clear();
             flowLayoutPanel_bodymark_selectview.Controls.Clear();
