@@ -162,6 +162,7 @@ namespace Ultrasound.CustomView.Bodymark
                 indicator_circle_half_length = (int)(Height * 0.12);
 
                 tracker_bar_angle = 0;
+                zoomScaleAdjustView = 1;
 
                 isLoadedOnce = true;
             }
@@ -172,7 +173,9 @@ namespace Ultrasound.CustomView.Bodymark
                 // Scales the stored positions by the height ratio. For example, going from height
                 // 400 to 500 gives a zoom of 1.25, so indicator_centerY 200 becomes 250. The
                 // values are truncated on every rescale, so repeated resizes can drift by a pixel.
+                float zoomScaleAdjustView_pre = zoomScaleAdjustView;
                 zoomScaleAdjustView = (float)Height / isLoadedAdjustViewOnceHeight;
+                float zoomStep = zoomScaleAdjustView / zoomScaleAdjustView_pre;
 
                 int tracker_bar_centerX_pre = tracker_bar_centerX;
                 int tracker_bar_centerY_pre = tracker_bar_centerY;
@@ -181,20 +184,20 @@ namespace Ultrasound.CustomView.Bodymark
                 int indicator_half_length_pre = indicator_half_length;
                 int indicator_circle_half_length_pre = indicator_circle_half_length;
 
-                tracker_bar_centerX = (int)(tracker_bar_centerX_pre * zoomScaleAdjustView);
-                tracker_bar_centerY = (int)(tracker_bar_centerY_pre * zoomScaleAdjustView);
-                indicator_centerX = (int)(indicator_centerX_pre * zoomScaleAdjustView);
-                indicator_centerY = (int)(indicator_centerY_pre * zoomScaleAdjustView);
-                indicator_half_length = (int)(indicator_half_length_pre * zoomScaleAdjustView);
-                indicator_circle_half_length = (int)(indicator_circle_half_length_pre * zoomScaleAdjustView);
+                tracker_bar_centerX = (int)(tracker_bar_centerX_pre * zoomStep);
+                tracker_bar_centerY = (int)(tracker_bar_centerY_pre * zoomStep);
+                indicator_centerX = (int)(indicator_centerX_pre * zoomStep);
+                indicator_centerY = (int)(indicator_centerY_pre * zoomStep);
+                indicator_half_length = (int)(indicator_half_length_pre * zoomStep);
+                indicator_circle_half_length = (int)(indicator_circle_half_length_pre * zoomStep);
             }
             else if (mBodyMarkViewID == BODYMARK_SMALL_VIEW)
             {
                 // The small view maps the adjust view's coordinates by its own height relative to
-                // the base height, times the adjust zoom. The ratio is taken against
+                // the base height, divided by the adjust zoom. The ratio is taken against
                 // isLoadedAdjustViewOnceHeight, so the adjust view must have loaded first, or the
                 // result is a division by zero (infinity).
-                zoomScaleSmallView = (float)Height / isLoadedAdjustViewOnceHeight * zoomScaleAdjustView;
+                zoomScaleSmallView = (float)Height / isLoadedAdjustViewOnceHeight / zoomScaleAdjustView;
                 indicator_smallImage_centerX = (int)(indicator_centerX * zoomScaleSmallView);
                 indicator_smallImage_centerY = (int)(indicator_centerY * zoomScaleSmallView);
                 tracker_bar_smallImage_angle = tracker_bar_angle;
