@@ -24,11 +24,11 @@ namespace Ultrasound.CustomView
         #region Property
 
         /// <summary>
-        /// Static, so shared by every instance: the last SetParam on any instance sets the title
+        /// Per instance: the last SetParam on this instance sets the title
         /// and unit that MouseMove uses to rebuild the label.
         /// </summary>
-        static string titleLabel = "";
-        static string unitLabel = "";
+        string titleLabel = "";
+        string unitLabel = "";
 
         /// <summary>
         /// Slider position p (from 1 to Length) maps to dataSetArray[p - 1].
