@@ -320,11 +320,12 @@ namespace Ultrasound.CustomView
             }
             else if (type == ExaminationTypes.CARDIAC_LVOT)
             {
-                // The LVOT label is always shown in cm and is drawn with no unitMM scaling.
-                canvas.DrawString(Resources.cardiac_lvot_diam + " " + dis + ( "cm"), textDraw, textDrawBrush, canvasWidth - 400, this.textDistanceY + this.perimeterY * 0);
+                // The LVOT label is always shown in cm, so a millimetre distance is converted back to cm.
+                double lvotDiam = this.unitMM ? distance / 10 : distance;
+                canvas.DrawString(Resources.cardiac_lvot_diam + " " + lvotDiam.ToString("0.000", System.Globalization.CultureInfo.InvariantCulture) + ( "cm"), textDraw, textDrawBrush, canvasWidth - 400, this.textDistanceY + this.perimeterY * 0);
                 // Circular area from the diameter: π·(d/2)². For example, d = 2.000 gives 3.142
                 // cm².
-                double area = Math.PI * Math.Pow(distance / 2, 2);
+                double area = Math.PI * Math.Pow(lvotDiam / 2, 2);
                 String areaStr = area.ToString("0.000", System.Globalization.CultureInfo.InvariantCulture);
                 // perimeterY places the area label one row below the diameter label.
                 canvas.DrawString(Resources.cardiac_lvot_area + " " + areaStr + ("cm²"), textDraw, textDrawBrush, canvasWidth - 400, this.textDistanceY + this.perimeterY * 1);
