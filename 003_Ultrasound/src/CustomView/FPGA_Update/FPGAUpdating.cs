@@ -106,10 +106,12 @@ namespace Ultrasound.CustomView.FPGA_Update
             }
             else
             {
+                Invoke((MethodInvoker)delegate
+                {
                 button_Update.Visible = true;
                 progressBar_Progress.Visible = false;
                 label_Percentage.Visible = false;
-                button_Update.Text = Properties.Resources.fpga_updating_retry;
+                button_Update.Text = Properties.Resources.fpga_upgrade_failed_pls_retry;
                 button_Update.BackColor = Color.FromArgb(255, 153, 0);
 
                 pictureBox_Alert1.Visible = true;
@@ -123,6 +125,7 @@ namespace Ultrasound.CustomView.FPGA_Update
 
                 pictureBox_Alert2.Visible = false;
                 label_Close_Program.Visible = false;
+                });
             }
         }
 
