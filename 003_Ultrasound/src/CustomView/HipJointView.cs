@@ -914,7 +914,8 @@ namespace Ultrasound.CustomView
                 float maxY = Math.Max(line.startPoint.Y * mScaleY + mTransY, line.endPoint.Y * mScaleY + mTransY);
                 float minX = Math.Min(line.startPoint.X * mScaleX + mTransX, line.endPoint.X * mScaleX + mTransX);
                 float minY = Math.Min(line.startPoint.Y * mScaleY + mTransY, line.endPoint.Y * mScaleY + mTransY);
-                return true;
+                return point.X >= minX - tolerance && point.X <= maxX + tolerance &&
+                       point.Y >= minY - tolerance && point.Y <= maxY + tolerance;
             }
             return false;
         }
