@@ -662,13 +662,12 @@ namespace Ultrasound.CustomView.Measure_Window
 
         /// <summary>
         /// Raises the icon event, then writes a trace line followed by a separator line to the
-        /// console. The event is invoked directly, so at least one subscriber must be attached
-        /// before the first click. With no subscriber the invocation throws and no trace is
-        /// written. A subscriber that throws also stops the trace lines.
+        /// console. With no subscriber attached the event is skipped and the trace is still
+        /// written. A subscriber that throws stops the trace lines.
         /// </summary>
         private void CallHandlerWithTag_byPictureBox(string tag)
         {
-            eventMeasureWindowItemClickedHandler_byPictureBox(tag);
+            eventMeasureWindowItemClickedHandler_byPictureBox?.Invoke(tag);
             // The trace is written after the event returns, so its position in the console output
             // follows any output the subscribers write.
             Console.WriteLine($"{tag} is called by PictureBox (Icon)");
@@ -676,12 +675,12 @@ namespace Ultrasound.CustomView.Measure_Window
         }
 
         /// <summary>
-        /// Same contract as the icon path, except that it raises the label event. A subscriber must
-        /// be attached before the first caption click.
+        /// Same contract as the icon path, except that it raises the label event. With no
+        /// subscriber attached the event is skipped.
         /// </summary>
         private void CallHandlerWithTag_byLabel(string tag)
         {
-            eventMeasureWindowItemClickedHandler_byLabel(tag);
+            eventMeasureWindowItemClickedHandler_byLabel?.Invoke(tag);
             // The trace text names the Label so the two click paths can be told apart in the
             // console output.
             Console.WriteLine($"{tag} is called by Label");
