@@ -373,6 +373,7 @@ namespace Ultrasound.CustomView
                             break;
                         }
                     }
+                    canDelete = false;
 
                     break;
                 case AppConstant.MotionEvent.Move:
