@@ -341,7 +341,9 @@ namespace Ultrasound.CustomView
                 Assembly assem = Assembly.GetExecutingAssembly();
                 using (Stream stream = assem.GetManifestResourceStream(resourceName))
                 {
+                    Bitmap oldBitmap = bitmap;
                     bitmap = new Bitmap(stream);
+                    oldBitmap?.Dispose();
                 }
             }
 
