@@ -70,7 +70,7 @@ namespace Ultrasound.CustomView
             {
                 mListPresettings.Clear();
             }
-            panel_BP.Controls.Clear();
+            clearAndDisposePresetControls();
 
             int presetCount = getPresetCount();
             for (int i = 0; i < presetCount; i++)
@@ -248,7 +248,7 @@ namespace Ultrasound.CustomView
         {
             mUIFeature = uiFeature;
 
-            panel_BP.Controls.Clear();
+            clearAndDisposePresetControls();
 
             Panel tmpPanel1 = new Panel();
             // The header height is a sixth of the panel width, about 88 px at 531.
@@ -484,6 +484,32 @@ namespace Ultrasound.CustomView
             return showAddPreset;
         }
         public int optionNum = 0;
+
+        private void clearAndDisposePresetControls()
+        {
+            List<Control> oldControls = panel_BP.Controls.Cast<Control>().ToList();
+            panel_BP.Controls.Clear();
+            foreach (Control c in oldControls)
+            {
+                disposeControlImages(c);
+                c.Dispose();
+            }
+        }
+
+        private static void disposeControlImages(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                disposeControlImages(child);
+            }
+            PictureBox pb = c as PictureBox;
+            if (pb != null && pb.Image != null)
+            {
+                Image img = pb.Image;
+                pb.Image = null;
+                img.Dispose();
+            }
+        }
 
         public int currPresetGroupID = 0;
         private unsafe string getProbeNameDualHead1()
