@@ -899,10 +899,10 @@ namespace Ultrasound.CustomView
                     {
                         for (int i = 0; i < GetPolygonPoints().Count; i++)
                         {
-                            // Coordinates use the current culture's ToString, so the decimal
-                            // separator follows the system locale.
-                            pointXs.Append(i == 0 ? GetPolygonPoints()[i].X.ToString() : ("," + GetPolygonPoints()[i].X.ToString()));
-                            pointYs.Append(i == 0 ? GetPolygonPoints()[i].Y.ToString() : ("," + GetPolygonPoints()[i].Y.ToString()));
+                            // Coordinates use the invariant culture's ToString, so the decimal
+                            // separator is always a period.
+                            pointXs.Append(i == 0 ? GetPolygonPoints()[i].X.ToString(CultureInfo.InvariantCulture) : ("," + GetPolygonPoints()[i].X.ToString(CultureInfo.InvariantCulture)));
+                            pointYs.Append(i == 0 ? GetPolygonPoints()[i].Y.ToString(CultureInfo.InvariantCulture) : ("," + GetPolygonPoints()[i].Y.ToString(CultureInfo.InvariantCulture)));
                         }
                         // The start point must have been set here; GetPolygonStartPoint reads
                         // .Value, which throws if it is null.
