@@ -19,7 +19,7 @@ namespace Ultrasound.CustomView
 
             // Both fields are parsed as hex, for example "1A" becomes 26. Convert.ToInt32 throws
             // on text that is not hex.
-            if(textBox_Address.Text != "")
+            if(textBox_Address.Text != "" && textBox_Value.Text != "")
             {
                 Text2HexInt2Kernel(8, Convert.ToInt32(textBox_Address.Text, 16), Convert.ToInt32(textBox_Value.Text, 16));            
             }
@@ -55,7 +55,7 @@ namespace Ultrasound.CustomView
         }
         private void button_write16_Click(object sender, EventArgs e)
         {
-            if (textBox_Address.Text != "")
+            if (textBox_Address.Text != "" && textBox_Value.Text != "")
             {
                 Text2HexInt2Kernel(16, Convert.ToInt32(textBox_Address.Text, 16), Convert.ToInt32(textBox_Value.Text, 16));
             }
