@@ -41,6 +41,7 @@ namespace Ultrasound.CustomView
                 controlList.Add(control);
                 originalSizeDic.Add(control, control.Size);
                 originalLocationDic.Add(control, control.Location);
+                originalFontDic.Add(control, control.Font);
             }
 
             while (controlQueue.Count > 0)
