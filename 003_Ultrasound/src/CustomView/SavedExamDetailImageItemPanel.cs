@@ -113,10 +113,10 @@ namespace Ultrasound.CustomView
                 pictureBox_image_item_title_frame.Name = mListSavedExamDetailImageItemInfo[i].Name_title;
 
 
-                if (System.IO.File.Exists(mListSavedExamDetailImageItemInfo[i].Name_image_file))
+                if (System.IO.File.Exists(mListSavedExamDetailImageItemInfo[i].nImageType == (int)SavedExamDetailImageItemInfo.EImageType.IMAGE_TYPE_2DVideo ? mListSavedExamDetailImageItemInfo[i].Name_video_recording_thumbnail_file : mListSavedExamDetailImageItemInfo[i].Name_image_file))
                 {
                     // For a video item the thumbnail file is drawn, not the recording itself; the
-                    // existence check above tests only Name_image_file.
+                    // existence check above tests that same file.
                     string image_file_input = mListSavedExamDetailImageItemInfo[i].nImageType == (int)SavedExamDetailImageItemInfo.EImageType.IMAGE_TYPE_2DVideo ?
                                                                                             mListSavedExamDetailImageItemInfo[i].Name_video_recording_thumbnail_file :
                                                                                             mListSavedExamDetailImageItemInfo[i].Name_image_file;
@@ -187,24 +187,31 @@ namespace Ultrasound.CustomView
                     mListImageItemFrame.Add(pictureBox_image_item_title_frame_temp);
                     mListImageItemFrame2.Add(pictureBox_image_item_title_frame2_temp);
                     mListImageItem.Add(pictureBox_image_item_title_frame);
-
-
-                    // The re-edit paths are comma lists read per item; a list with fewer entries
-                    // than image items throws IndexOutOfRangeException here.
-                    String[] imageSplits = DeviceConnActivity.curPM.get_reviewReEditImagePath().Split(',');
-                    String[] infoSplits = DeviceConnActivity.curPM.get_reviewReEditInfoPath().Split(',');
-
-                    // These lists are indexed by i over all info items, but an item is added only
-                    // when its file exists. If a file is missing, later entries no longer line up
-                    // with the thumbnails and info items at the same index.
-                    reviewReEditImageList.Add(imageSplits[i]);
-                    reviewReEditInfoList.Add(infoSplits[i]);
                 }
+                else
+                {
+                    // No thumbnail is shown for this item; the unattached box stands in so the
+                    // lists stay indexed like the info items.
+                    mListImageItemFrame.Add(pictureBox_image_item_title_frame);
+                    mListImageItemFrame2.Add(pictureBox_image_item_title_frame);
+                    mListImageItem.Add(pictureBox_image_item_title_frame);
+                }
+
+
+                // The re-edit paths are comma lists read per item; an item past the end of a list
+                // is treated as "N".
+                String[] imageSplits = DeviceConnActivity.curPM.get_reviewReEditImagePath().Split(',');
+                String[] infoSplits = DeviceConnActivity.curPM.get_reviewReEditInfoPath().Split(',');
+
+                // These lists hold one entry per info item, so index i matches the info item and
+                // thumbnail at the same index.
+                reviewReEditImageList.Add(i < imageSplits.Length ? imageSplits[i] : "N");
+                reviewReEditInfoList.Add(i < infoSplits.Length ? infoSplits[i] : "N");
 
             }
 
-            // Assumes at least one thumbnail was built; if no file existed, the lists are empty
-            // and index 0 throws.
+            // Every info item has a re-edit entry and there is at least one item here, so
+            // index 0 exists.
             if (reviewReEditImageList[0] != "N" && reviewReEditInfoList[0] != "N")
             {
                 eventEnableReviewEditHandler(true, 0);
@@ -332,8 +339,8 @@ namespace Ultrasound.CustomView
                     return;
 
                 mDrawImageItemFrameName = mListSavedExamDetailImageItemInfo[0].Name_title;
-                // Assumes item 0 produced a thumbnail; if its file was missing, this highlights
-                // the wrong item or throws.
+                // If item 0's file was missing, its entry is an unattached stand-in and no
+                // highlight shows.
                 mListImageItemFrame[0].Visible = true;
                 UpdateSavedExamActivityRightPanelInfo(0);
                 eventPictureBoxImageItemMouseClickHandler(mDrawImageItemFrameName,
