@@ -306,6 +306,8 @@ namespace Ultrasound.CustomView
                 {
                     // Refreshes middleR from the current middle point before the depth fraction is
                     // computed from it.
+                    pointMiddle.X = convexOrigin.X + middleR * sinTheta;
+                    pointMiddle.Y = convexOrigin.Y + middleR * cosTheta * UDSign;
                     CalcR(pointMiddle.X, pointMiddle.Y);
 
                     if (!LibManager.libGetMirrorBmode2())
@@ -859,8 +861,8 @@ namespace Ultrasound.CustomView
                     }
                     else
                     {
-                        pointMiddle.X = LibManager.libGetImageWidthPx() * LibManager.libGetScanlinePWmode();
-                        pointMiddle.Y = LibManager.libGetImageHeightPx() * LibManager.libGetDepthPercentagePWmode();
+                        pointMiddle.X = LibManager.libGetImageWidthPx() * (LibManager.libGetMirrorBmode2() ? 1 - LibManager.libGetScanlinePWmode() : LibManager.libGetScanlinePWmode());
+                        pointMiddle.Y = LibManager.libGetImageHeightPx() * LibManager.libGetDepthPercentagePWmode() * (float)Math.Cos(LibManager.libDalvovikGetParam(2, 16) / 180 * Math.PI);
                     }
                     float topSub, bottomSub;
                     topSub = CalDeltaXByAngle(pointMiddle.Y - pointTop.Y);
@@ -882,9 +884,9 @@ namespace Ultrasound.CustomView
                 }
                 else // normal mode, switching out the mode and follow the scanline
                 {
-                    // Depth is the probe face plus a fraction of the image height in pixels; in M
+                    // Depth is the probe face plus a fraction of the radial image span; in M
                     // mode lineTheta stays as it was set elsewhere.
-                    middleR = minR + LibManager.libGetImageHeightPx() * LibManager.libGetDepthPercentagePWmode();
+                    middleR = minR + (maxR - minR) * LibManager.libGetDepthPercentagePWmode();
                     // first comes into PW(gate) mode, M mode doesn't need it
                     if (mode == Listener.EnumMode.MODE_PW)
                     {
@@ -892,7 +894,7 @@ namespace Ultrasound.CustomView
                             lineTheta = maxTheta * (0.5 * 2 - 1) = maxTheta * 0 = 0            
                          */
 
-                        lineTheta = maxTheta * (LibManager.libGetScanlinePWmode() * 2 - 1);
+                        lineTheta = maxTheta * (LibManager.libGetScanlinePWmode() * 2 - 1) * (LibManager.libGetMirrorBmode2() ? -1 : 1);
                     }
 
                 }
