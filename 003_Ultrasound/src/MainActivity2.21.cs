@@ -527,11 +527,11 @@ namespace Ultrasound
                     DialogResult result = cmb.ShowDialog();
                     if (result == DialogResult.Yes)
                     {
-                        // The current library value is read before 0 is written, and the slider is
-                        // then reset to that earlier value. The setting is still saved as 0.
+                        // The current library value is read, kept in the library and settings, and
+                        // the slider is then reset to that earlier value.
                         freezeTimerValue = LibManager.libDalvovikGetParam((int)LibManager.libGetMode(), (int)(LibManager.EnumParam.ENABLE_DISABLE_FREEZE_TIMER));
-                        LibManager.libDalvovikSetParam((int)LibManager.libGetMode(), (int)LibManager.EnumParam.ENABLE_DISABLE_FREEZE_TIMER, (float)data, 0);
-                        Ultrasound.Properties.Settings.Default.freezeTimer = data;
+                        LibManager.libDalvovikSetParam((int)LibManager.libGetMode(), (int)LibManager.EnumParam.ENABLE_DISABLE_FREEZE_TIMER, freezeTimerValue, 0);
+                        Ultrasound.Properties.Settings.Default.freezeTimer = freezeTimerValue;
                         Ultrasound.Properties.Settings.Default.Save();
                         CSBar.SetParam(Resources.freeze_timer + " : ", freezeTimerValue, freezeTimerArray, false, "", freezeTimerValue);
                     }
@@ -792,7 +792,7 @@ namespace Ultrasound
                 isScrollBarVisible = false;
                 scrollPosition = 0;
             }
-            flowLayoutPanel_Controls.VerticalScroll.Value = scrollPosition;
+            flowLayoutPanel_Controls.VerticalScroll.Value = Math.Min(scrollPosition, flowLayoutPanel_Controls.VerticalScroll.Maximum);
         }
 
 
