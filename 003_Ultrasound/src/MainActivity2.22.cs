@@ -866,10 +866,11 @@ namespace Ultrasound
                 {
                     dicomPixelSpacing = Marshal.PtrToStringAnsi((IntPtr)LibManager.libGetDicomPixelSpacing(LibManager.libGetDepth(), LibManager.libGetImageWidthPx(), LibManager.libGetImageHeightPx(), (int)(w / 2), (int)(h / 2)));
                 }
-
-                // This result replaces the dual-mode value above, so the full view size is always
-                // stored.
-                dicomPixelSpacing = Marshal.PtrToStringAnsi((IntPtr)LibManager.libGetDicomPixelSpacing(LibManager.libGetDepth(), LibManager.libGetImageWidthPx(), LibManager.libGetImageHeightPx(), (int)(w), h));
+                else
+                {
+                    // Other screen modes store the full view size.
+                    dicomPixelSpacing = Marshal.PtrToStringAnsi((IntPtr)LibManager.libGetDicomPixelSpacing(LibManager.libGetDepth(), LibManager.libGetImageWidthPx(), LibManager.libGetImageHeightPx(), (int)(w), h));
+                }
                 DeviceConnActivity.curPM.addPixelSpacing(dicomPixelSpacing);
 
                 String rowsNum = h.ToString();
