@@ -520,6 +520,8 @@ namespace  Ultrasound
             }
             ageArrayList[0] = "---";
             ageArrayList[1] = "---";
+            ageArrayList[2] = "---";
+            ageArrayList[3] = "---";
 
             Sources.Model.OBParamsCache.Entry obParam = obParamsCache.Get(obType);
             // With no cached entry for this type, the rows and the average label are left as they
