@@ -108,6 +108,11 @@ namespace Ultrasound
                 }
             }
 
+            if (count == 0)
+            {
+                return;
+            }
+
             // 计算平均数
             sum /= count;
 
@@ -227,6 +232,11 @@ namespace Ultrasound
                     count++;
                     sum += double.Parse(ageArrayList[i], System.Globalization.CultureInfo.InvariantCulture);
                 }
+            }
+
+            if (count == 0)
+            {
+                return;
             }
 
             // 计算平均数
