@@ -97,6 +97,13 @@ namespace Ultrasound
                         break;
 
 
+                    case 4:
+                    case 5:
+                        newScale = (width) / X;
+                        rc.Top = rc.Bottom - (int)(Y * newScale);
+                        break;
+
+                    case 7:
                     case 8:
                         newScale = (width) / X;
                         rc.Bottom = rc.Top + (int)(Y * newScale);
@@ -249,9 +256,9 @@ namespace Ultrasound
             isVentricleMeasureTableExpand = true;
             VentricleMeasureTableInitialization(isVentricleMeasureTableExpand);
             SetButtonFont();
-            PerformLayout();
+            ResumeLayout(true);
 
-            // This runs after PerformLayout so the freeze panel takes the button font as it is
+            // This runs after ResumeLayout so the freeze panel takes the button font as it is
             // after scaling.
             mFreezeLeftView.InitialLayout(button_Freeze.Font);
         }
@@ -259,7 +266,7 @@ namespace Ultrasound
         private void MainActivity2_ResizeBegin(object sender, EventArgs e)
         {
 
-            // This is paired with PerformLayout in ResizeEnd, so layout is deferred for the whole
+            // This is paired with ResumeLayout in ResizeEnd, so layout is deferred for the whole
             // drag. The Resize handler also suspends and resumes its own layout.
             SuspendLayout();
             Console.WriteLine("Form1_ResizeBegin");
@@ -269,7 +276,7 @@ namespace Ultrasound
         private void MainActivity2_ResizeEnd(object sender, EventArgs e)
         {
 
-            PerformLayout();
+            ResumeLayout(true);
             Console.WriteLine("Form1_ResizeEnd");
         }
 
