@@ -43,15 +43,16 @@ namespace Ultrasound
             // The native call fills colorThresholdArray and reports the count in nLen, so the
             // array must already be large enough for the native side to write into.
             LibManager.libDalvovikGetParamArray((int)LibManager.libGetMode(), (int)LibManager.HelpValue.CODE_COLOR_THRESHOLD, colorThresholdArray, ref nLen);
-            // Trims the array to the count returned, so stale trailing entries from an earlier,
+            // Copies the count returned into a new array, so stale trailing entries from an earlier,
             // longer fill are dropped.
-            Array.Resize<float>(ref colorThresholdArray, nLen);
+            float[] colorThresholdValues = new float[nLen];
+            Array.Copy(colorThresholdArray, colorThresholdValues, nLen);
 
             if (!CSBar.Visible)
             {
                 // The last argument is the one-based position of the current value. If the value
                 // is not in the list, IndexOf returns -1 and the position becomes 0.
-                CSBar.SetParam(Properties.Resources.c_noise + " : ", arrCurParam, colorThresholdArray, false, "", Array.IndexOf(colorThresholdArray, arrCurParam) + 1);
+                CSBar.SetParam(Properties.Resources.c_noise + " : ", arrCurParam, colorThresholdValues, false, "", Array.IndexOf(colorThresholdValues, arrCurParam) + 1);
                 CSBar.isInitial = true;
                 CSBar.BringToFront();
                 CSBar.Show();
