@@ -159,14 +159,11 @@ namespace Ultrasound.Model
                 patientInfo = new string[pos];
                 for (int i = 0; i < pos; i++)
                 {
-                    // Decodes each entry as ANSI, unlike getPatientInfo, which decodes UTF-8.
-                    // Non-ASCII names can therefore come back differently depending on which
-                    // lookup is used.
-                    patientInfo[i] =
-                        System.Runtime.InteropServices.Marshal
-                        .PtrToStringAnsi(
-                            (IntPtr)stringArr[pos + i]
-                        );
+                    // Decodes each entry as UTF-8, the same as getPatientInfo.
+                    byte* ptr = (byte*)stringArr[pos + i];
+                    var length = 0;
+                    while (*ptr != '\0') { ptr++; length++; }
+                    patientInfo[i] = System.Text.Encoding.UTF8.GetString(ptr - length, length);
                 }
             }
 
