@@ -635,8 +635,8 @@ namespace Ultrasound.Model
                 // time and date.
                 info[4] = AndroidSystem.currentTimeMillisFormat(_startTime, "HHmmss");
                 info[5] = AndroidSystem.currentTimeMillisFormat(_startTime, "yyyyMMdd");
-                // Only the first character of sex is kept, so _sex must not be empty.
-                info[6] = _sex.Substring(0, 1);
+                // Only the first character of sex is kept; an empty _sex gives an empty column.
+                info[6] = _sex.Length > 0 ? _sex.Substring(0, 1) : "";
                 info[7] = temp4[i];
                 String[] pixelTemp = temp1[i].Split('_');
                 // "0.2_0.3" becomes "0.2\0.3", which is the backslash-separated form used for
