@@ -661,7 +661,7 @@ namespace Ultrasound.Model {
                         annCount++;
                         // The annotation font size index is read as a JSON number, while the other
                         // fields are parsed from strings.
-                        setImportMeasure_Annotation( usImageView, annCount, int.Parse( (String)this.textJsonData[i][JsonData.ANN_POINT_X] ), int.Parse( (String)this.textJsonData[i][JsonData.ANN_POINT_Y] ), float.Parse( (String)this.textJsonData[i][JsonData.ANN_FONTSIZE] ), (String)this.textJsonData[i][JsonData.ANN_TEXT], (int)this.textJsonData[i][JsonData.ANN_FONTSIZE_IDX] );                              
+                        setImportMeasure_Annotation( usImageView, annCount, int.Parse( (String)this.textJsonData[i][JsonData.ANN_POINT_X] ), int.Parse( (String)this.textJsonData[i][JsonData.ANN_POINT_Y] ), float.Parse( (String)this.textJsonData[i][JsonData.ANN_FONTSIZE], CultureInfo.InvariantCulture ), (String)this.textJsonData[i][JsonData.ANN_TEXT], (int)this.textJsonData[i][JsonData.ANN_FONTSIZE_IDX] );                              
                             break;
                         case "Distance":
                             distCount++;
