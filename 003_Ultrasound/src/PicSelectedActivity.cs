@@ -486,7 +486,7 @@ namespace Ultrasound
         private void PicSelectedActivity_Resize(object sender, EventArgs e)
         {
             // Layout stays suspended while controls are repositioned and is resumed by
-            // PerformLayout below.
+            // ResumeLayout below.
             this.SuspendLayout();    //wait until resizing is done to make layout graph
 
             //Control resize Begin
@@ -497,7 +497,7 @@ namespace Ultrasound
 
             // Control resize End
             if (X > 0 && Y > 0) { mResizeControl.SetControls(((float)this.Width) / ((float)X), ((float)this.Height) / ((float)Y), this); } //随窗体改变控件大小
-            this.PerformLayout();
+            this.ResumeLayout();
             MyMessageBox.ResizeControls(this);
             // The message box is centred again after every resize.
             MyMessageBox.Location = new Point((this.Width - MyMessageBox.Width) / 2, (this.Height - MyMessageBox.Height) / 2);
@@ -510,7 +510,7 @@ namespace Ultrasound
 
         private void PicSelectedActivity_ResizeEnd(object sender, EventArgs e)
         {
-            this.PerformLayout();
+            this.ResumeLayout();
         }
         #endregion
 
