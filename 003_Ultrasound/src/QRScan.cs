@@ -282,7 +282,7 @@ namespace Ultrasound {
                                        (this.Height / Y),
                                        this);
             }
-            this.PerformLayout();
+            this.ResumeLayout();
         }
         private void QRScan_ResizeBegin(object sender, EventArgs e) {
             // Layout stays suspended for the whole drag and is resumed in ResizeEnd.
@@ -290,7 +290,7 @@ namespace Ultrasound {
 
         }
         private void QRScan_ResizeEnd(object sender, EventArgs e) {
-            this.PerformLayout();
+            this.ResumeLayout();
         }
 
         protected override void OnLoad(EventArgs e) {
@@ -458,7 +458,10 @@ namespace Ultrasound {
         {
             // for some device, we need invert the camera image
             frame.RotateFlip(RotateFlipType.RotateNoneFlipX);
+            Image oldFrame = this.pictureBox_camera_img.Image;
             this.pictureBox_camera_img.Image = frame;
+            if (oldFrame != null)
+                oldFrame.Dispose();
 
         }
 
@@ -472,7 +475,7 @@ namespace Ultrasound {
                     var result = reader.Decode(this.currentBitmapForDecoding);
                     if (result != null) {
                         // notify main thread to show result and draw result point
-                        Invoke(new Action<Result>(ShowResult), result);
+                        BeginInvoke(new Action<Result>(ShowResult), result);
                     }
                     this.currentBitmapForDecoding.Dispose();
                     this.currentBitmapForDecoding = null;
@@ -489,7 +492,7 @@ namespace Ultrasound {
 
         private void ShowResult(Result result) {
             // Decoding keeps running after a hit. This flag ensures only the first result is used.
-            if (_resultHandled)
+            if (_resultHandled || this._shutdownEvent.WaitOne(0))
                 return;
             _resultHandled = true;
 
