@@ -1600,10 +1600,9 @@ namespace Ultrasound {
                 {
                     for (int i = 0; i < mSearchExamCount; i++)
                     {
-                        // Search hits are mapped back to their pmList slot by MRN. If two exams
-                        // share an MRN, both map to the first slot. pmList entries must not be
-                        // null here, or the lambda throws.
-                        savedexam_list_index.Add(Array.FindIndex(pmList, p => p.get_MRN() == searchPatientModels[i].get_MRN()));
+                        // Search hits are mapped back to their pmList slot by reference, so
+                        // exams that share an MRN each keep their own slot.
+                        savedexam_list_index.Add(Array.FindIndex(pmList, p => ReferenceEquals(p, searchPatientModels[i])));
                         flowLayoutPanel_content.Controls.Add(mSavedExamList[savedexam_list_index[i]]);
                     }
                 }
@@ -1611,7 +1610,7 @@ namespace Ultrasound {
                 {
                     for (int i = mSearchExamCount - 1; i >= 0; i--)
                     {
-                        savedexam_list_index.Add(Array.FindIndex(pmList, p => p.get_MRN() == searchPatientModels[i].get_MRN()));
+                        savedexam_list_index.Add(Array.FindIndex(pmList, p => ReferenceEquals(p, searchPatientModels[i])));
                         // The panel order follows the sort flag. savedexam_list_index is then
                         // reversed below, so its order no longer matches the panel order in the
                         // descending branch.
@@ -2174,7 +2173,7 @@ namespace Ultrasound {
         {
             // This is a one-shot timer. It restores the remembered scroll position after the list
             // is rebuilt, then disables itself.
-            this.flowLayoutPanel_content.VerticalScroll.Value = verticleScrollValue;
+            this.flowLayoutPanel_content.VerticalScroll.Value = Math.Min(verticleScrollValue, this.flowLayoutPanel_content.VerticalScroll.Maximum);
             this.flowLayoutPanel_content.PerformLayout();
             timer_scroll.Enabled = false;
         }
