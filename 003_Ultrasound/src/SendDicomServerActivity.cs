@@ -90,8 +90,8 @@ namespace Ultrasound
         }
 
         /// <summary>
-        /// Runs on a worker thread. _canClick is false for the whole call so that Back and Settings
-        /// ignore clicks meanwhile. The result is passed to HideLoadingInitServer, where 1 means
+        /// Runs on a worker thread. _canClick is false until the result is handed over so that Back
+        /// and Settings ignore clicks meanwhile. The result is passed to HideLoadingInitServer, where 1 means
         /// connected and any other value is kept in _error as the failure code.
         /// </summary>
         private void InitDICOMSCU()
@@ -110,9 +110,9 @@ namespace Ultrasound
             }
             else
                 _error = initDICOMSCU + "";
+            _canClick = true;
             Mydelegate callback = new Mydelegate(HideLoadingInitServer);
             this.Invoke(callback, initDICOMSCU);
-            _canClick = true;
         }
 
         /// <summary>
@@ -143,10 +143,10 @@ namespace Ultrasound
                 // Invoke blocks this thread until the UI handler finishes, so the progress updates
                 // arrive in file order.
                 this.Invoke(callback, count);
-                _canClick = true;
                 if (sendDICOMSCU != 1)
                     break;
             }
+            _canClick = true;
         }
 
         /// <summary>
@@ -175,6 +175,7 @@ namespace Ultrasound
                         progressBar_send_dicom.Size = new System.Drawing.Size(ClientSize.Width / 4, ClientSize.Height / 30);
                         progressBar_send_dicom.Location = new System.Drawing.Point(ClientSize.Width / 2 - progressBar_send_dicom.Width / 2, (int)(ClientSize.Height * 0.6));
                         progressBar_send_dicom.Visible = true;
+                        _canClick = false;
                         Thread t = new Thread(SendDICOMSCU);
                         t.Start();
                     }
@@ -477,6 +478,8 @@ namespace Ultrasound
                     worklistActivitySelectServer.worklistActivityServerSetting.Visible)
                     return;
             }
+            if (!_canClick)
+                return;
             InitServer();
         }
 
