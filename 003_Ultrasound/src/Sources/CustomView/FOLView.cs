@@ -75,7 +75,7 @@ namespace Ultrasound.Sources.CustomView
         private GraphicsPath mPath;
         private int showDash;
         /// <summary>
-        /// Static, so it is shared by every FOLView. It is set only in StartMeasure and is returned
+        /// Static, so it is shared by every FOLView. It is set in StartMeasure and StartImportMeasure and is returned
         /// as the hit radius of every PlusIcons.
         /// </summary>
         private static float iconSize;
@@ -228,6 +228,7 @@ namespace Ultrasound.Sources.CustomView
             plusIconsD2[0].SetY(lineD2Start.Y);
             plusIconsD2[1].SetX(lineD2End.X);
             plusIconsD2[1].SetY(lineD2End.Y);
+            iconSize = (canvasHeight / 40) / ScrScaleFactor.GetScrResFactor(ScrScaleFactor.EnumResCtrl.TOP_Y_SCALING);
 
             doDelete = false;
             showDash = 0;
