@@ -245,8 +245,8 @@ namespace Ultrasound.Sources.CustomView
 
         /// <summary>
         /// Restores saved endpoints, which are already in image coordinates, so no matrix
-        /// conversion is applied. iconSize is not recomputed here, so it keeps whatever value an
-        /// earlier start left.
+        /// conversion is applied. iconSize is computed from the canvas height, as in the fresh
+        /// start.
         /// </summary>
         public void startImportOBCanineHDBD(int canvasWidth, int canvasHeight, int d1_p1x, int d1_p1y, int d1_p2x, int d1_p2y, int d2_p1x, int d2_p1y, int d2_p2x, int d2_p2y)
         {
@@ -288,6 +288,8 @@ namespace Ultrasound.Sources.CustomView
             doDelete = false;
             showDash = 0;
             calAge = true;
+
+            iconSize = canvasHeight / 40 / ScrScaleFactor.GetScrResFactor(ScrScaleFactor.EnumResCtrl.TOP_Y_SCALING);
         }
 
         /// <summary>
