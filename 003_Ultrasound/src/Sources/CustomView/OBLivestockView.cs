@@ -162,7 +162,7 @@ namespace Ultrasound.Sources.CustomView
             lineEnd.X = (int)(((cw + spaceWdth) - mTransX) / mScaleX);
             lineEnd.Y = (int)((ch - mTransY) / mScaleY);
 
-            lineMid.X = lineStart.X;
+            lineMid.X = (lineStart.X + lineEnd.X) / 2;
             lineMid.Y = (lineStart.Y + lineEnd.Y) / 2;
 
             plusIcons[0].SetX(lineStart.X);
@@ -202,6 +202,8 @@ namespace Ultrasound.Sources.CustomView
             plusIcons[0].SetY(lineStart.Y);
             plusIcons[1].SetX(lineEnd.X);
             plusIcons[1].SetY(lineEnd.Y);
+
+            iconSize = (canvasHeight / 40) / ScrScaleFactor.GetScrResFactor(ScrScaleFactor.EnumResCtrl.TOP_Y_SCALING);
 
             doDelete = false;
             calAge = true;
