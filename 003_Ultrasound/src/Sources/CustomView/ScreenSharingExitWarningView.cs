@@ -26,12 +26,14 @@ namespace Ultrasound.Sources.CustomView {
             label_title.AutoSize = true;
             label_title.Text = Properties.Resources.screen_sharing_viewer_exit_title;
 
+            label_message.AutoSize = false;
+            label_message.MaximumSize = Size.Empty;
             label_message.Size = new Size((int) (Width * 0.91), label_title.Height);
             label_message.Location = new Point((Width - label_message.Width) / 2, label_title.Bottom + Height / 7);
             label_message.AutoSize = true;
             // A MaximumSize height of 0 caps only the width, so AutoSize wraps a long message onto
             // more lines instead of widening it.
-            label_message.MaximumSize = new Size(label_message.Width, 0);
+            label_message.MaximumSize = new Size((int) (Width * 0.91), 0);
             label_message.Text = Properties.Resources.screen_sharing_viewer_exit_warning;
 
             // The buttons sit on either side of the centre with a gap of 10% of the width. Example
