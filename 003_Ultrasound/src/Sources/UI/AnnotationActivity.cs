@@ -205,7 +205,11 @@ namespace Ultrasound.Sources.UI
             this.SuspendLayout();
             // The spacing unit is 1/50 of the client height, e.g. 1004 / 50 = 20 px.
             interval = ClientSize.Height / 50; // 基準interval
-            InitTextBoxFontSize = textBox_word.Font.Size;   // 存取初始化Textbox文字大小
+            float recordedTextBoxFontSize;
+            if (mDictionaryFont.TryGetValue(textBox_word.Name, out recordedTextBoxFontSize))
+                InitTextBoxFontSize = recordedTextBoxFontSize * ScrScaleFactor.GetScrResFactor(ScrScaleFactor.EnumResCtrl.TOP_Y_SCALING);   // 存取初始化Textbox文字大小
+            else
+                InitTextBoxFontSize = textBox_word.Font.Size;   // 存取初始化Textbox文字大小
 
             // The focus holder sits off screen, so focus can be taken from the text box without
             // any visible control. Doing so raises Leave and returns to normal mode.
@@ -275,7 +279,11 @@ namespace Ultrasound.Sources.UI
             tableLayoutPanel_demo.Visible = false;
             // Every relayout empties the grid. Callers must refill it, either through
             // Changed_Group_Postition below or through a later content update.
+            List<Control> oldRows = flowLayoutPanel_annotate.Controls.Cast<Control>().ToList();
             flowLayoutPanel_annotate.Controls.Clear();
+            foreach (Control oldRow in oldRows)
+                if (oldRow != tableLayoutPanel_demo)
+                    oldRow.Dispose();
 
 
             //pictureBox_clear
@@ -426,7 +434,7 @@ namespace Ultrasound.Sources.UI
             InitialLayout(SearchingMode);
 
 
-            this.PerformLayout();
+            this.ResumeLayout();
         }
 
         private void AnnotationActivity_ResizeBegin(object sender, EventArgs e)
@@ -436,7 +444,7 @@ namespace Ultrasound.Sources.UI
 
         private void AnnotationActivity_ResizeEnd(object sender, EventArgs e)
         {
-            this.PerformLayout();
+            this.ResumeLayout();
         }
 
         /// <summary>
@@ -696,7 +704,7 @@ namespace Ultrasound.Sources.UI
             }
             // A group that is missing from the preset empties the list, so the grid shows the
             // empty placeholder.
-            GroupAnnData = PresetAnnData.Groups.FirstOrDefault(x => x.GroupName == group);
+            GroupAnnData = PresetAnnData?.Groups.FirstOrDefault(x => x.GroupName == group);
             // 更新Group以及委派新Group之annotation list
             if (GroupAnnData != null)
             {
@@ -778,7 +786,11 @@ namespace Ultrasound.Sources.UI
                 this.flowLayoutPanel_annotate.Height = this.tableLayoutPanel_demo.Height;
             else
                 this.flowLayoutPanel_annotate.Height = HeightTable;
+            List<Control> oldRows = this.flowLayoutPanel_annotate.Controls.Cast<Control>().ToList();
             this.flowLayoutPanel_annotate.Controls.Clear();
+            foreach (Control oldRow in oldRows)
+                if (oldRow != this.tableLayoutPanel_demo)
+                    oldRow.Dispose();
 
             // An empty list shows a single row holding the "empty" resource text, which is grey
             // and not clickable.
@@ -940,7 +952,7 @@ namespace Ultrasound.Sources.UI
         }
 
         /// <summary>
-        /// Caps rebuilds both lists in upper case and depends on a group having been loaded. In
+        /// Caps rebuilds both lists in upper case; with no group loaded they are empty. In
         /// search mode the current filter is applied again to the rebuilt list.
         /// </summary>
         private void pictureBox_capital_Click(object sender, EventArgs e)
@@ -949,13 +961,13 @@ namespace Ultrasound.Sources.UI
             pictureBox_capital.BackgroundImage = (bIsCapOn ? Image.FromFile(@".\Resource\Annotation\icon - Caps - click.png") : Image.FromFile(@".\Resource\Annotation\icon - Caps.png"));
             if (bIsCapOn)
             {
-                ItemAnnData = GroupAnnData.Items.Select(x => x.Annotation.ToUpper()).ToList();
-                AllItemAnnData = PresetAnnData.Groups.SelectMany(x => x.Items).Select(x => x.Annotation.ToUpper()).ToList();
+                ItemAnnData = GroupAnnData?.Items.Select(x => x.Annotation.ToUpper()).ToList() ?? new List<string>();
+                AllItemAnnData = PresetAnnData?.Groups.SelectMany(x => x.Items).Select(x => x.Annotation.ToUpper()).ToList() ?? new List<string>();
             }
             else
             {
-                ItemAnnData = GroupAnnData.Items.Select(x => x.Annotation).ToList();
-                AllItemAnnData = PresetAnnData.Groups.SelectMany(x => x.Items).Select(x => x.Annotation).ToList();
+                ItemAnnData = GroupAnnData?.Items.Select(x => x.Annotation).ToList() ?? new List<string>();
+                AllItemAnnData = PresetAnnData?.Groups.SelectMany(x => x.Items).Select(x => x.Annotation).ToList() ?? new List<string>();
             }
 
             if (SearchingMode)
