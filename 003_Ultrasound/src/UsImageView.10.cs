@@ -132,6 +132,8 @@ namespace Ultrasound
                     mUsImageFull.label_max_blood_speed_positive.Visible = true;
                     mUsImageFull.label_max_blood_speed_negative.Visible = true;
 
+                    if (mUIFeature != null)
+                    {
                     if (mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_SINGLE && !isFreeze)
                     {
                         mUsImageFull.pictureBox_BP.Visible = true;
@@ -147,6 +149,7 @@ namespace Ultrasound
                     else if (mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_BLADDER_SINGLE && !isFreeze)
                     {
                         mUsImageFull.pictureBox_BP.Visible = true;
+                    }
                     }
 
                     if (CompressBarOn)
@@ -164,6 +167,8 @@ namespace Ultrasound
                 {
                     SPLIT2_ColorBar_Update(isImportROI, IsImportCompressBarOn);
 
+                    if (mUIFeature != null)
+                    {
                     if (mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_SINGLE && !isFreeze)
                     {
                         mUsImageFull.pictureBox_BP.Visible = false;
@@ -175,6 +180,7 @@ namespace Ultrasound
                     else if (mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_DUAL && !isFreeze)
                     {
                         mUsImageFull.pictureBox_BP.Visible = true;
+                    }
                     }
 
                 }
