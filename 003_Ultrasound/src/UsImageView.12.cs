@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
@@ -301,7 +302,7 @@ namespace Ultrasound
                     continue;
 
                 // The points go out as two parallel comma-separated lists, for example X
-                // "10,20,15" and Y "5,5,30". The numbers use the current culture's float format.
+                // "10,20,15" and Y "5,5,30". The numbers use the invariant culture's float format.
                 StringBuilder pointXsStr = new StringBuilder();
                 StringBuilder pointYsStr = new StringBuilder();
                 for (int j = 0; j < pointF.Count; j++)
@@ -312,8 +313,8 @@ namespace Ultrasound
                         pointYsStr.Append(",");
                     }
 
-                    pointXsStr.Append(pointF[j].X);
-                    pointYsStr.Append(pointF[j].Y);
+                    pointXsStr.Append(pointF[j].X.ToString(CultureInfo.InvariantCulture));
+                    pointYsStr.Append(pointF[j].Y.ToString(CultureInfo.InvariantCulture));
                 }
 
                 result.Add(
@@ -543,8 +544,8 @@ namespace Ultrasound
                         pointYsStr.Append(",");
                     }
 
-                    pointXsStr.Append(pointF[j].X);
-                    pointYsStr.Append(pointF[j].Y);
+                    pointXsStr.Append(pointF[j].X.ToString(CultureInfo.InvariantCulture));
+                    pointYsStr.Append(pointF[j].Y.ToString(CultureInfo.InvariantCulture));
                 }
 
                 result.Add(
@@ -754,9 +755,9 @@ namespace Ultrasound
             for (int i = 0; i < 9; i++)
                 this.matrixValues[i] = Matrix.getValues(i);
 
-            // This import uses the control's own Width and Height, while StartHipJoint uses the
-            // picture box size. Imported coordinates are taken against the control.
-            hipJointViewArrayList[hipJointIndex].startImportHipJoint(this.Width, this.Height,
+            // This import uses the picture box size, as StartHipJoint does. The imported points are
+            // set as given; the size only scales the handles and touch areas.
+            hipJointViewArrayList[hipJointIndex].startImportHipJoint(this.mUsImageFull.pictureBox_object_bg.Width, this.mUsImageFull.pictureBox_object_bg.Height,
                 lineBase_sx, lineBase_sy, lineBase_ex, lineBase_ey,
                 lineBase_stx, lineBase_sty, lineBase_etx, lineBase_ety,
                 lineBoneTop_sx, lineBoneTop_sy, lineBoneTop_ex, lineBoneTop_ey,
