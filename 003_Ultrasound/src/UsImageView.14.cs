@@ -470,7 +470,7 @@ namespace Ultrasound
                 obNFView.init(Measurement.OB_NF, Resources.ob_nf);
                 obNFView.startImportMeasure(Width, Height, p1x, p1y, p2x, p2y);
                 obNFView.setMeasureColor(color);
-                isImportOB_UL = true;
+                isImportOB_NF = true;
                 obNFOn = (usImgType.Equals(1.ToString()) || usImgType.Equals(6.ToString()));
                 // NF is shown only. The count stays unchanged whatever AddMeasure returns.
                 AddMeasure(obNFView);
