@@ -739,13 +739,13 @@ namespace Ultrasound
                     FetalAge[2] = canineHDBDDay.ToString();
                     FetalAge[7] = canineHDBDDay.ToString();
                 }
-                // Reads list entries 0 and 1 directly, so the list must hold at least two entries
+                // Reads both distances from the entry at obCanineHDBDIndex, which must be valid
                 // whenever obCanineHDBDOn is true and the earlier canine flags are off.
-                FetalAge[3] = obCanineHDBDViewArrayList[0].getDistanceValue();
+                FetalAge[3] = obCanineHDBDViewArrayList[obCanineHDBDIndex].GetDistance();
                 FetalAge[4] = canineHDBDEdd;
                 FetalAge[5] = 61.ToString();
                 FetalAge[6] = canineHDBDAge;
-                FetalAge[8] = obCanineHDBDViewArrayList[1].getDistanceValue();
+                FetalAge[8] = obCanineHDBDViewArrayList[obCanineHDBDIndex].GetDistance2();
                 FetalAge[9] = canineHDBDEdd;
             }
             else
