@@ -20,7 +20,7 @@ namespace Ultrasound
         /// </summary>
         public void drawTimeInfo(Bitmap bmp)
         {
-            Graphics g = Graphics.FromImage(bmp);
+            using (Graphics g = Graphics.FromImage(bmp))
             for (int x = 0; x < bmp.Width; x++)
             {
                 // A rate of zero or less would make the modulo and divisions below fail, so
@@ -35,9 +35,9 @@ namespace Ultrasound
                 float length = (currentPWIdx + x) % LibManager.libGetPWFPS();
                 if (length == 0)
                 {
-                    Pen p_s = new Pen(Color.White, 6);
-                    Font font_s = new Font("微軟正黑體", 20);
-                    Brush brush_s = new SolidBrush(Color.White);
+                    using Pen p_s = new Pen(Color.White, 6);
+                    using Font font_s = new Font("微軟正黑體", 20);
+                    using Brush brush_s = new SolidBrush(Color.White);
                     g.DrawLine(p_s, x, 0, x, 20);
                     int sec = (currentPWIdx + x) / LibManager.libGetPWFPS();
                     if (sec >= 0)
@@ -51,9 +51,9 @@ namespace Ultrasound
                 // on frame 12 of each second, but the label shows the exact time, e.g. 0.48s.
                 if (length == LibManager.libGetPWFPS() / 2)
                 {
-                    Pen p = new Pen(Color.White, 3);
-                    Font font = new Font("微軟正黑體", 10);
-                    Brush brush = new SolidBrush(Color.White);
+                    using Pen p = new Pen(Color.White, 3);
+                    using Font font = new Font("微軟正黑體", 10);
+                    using Brush brush = new SolidBrush(Color.White);
                     g.DrawLine(p, x, 0, x, 14);
                     float sec = (float)(currentPWIdx + x) / (float)LibManager.libGetPWFPS();
                     if (sec >= 0)
@@ -68,9 +68,9 @@ namespace Ultrasound
                     length == 4 * LibManager.libGetPWFPS() / 10 || length == 6 * LibManager.libGetPWFPS() / 10 || length == 7 * LibManager.libGetPWFPS() / 10 ||
                     length == 8 * LibManager.libGetPWFPS() / 10 || length == 9 * LibManager.libGetPWFPS() / 10)
                 {
-                    Pen p = new Pen(Color.White, 3);
-                    Font font = new Font("微軟正黑體", 10);
-                    Brush brush = new SolidBrush(Color.White);
+                    using Pen p = new Pen(Color.White, 3);
+                    using Font font = new Font("微軟正黑體", 10);
+                    using Brush brush = new SolidBrush(Color.White);
                     g.DrawLine(p, x, 0, x, 8);
                 }
             }
