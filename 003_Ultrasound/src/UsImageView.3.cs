@@ -537,9 +537,9 @@ public partial class UsImageView : UserControl, OBQ1ToQ4View.OBQ1ToQ4Callback
         pictureBox_ruler_l_side.Size = new Size(pictureBox_ruler_l_side.Width, us_image.Height);
 
         Graphics g = e.Graphics;
-        Font font = new Font("微軟正黑體", 10);
-        Brush brush = new SolidBrush(Color.White);
-        Pen pen = new Pen(new SolidBrush(Color.White), 3);
+        using Font font = new Font("微軟正黑體", 10);
+        using Brush brush = new SolidBrush(Color.White);
+        using Pen pen = new Pen(Color.White, 3);
 
         int depth_cm;  // The depth at physical depth shown on the right-top corner of ruler
         float loaded_depth_cm = 0;
@@ -786,13 +786,13 @@ public partial class UsImageView : UserControl, OBQ1ToQ4View.OBQ1ToQ4Callback
                     /* Zero position */
                     if (i == 0)
                     {
-                        Font new_font1 = new Font("Arial", 10);
-                        SolidBrush new_brush1 = new SolidBrush(System.Drawing.Color.White);
+                        using Font new_font1 = new Font("Arial", 10);
+                        using SolidBrush new_brush1 = new SolidBrush(System.Drawing.Color.White);
                         // The zero label is kept between 12 px from the top and 4 px from the
                         // bottom so it stays visible.
                         scale_line_py = Math.Max(12, scale_line_py);
                         scale_line_py = Math.Min(scale_line_py, this.Height - 4);
-                        StringFormat drawFormat = new StringFormat();
+                        using StringFormat drawFormat = new StringFormat();
 
                         g.DrawString(scale_unit + " ", new_font1, new_brush1, 10, scale_line_py, drawFormat);
                         g.DrawLine(pen, 20, (int)scale_line_py, Width, (int)scale_line_py);
@@ -809,9 +809,9 @@ public partial class UsImageView : UserControl, OBQ1ToQ4View.OBQ1ToQ4Callback
                         int scale_value = (int)(scale_step * i * (LibManager.libGetBaselineReversePWmode() ? -1 : 1));
                         String str_temp = scale_value.ToString();
 
-                        Font new_font = new Font("Microsoft JhengHei UI", 10);
-                        SolidBrush new_brush = new SolidBrush(System.Drawing.Color.White);
-                        StringFormat drawFormat_1 = new StringFormat();
+                        using Font new_font = new Font("Microsoft JhengHei UI", 10);
+                        using SolidBrush new_brush = new SolidBrush(System.Drawing.Color.White);
+                        using StringFormat drawFormat_1 = new StringFormat();
 
                         g.DrawString(str_temp, new_font, new_brush, Width - 10 - (Math.Abs(scale_step * i) >= 100 ? 7 : 10) - 50, tmp_py - 16, drawFormat_1);
                         g.DrawString(str_temp, new_font, new_brush, 10, tmp_py - 16, drawFormat_1);
@@ -828,7 +828,7 @@ public partial class UsImageView : UserControl, OBQ1ToQ4View.OBQ1ToQ4Callback
         if (LibManager.GetMode() != 0)
             return;
 
-        Pen marker_pen = new Pen(Color.Yellow, 1);
+        using Pen marker_pen = new Pen(Color.Yellow, 1);
         if ((int)LibManager.libDalvovikGetParam(0, 24) == 2 || (int)LibManager.libDalvovikGetParam(0, 24) == 4)   // ImageMode_UF == 4
         {
             float mTransX = matrixValues[Matrix.MTRANS_X]; //image don't rotate, no MSKEW
