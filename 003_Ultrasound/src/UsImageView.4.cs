@@ -44,9 +44,9 @@ namespace Ultrasound
                                 int depth = 0;
                                 
                                 // The click x is taken relative to the image's left edge. The
-                                // displayed image height is used as the span it is scaled against.
+                                // displayed image width is used as the span it is scaled against.
                                 x = mUsImageFull.bMouseDown_x - us_image.Location.X;
-                                depth = mUsImageFull.us_image_full.Height;
+                                depth = us_image.Width;
                                 // This maps the pixel offset onto the element count. For example,
                                 // with 128 elements, x = 200 and a span of 400, the index is
                                 // 128*200/400 = 64. The cast truncates toward zero. If the span is
