@@ -673,8 +673,17 @@ brush = new SolidBrush(pen.Color);
 graphics = Graphics.FromImage(bitmap);
 pen.Color = Color.FromArgb(colorMapArr_Compress[i]);
 graphics.DrawLine(pen, 0, 255 - i, 50, 255 - i);
+graphics.Dispose();
+brush.Dispose();
+pen.Dispose();
 }
+Image oldCompressImage = mUsImageFull.pictureBox_compressbar.Image;
 mUsImageFull.pictureBox_compressbar.Image = bitmap;
+oldCompressImage?.Dispose();
+}
+else
+{
+bitmap.Dispose();
 }
 }
 
