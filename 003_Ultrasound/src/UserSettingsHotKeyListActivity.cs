@@ -371,7 +371,7 @@ namespace Ultrasound
             {
                 mResizeControl.SetControls(this.Width / X, this.Height / Y, this);
             }
-            this.PerformLayout();
+            this.ResumeLayout();
             InitialLayout();
         }
 
@@ -382,7 +382,7 @@ namespace Ultrasound
 
         private void UserSettingsHotKeyListActivity_ResizeEnd(object sender, EventArgs e)
         {
-            this.PerformLayout();
+            this.ResumeLayout();
         }
 
         private void pictureBox_icon_back_Click(object sender, EventArgs e)
