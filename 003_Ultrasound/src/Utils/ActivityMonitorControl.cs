@@ -69,9 +69,10 @@ namespace Ultrasound.Utils
                 for (int i = mActivityMonitorControl.Count - 1; i >= 0; i--)
                 {
                     Console.WriteLine("2023xxxx Current Activity{0} list 2_1 = {1}", i, mActivityMonitorControl[i].Name);
+                    Form form = mActivityMonitorControl[i];
                     isRemoveAllActivity = true;
-                    mActivityMonitorControl[i].Dispose();
-                    mActivityMonitorControl[i].Close();
+                    form.Close();
+                    form.Dispose();
                 }
                 mActivityMonitorControl.Clear();
             }
