@@ -198,7 +198,7 @@ namespace Ultrasound
             {
                 mResizeControl.SetControls(this.Width / X, this.Height / Y, this);
             }
-            this.PerformLayout();
+            this.ResumeLayout();
 
             InitialLayout();
         }

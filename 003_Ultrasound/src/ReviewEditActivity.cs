@@ -566,7 +566,7 @@ namespace Ultrasound {
             if (X > 0 && Y > 0) {
                 mResizeControl.SetControls((float)(this.Width / X), (float)(this.Height / Y), this);
             }
-            this.PerformLayout();
+            this.ResumeLayout();
             InitialLayout();
         }
 
@@ -575,7 +575,7 @@ namespace Ultrasound {
         }
 
         private void ReviewEditActivity_ResizeEnd(object sender, EventArgs e) {
-            this.PerformLayout();
+            this.ResumeLayout();
         }
 
         [DllImport("user32.dll", EntryPoint = "SystemParametersInfo")]

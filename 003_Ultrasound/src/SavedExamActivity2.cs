@@ -811,7 +811,7 @@ namespace Ultrasound {
                 mResizeControl.SetControls(this.Width / X, this.Height / Y, this);
             }
 
-            this.PerformLayout();
+            this.ResumeLayout();
         }
 
         private void SavedExamActivity_ResizeBegin(object sender, EventArgs e)
@@ -850,6 +850,7 @@ namespace Ultrasound {
                 flowLayoutPanel_content.Visible = true;
                 flowLayoutPanel_content.ResumeLayout(true);
             }
+            this.ResumeLayout();
         }
 
         private void SavedExamActivity_VisibleChanged(object sender, EventArgs e)

@@ -397,7 +397,7 @@ namespace Ultrasound
             FillWebViewBounds();
             InitialLayout();
 
-            this.PerformLayout();
+            this.ResumeLayout();
         }
 
         /// <summary>
@@ -420,7 +420,7 @@ namespace Ultrasound
 
         private void ScreenShareViewerForm_ResizeEnd(object sender, EventArgs e)
         {
-            this.PerformLayout();
+            this.ResumeLayout();
         }
 
         private void CleanupWebView()

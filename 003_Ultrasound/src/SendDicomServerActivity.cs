@@ -552,7 +552,7 @@ namespace Ultrasound
                 mResizeControl.SetControls((float)this.ClientSize.Width / X, (float)this.ClientSize.Height / Y, this);
             InitialLayout();
 
-            this.PerformLayout();
+            this.ResumeLayout();
 
             // The overlay is re-centred on the whole form size, not the client size, to match how
             // Setting_Button_Click placed it.
@@ -570,7 +570,7 @@ namespace Ultrasound
 
         private void SendDicomServerActivity_ResizeEnd(object sender, EventArgs e)
         {
-            this.PerformLayout();
+            this.ResumeLayout();
         }
         private void timer_Delay_no_close_Tick(object sender, EventArgs e)
         {

@@ -476,7 +476,7 @@ namespace Ultrasound
                 // scaling is applied from the same base each time.
                 this.mResizeControl.SetControls(this.Width / X, this.Height / Y, this);//縮放比例因子，往大放時，可能會有累積誤差，建議針對視窗最大最小值做限制
             }
-            this.PerformLayout();
+            this.ResumeLayout();
 
             // This runs after the proportional scaling, so the hand-placed bars and panels win
             // over whatever SetControls computed.
@@ -490,7 +490,7 @@ namespace Ultrasound
 
         private void SystemSettingActivity_ResizeEnd(object sender, EventArgs e)
         {
-            this.PerformLayout();
+            this.ResumeLayout();
         }
 
         private void panel_SetChargeWhileScanning_Click(object sender, EventArgs e)

@@ -434,7 +434,7 @@ namespace Ultrasound
                 mResizeControl.SetControls(this.Width / X, this.Height / Y, this);
             }
 
-            this.PerformLayout();
+            this.ResumeLayout();
 
             InitialLayout();
         }
@@ -446,7 +446,7 @@ namespace Ultrasound
 
         private void UserSettingsLanguageActivity_ResizeEnd(object sender, EventArgs e)
         {
-            this.PerformLayout();
+            this.ResumeLayout();
         }
 
         /// <summary>

@@ -240,7 +240,7 @@ namespace Ultrasound.Sources.UI
                 mResizeControl.SetControls(this.Width / X, this.Height / Y, this);
 
             InitialLayout();
-            PerformLayout();
+            ResumeLayout();
         }
 
         private void DiagnosticsActivity_ResizeBegin(object sender, EventArgs e)
@@ -250,7 +250,7 @@ namespace Ultrasound.Sources.UI
 
         private void DiagnosticsActivity_ResizeEnd(object sender, EventArgs e)
         {
-            PerformLayout();
+            ResumeLayout();
         }
         #endregion
 

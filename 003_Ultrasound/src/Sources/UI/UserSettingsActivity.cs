@@ -501,12 +501,12 @@ namespace Ultrasound.Sources.UI
                 mSelectedUserSettingsDistanceLineFormatView.InitialLayout();
                 mSelectedUserSettingsVolumeCoefficientView.InitialLayout();
             }
-            PerformLayout();
+            ResumeLayout();
             InitialLayout();
         }
 
         /// <summary>
-        /// ResizeBegin and ResizeEnd bracket a drag-resize with SuspendLayout and PerformLayout.
+        /// ResizeBegin and ResizeEnd bracket a drag-resize with SuspendLayout and ResumeLayout.
         /// </summary>
         private void UserSettingsActivity_ResizeBegin(object sender, EventArgs e)
         {
@@ -515,7 +515,7 @@ namespace Ultrasound.Sources.UI
 
         private void UserSettingsActivity_ResizeEnd(object sender, EventArgs e)
         {
-            PerformLayout();
+            ResumeLayout();
         }
 
         private void LoadPreferenceState()
