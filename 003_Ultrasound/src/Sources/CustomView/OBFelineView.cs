@@ -206,7 +206,7 @@ namespace Ultrasound.Sources.CustomView
 
         /// <summary>
         /// Restores a caliper from points that are already in image coordinates, so no matrix is
-        /// applied here. iconSize is left as it is.
+        /// applied here. iconSize is computed as in startOBFeline.
         /// </summary>
         public void startImportOBFeline(int canvasWidth, int canvasHeight, int p1x, int p1y, int p2x, int p2y)
         {
@@ -220,6 +220,7 @@ namespace Ultrasound.Sources.CustomView
             point2.X = p2x;
             point2.Y = p2y;
 
+            iconSize = canvasHeight / 40 /ScrScaleFactor.GetScrResFactor(ScrScaleFactor.EnumResCtrl.TOP_Y_SCALING);
 
             pointMid.X = (point1.X + point2.X) / 2;
             pointMid.Y = (point1.Y + point2.Y) / 2;
