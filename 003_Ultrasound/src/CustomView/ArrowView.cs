@@ -274,6 +274,7 @@ namespace Ultrasound.CustomView
                             break;
                         }
                     }
+                    canDelete = false;
 
                     // ======================================================================================
                     float showX = (float)pointMid.X * MSCALE_X + MTRANS_X;

@@ -574,6 +574,7 @@ namespace Ultrasound.CustomView
                             break;
                         }
                     }
+                    this.canDelete = false;
 
                     break;
 

@@ -503,6 +503,7 @@ namespace Ultrasound.CustomView
                             break;
                         }
                     }
+                    canDelete = false;
 
                     break;
 

@@ -254,6 +254,7 @@ namespace Ultrasound.CustomView
                             break;
                         }
                     }
+                    canDelete = false;
                     break;
 
                 case AppConstant.MotionEvent.Move:

@@ -779,6 +779,7 @@ namespace Ultrasound.CustomView
                             break;
                         }
                     }
+                    canDelete = false;
                     break;
                 case MotionEvent.Move:
                     if (touchMode == TouchMode.MOVE)

@@ -427,6 +427,7 @@ namespace Ultrasound.CustomView
                             break;
                         }
                     }
+                    canDelete = false;
                     break;
                 case MotionEvent.Move:
                     if (touchMode == TouchMode.MOVE)

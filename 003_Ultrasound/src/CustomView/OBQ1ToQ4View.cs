@@ -643,6 +643,7 @@ namespace Ultrasound.CustomView
                             break;
                         }
                     }
+                    canDelete = false;
                     break;
                 case AppConstant.MotionEvent.Move:
                     if (touchMode == TouchMode.MOVE)

@@ -1536,6 +1536,7 @@ namespace Ultrasound.CustomView
                                 }
                             }
                         }
+                        canDelete = false;
                     }
                     break;
                 case AppConstant.MotionEvent.Move:

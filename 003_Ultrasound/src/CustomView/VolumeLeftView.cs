@@ -275,6 +275,7 @@ namespace Ultrasound.CustomView
                             break;
                         }
                     }
+                    canDelete = false;
 
                     var midx = pointMid.X * scaleX + offsetX;
                     var midy = pointMid.Y * scaleY + offsetY;

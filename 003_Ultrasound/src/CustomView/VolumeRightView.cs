@@ -332,6 +332,7 @@ namespace Ultrasound.CustomView
                             break;
                         }
                     }
+                    canDelete = false;
 
                     float pMid_point_x = pointMid.X * mScaleX + mTransX;
                     float pMid_point_y = pointMid.Y * mScaleY + mTransY;

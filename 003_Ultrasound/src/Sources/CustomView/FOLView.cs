@@ -504,6 +504,7 @@ namespace Ultrasound.Sources.CustomView
                             break;
                         }
                     }
+                    canDelete = false;
 
                     break;
 

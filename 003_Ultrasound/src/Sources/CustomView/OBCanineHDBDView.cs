@@ -566,6 +566,7 @@ namespace Ultrasound.Sources.CustomView
                                 break;
                             }
                         }
+                        canDelete = false;
 
                         break;
                     }

@@ -391,6 +391,7 @@ namespace Ultrasound.Sources.CustomView
                             break;
                         }
                     }
+                    this.canDelete = false;
 
         break;
     case AppConstant.MotionEvent.Move:

@@ -489,6 +489,7 @@ namespace Ultrasound.Sources.CustomView
                                 break;
                             }
                         }
+                        this.canDelete = false;
                         break;
                     }
                 case Constant.AppConstant.MotionEvent.Move:

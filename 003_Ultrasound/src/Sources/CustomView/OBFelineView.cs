@@ -448,6 +448,7 @@ namespace Ultrasound.Sources.CustomView
                         }
 
                     }
+                    canDelete = false;
                     break;
 
                 case AppConstant.MotionEvent.Move:

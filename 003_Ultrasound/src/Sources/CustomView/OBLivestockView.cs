@@ -376,6 +376,7 @@ namespace Ultrasound.Sources.CustomView
                             break;
                         }
                     }
+                    canDelete = false;
                     break;
                 case AppConstant.MotionEvent.Move:
                     if (touchMode == TouchMode.MOVE)
