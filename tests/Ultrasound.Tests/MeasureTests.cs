@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Reflection;
 using System.Windows.Forms;
 using Ultrasound.Constant;
 using Ultrasound.CustomView;
+using Ultrasound.Sources.CustomView;
 using Ultrasound.Tools;
 using Xunit;
 using Matrix = Ultrasound.Utils.Matrix;
@@ -132,6 +135,21 @@ namespace Ultrasound.Tests
         }
 
         [Fact]
+        public void AdjustableTrace_ImportReplacesTheOutlineTheViewHeld()
+        {
+            // AdjPolygonView is internal, so it is driven through reflection. A triangle, then a
+            // 100x100 square at 0.1 cm/px: the area is the square's 100 cm².
+            var type = typeof(PolygonView).Assembly.GetType("Ultrasound.CustomView.AdjPolygonView");
+            object view = Activator.CreateInstance(type, true);
+            Func<string, object[], object> call = (name, args) => type.GetMethod(name).Invoke(view, args);
+            call("Init", new object[] { AppConstant.AdjPolygon, true });
+            call("StartImportPolygon", new object[] { W, H, new List<float> { 0, 300, 300 }, new List<float> { 0, 0, 300 }, 0f, 0f, 0f, 0f });
+            call("StartImportPolygon", new object[] { W, H, new List<float> { 100, 200, 200, 100 }, new List<float> { 100, 100, 200, 200 }, 0f, 0f, 0f, 0f });
+            Draw(e => call("OnDraw", new object[] { e, Identity, 0.1 })).Dispose();
+            Assert.Equal("100.000", call("GetReportArea", new object[0]));
+        }
+
+        [Fact]
         public void Angle_IsTheAngleBetweenTheTwoArmsOnScreen()
         {
             var view = new AngleView();
@@ -157,6 +175,37 @@ namespace Ultrasound.Tests
             Assert.Equal("2.5", view.getDistanceValue());
             Assert.Equal("9W 2D", view.getFetalAge());
             Assert.Equal(DateTime.Now.AddDays(215).ToString("MM/dd/yyyy", new System.Globalization.CultureInfo("en-US")), view.getEDDAge());
+        }
+
+        [Fact]
+        public void OBCrownRumpLength_PressOnTheOtherEndEndsDeleteMode()
+        {
+            // A long press on the middle of a level line marks the second end for deletion; a
+            // press on the first end closes delete mode, so a later press on the second keeps it.
+            var view = new OBCRLGSView();
+            view.init(AppConstant.OB_CRL);
+            view.startImportOBCRLGS(W, H, 100, 200, 200, 200);
+            view.OnLongPress(At(150, 200), Identity);
+            view.OnTouchEvent(At(100, 200), AppConstant.MotionEvent.Down, Identity);
+            view.OnTouchEvent(At(200, 200), AppConstant.MotionEvent.Down, Identity);
+            Assert.False(view.GetDoDelete());
+        }
+
+        [Fact]
+        public void OBLivestock_ImportedEndAndNewLineMiddleTakeAPress()
+        {
+            // The handle size is shared by all livestock lines: an import alone must set it.
+            typeof(OBLivestockView).GetField("iconSize", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0f);
+            var imported = new OBLivestockView();
+            imported.init(AppConstant.OB_BOVINE_CRL);
+            imported.startImportOBLivestock(W, H, 100, 200, 200, 200);
+            Assert.True(imported.OnTouchEvent(At(100, 200), AppConstant.MotionEvent.Down, Identity));
+
+            // A new line runs 100 px right from (W/2, H/3); its middle is 50 px along.
+            var view = new OBLivestockView();
+            view.init(AppConstant.OB_BOVINE_CRL);
+            view.startOBLivestock(W, H, Identity);
+            Assert.True(view.OnTouchEvent(At(W / 2 + 50, H / 3), AppConstant.MotionEvent.Down, Identity));
         }
 
         [Theory]
