@@ -30,6 +30,7 @@ namespace Ultrasound.Tests
             {
                 string tag = "S" + DateTime.Now.Ticks % 100000000;
                 PatientModel today = AddRecord(tag + "A", "Todayname", DateTime.Today, "");
+                AddRecord(tag + "A", "Othername", new DateTime(2001, 1, 2), "");
                 AddRecord(tag + "B", "Oldname", new DateTime(2001, 1, 2), "");
                 string folder = Path.Combine(DeviceConnActivity.DBDestDir, tag + "A_Todayname__");
                 Directory.CreateDirectory(folder);
@@ -38,8 +39,9 @@ namespace Ultrasound.Tests
                 list.Show();
                 Application.DoEvents();
 
+                // Two exams of one patient (one MRN): each has its own row.
                 Find<TextBox>(list, "textBox_search").Text = tag.ToLower() + "a";
-                Assert.Equal(new[] { tag + "A" }, ShownMRNs(list));
+                Assert.Equal(new[] { tag + "A", tag + "A" }, ShownMRNs(list));
                 Find<TextBox>(list, "textBox_search").Text = "";
                 Assert.Contains(tag + "B", ShownMRNs(list));
 
@@ -91,6 +93,19 @@ namespace Ultrasound.Tests
                     Assert.Equal(setting == "1" ? ".docx" : ".pdf", Path.GetExtension(file));
                     Assert.StartsWith(signature, File.ReadAllText(file));
                 }
+            });
+        }
+
+        [Fact]
+        public void SavedExamDetailListsThePhotoWhenAVideoHasNoThumbnail()
+        {
+            RunOnUiThread(() =>
+            {
+                PatientModel pm = AddExamWithPhotoAndVideo();
+                File.Delete(Path.Combine(DeviceConnActivity.DBDestDir, FolderOf(pm), "VideoRecordingThumbnail", "video.bmp"));
+                SavedExamDetailActivity detail = new SavedExamDetailActivity(new Form());
+                detail.FormInitialize("");
+                Assert.Equal(new[] { "photo.bmp" }, Find<FlowLayoutPanel>(detail, "flowLayoutPanel_Image_Item").Controls.OfType<PictureBox>().Select(p => p.Name));
             });
         }
 
