@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
 using Ultrasound.Tools;
 using Ultrasound.Utils;
 using Xunit;
@@ -74,6 +75,60 @@ namespace Ultrasound.Tests
             double expected = Lib<float>("libGetRatioPx") * fit;
             Assert.InRange(pxPerCm, expected * 0.99, expected * 1.01);
             Assert.Equal(1 / pxPerCm, CmPerPx(view), 9);
+        }
+
+        [Fact]
+        public void MmodeClickOnLinearImage_SendsTheClickedElement()
+        {
+            // A live click a quarter across the image picks the element a quarter across the array.
+            ConnectProbe("PROBE-L74-0001");
+            PxPerCm(out _, out UsImageView view);
+            Lib<object>("libSwitchToMMode");
+            WaitUntil(() => Lib<Listener.EnumMode>("libGetMode") == Listener.EnumMode.MODE_M);
+            Lib<object>("libDalvovikSetParam", 0, 84, -1f, 0);
+
+            // The click reaches the scan form's handler last; here there is no form.
+            view.eventUsImageViewMouseDownHandler += (s, e) => { };
+            PictureBox full = view.mUsImageFull.us_image_full;
+            var click = new MouseEventArgs(MouseButtons.Left, 1, view.GetUsImage().Left + view.GetUsImage().Width / 4, view.GetUsImage().Height / 2, 0);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(full, new object[] { click });
+            using (var bmp = new Bitmap(PaneW, PaneH))
+            using (var g = Graphics.FromImage(bmp))
+            {
+                view.DrawScanlineMmode(full, new PaintEventArgs(g, new Rectangle(0, 0, PaneW, PaneH)));
+            }
+
+            WaitUntil(() => Lib<float>("libDalvovikGetParam", 0, 84) != -1);
+            Assert.Equal(Lib<int>("libGetElement") / 4, Lib<float>("libDalvovikGetParam", 0, 84));
+        }
+
+        [Fact]
+        public void PWGateOnConvexImage_KeepsTheDepthAcrossStarts()
+        {
+            // Each start of the gate sends back the depth it was placed at, so it neither jumps nor drifts.
+            ConnectProbe("PROBE-C52-0001");
+            PxPerCm(out _, out UsImageView view);
+            Lib<object>("libSetDepthPWmode", 0.3f);
+            WaitUntil(() => Math.Abs(Lib<float>("libGetDepthPercentagePWmode") - 0.3f) < 1e-4);
+
+            view.InitUsLine();
+            for (int i = 0; i < 2; i++)
+            {
+                view.StartUsLine(Listener.EnumMode.MODE_PW);
+                System.Threading.Thread.Sleep(300);
+                Assert.Equal(0.3f, Lib<float>("libGetDepthPercentagePWmode"), 3);
+            }
+        }
+
+        /// <summary>Waits for the library's setter threads (they return before the value is set).</summary>
+        static void WaitUntil(Func<bool> condition)
+        {
+            DateTime deadline = DateTime.Now.AddSeconds(10);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < deadline, "timed out");
+                System.Threading.Thread.Sleep(20);
+            }
         }
 
         [Fact]
