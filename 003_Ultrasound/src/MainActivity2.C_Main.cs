@@ -307,16 +307,17 @@ namespace Ultrasound
             lineDensityValue = LibManager.libDalvovikGetParam((int)LibManager.libGetMode(), (int)LibManager.HelpValue.CODE_LINE_DENSITY);
             LibManager.libDalvovikGetParamArray((int)LibManager.libGetMode(), (int)LibManager.HelpValue.CODE_LINE_DENSITY, lineDensityArray, ref lineDensity_len);
 
-            Array.Resize<float>(ref lineDensityArray, lineDensity_len);
+            float[] lineDensityValues = new float[lineDensity_len];
+            Array.Copy(lineDensityArray, lineDensityValues, lineDensity_len);
 
             // The label text depends on the position of the current value in the returned list,
             // not on the value itself. Index 0 is standard, 1 is high, and 2 is labelled 384. A
             // value not found gives -1 and keeps the default label from SetParam.
-            int lineDensityIndex = Array.IndexOf(lineDensityArray, lineDensityValue);
+            int lineDensityIndex = Array.IndexOf(lineDensityValues, lineDensityValue);
 
             if (!CSBar.Visible)
             {
-                CSBar.SetParam(Properties.Resources.b_sc_lines + " : ", lineDensityValue, lineDensityArray, false, "", lineDensityValue);
+                CSBar.SetParam(Properties.Resources.b_sc_lines + " : ", lineDensityValue, lineDensityValues, false, "", lineDensityValue);
                 CSBar.isInitial = true;
                 if (lineDensityIndex == 0)
                 {
