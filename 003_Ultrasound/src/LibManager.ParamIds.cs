@@ -84,7 +84,7 @@ namespace Ultrasound
 
         /// <summary>
         /// The callbackID of DalvovikSetParam: the library answers with scan event 456 and this id
-        /// in nUI_Event_Done_ID (MainActivity2.4.cs).
+        /// in nUI_Event_Done_ID (MainActivity2.WindowAndListeners.cs).
         /// </summary>
         public enum ThreadType
         {

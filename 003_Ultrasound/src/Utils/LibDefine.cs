@@ -3,7 +3,7 @@ using static Ultrasound.Listener;
 namespace Ultrasound.Utils
 {
     /// <summary>
-    /// Parameter, data and view indexes named by MainActivity2.22.cs (using static LibDefine),
+    /// Parameter, data and view indexes named by MainActivity2.VideoRecordAndSaveImage.cs (using static LibDefine),
     /// pointed at the ids the probe library answers.
     /// </summary>
     public static class LibDefine
