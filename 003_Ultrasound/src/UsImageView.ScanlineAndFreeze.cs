@@ -190,7 +190,7 @@ namespace Ultrasound
         {
             mIsEnterFreeze = isEnterFreeze;
 
-            if (mUsImageMode == (int)UsImageFull.UsImageMode.SinglePattern)
+            if (mUsImageMode == UsImageFull.UsImageMode.SinglePattern)
             {
                 if (zoom != null)
                 {
@@ -208,7 +208,7 @@ namespace Ultrasound
                 {
                     if (mUIFeature != null && mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_SINGLE)
                     {
-                        if (mUsImageMode == (int)UsImageFull.UsImageMode.SinglePattern)
+                        if (mUsImageMode == UsImageFull.UsImageMode.SinglePattern)
                         {
                             // The factor is set before the centre, because the centre is derived
                             // from it. For example, a width of 1000 with factor 0.7 puts the
@@ -236,7 +236,7 @@ namespace Ultrasound
                     }
                     else if (mUIFeature != null && mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_DUAL)
                     {
-                        if (mUsImageMode == (int)UsImageFull.UsImageMode.SinglePattern)
+                        if (mUsImageMode == UsImageFull.UsImageMode.SinglePattern)
                         {
                             mUsImageFull.tracker_bar_x_pos_factor = 0.7f;
                             mUsImageFull.tracker_bar_y_pos_factor = 0.8f;
@@ -256,7 +256,7 @@ namespace Ultrasound
                             mUsImageFull.pictureBox_DualScrImport.Visible = false;
                             mUsImageFull.pictureBox_DualScrImport.Location = new Point((int)(Width / 2 - mUsImageFull.pictureBox_DualScrImport.Size.Width / 2), (int)(Height * 0.825));
                         }
-                        else if (mUsImageMode == (int)UsImageFull.UsImageMode.M_MODE)
+                        else if (mUsImageMode == UsImageFull.UsImageMode.M_MODE)
                         {
                             // The M-mode pane in dual layout shows only the import button, centred
                             // at 82.5% of the height.
@@ -266,7 +266,7 @@ namespace Ultrasound
                     }
                     else if (mUIFeature != null && mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_DUAL_UNFOLD)
                     {
-                        if (mUsImageMode == (int)UsImageFull.UsImageMode.SinglePattern)
+                        if (mUsImageMode == UsImageFull.UsImageMode.SinglePattern)
                         {
                             mUsImageFull.tracker_bar_x_pos_factor = 0.7f;
                             mUsImageFull.tracker_bar_y_pos_factor = 0.9f;
@@ -287,7 +287,7 @@ namespace Ultrasound
                     }
                     else if (mUIFeature != null && mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_BLADDER_SINGLE)
                     {
-                        if (mUsImageMode == (int)UsImageFull.UsImageMode.SinglePattern)
+                        if (mUsImageMode == UsImageFull.UsImageMode.SinglePattern)
                         {
                             mUsImageFull.tracker_bar_x_pos_factor = 0.7f;
                             mUsImageFull.tracker_bar_y_pos_factor = 0.9f;
@@ -308,7 +308,7 @@ namespace Ultrasound
                     }
                     else if (mUIFeature != null && mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_BLADDER_DUAL)
                     {
-                        if (mUsImageMode == (int)UsImageFull.UsImageMode.SinglePattern)
+                        if (mUsImageMode == UsImageFull.UsImageMode.SinglePattern)
                         {
                             mUsImageFull.tracker_bar_x_pos_factor = 0.7f;
                             mUsImageFull.tracker_bar_y_pos_factor = 0.8f;
@@ -329,7 +329,7 @@ namespace Ultrasound
                     }
                     else if (mUIFeature != null && mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_BLADDER_FREEZE)
                     {
-                        if (mUsImageMode == (int)UsImageFull.UsImageMode.SinglePattern)
+                        if (mUsImageMode == UsImageFull.UsImageMode.SinglePattern)
                         {
                             mUsImageFull.tracker_bar_x_pos_factor = 0.7f;
                             mUsImageFull.tracker_bar_y_pos_factor = 0.8f;
@@ -357,7 +357,7 @@ namespace Ultrasound
                 {
                     if (mUIFeature != null && mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_SINGLE)
                     {
-                        if (mUsImageMode == (int)UsImageFull.UsImageMode.SinglePattern)
+                        if (mUsImageMode == UsImageFull.UsImageMode.SinglePattern)
                         {
                             // The width, and so the height, may have changed since freezing. The Y
                             // factor set on the freeze edge is reapplied to the current height.
@@ -366,32 +366,32 @@ namespace Ultrasound
                     }
                     else if (mUIFeature != null && mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_DUAL)
                     {
-                        if (mUsImageMode == (int)UsImageFull.UsImageMode.SinglePattern)
+                        if (mUsImageMode == UsImageFull.UsImageMode.SinglePattern)
                         {
                             mUsImageFull.tracker_bar_centerY = (int)(Height * mUsImageFull.tracker_bar_y_pos_factor);
                         }
                     }
                     else if (mUIFeature != null && mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_DUAL_UNFOLD)
                     {
-                        if (mUsImageMode == (int)UsImageFull.UsImageMode.SinglePattern)
+                        if (mUsImageMode == UsImageFull.UsImageMode.SinglePattern)
                         {
                             mUsImageFull.tracker_bar_centerY = (int)(Height * mUsImageFull.tracker_bar_y_pos_factor);
                         }
                     }
                     else if (mUIFeature != null && mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_BLADDER_SINGLE)
                     {
-                        if (mUsImageMode == (int)UsImageFull.UsImageMode.SinglePattern)
+                        if (mUsImageMode == UsImageFull.UsImageMode.SinglePattern)
                         {
                             mUsImageFull.tracker_bar_centerY = (int)(Height * mUsImageFull.tracker_bar_y_pos_factor);
                         }
                     }
                     else if (mUIFeature != null && mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_EF_FREEZE)
                     {
-                        if (mUsImageMode == (int)UsImageFull.UsImageMode.SinglePattern)
+                        if (mUsImageMode == UsImageFull.UsImageMode.SinglePattern)
                         {
                             mUsImageFull.tracker_bar_centerY = (int)(Height * mUsImageFull.tracker_bar_y_pos_factor);
                         }
-                        else if (mUsImageMode == (int)UsImageFull.UsImageMode.M_MODE)
+                        else if (mUsImageMode == UsImageFull.UsImageMode.M_MODE)
                         {
                             mUsImageFull.tracker_bar_centerY = (int)(Height * mUsImageFull.tracker_bar_y_pos_factor);
                         }
@@ -418,7 +418,7 @@ namespace Ultrasound
                 // The import button stays visible after unfreeze only in the dual layout's M-mode
                 // pane. Elsewhere it keeps whatever visibility it had.
                 if (mUIFeature != null && mUIFeature.GetScreenMode() == UIFeature.ScreenMode.MODE_DUAL &&
-                    mUsImageMode == (int)UsImageFull.UsImageMode.M_MODE)
+                    mUsImageMode == UsImageFull.UsImageMode.M_MODE)
                 {
                     mUsImageFull.pictureBox_DualScrImport.Visible = true;
                     mUsImageFull.pictureBox_DualScrImport.Location = new Point((int)(Width / 2 - mUsImageFull.pictureBox_DualScrImport.Size.Width / 2), (int)(Height * 0.825));

@@ -41,7 +41,7 @@ namespace Ultrasound.CustomView
                                                         (int)((_Font.Size * 0.8) / DPI_scale),
                                                         label_alert_conn_retry_fail_title.Font.Style);
             textBox_alert_conn_retry_fail.Size = new Size((int)(this.Width * 0.9), (int)(this.Height* 0.6));
-            textBox_alert_conn_retry_fail.Location = new Point((int)(this.Width / 2 - textBox_alert_conn_retry_fail.Width/2),
+            textBox_alert_conn_retry_fail.Location = new Point(this.Width / 2 - textBox_alert_conn_retry_fail.Width/2,
                                                               (int)(this.Height * 0.2));
 
             button_conn_retry_fail_confirm.Font = new Font(label_alert_conn_retry_fail_title.Font.FontFamily,

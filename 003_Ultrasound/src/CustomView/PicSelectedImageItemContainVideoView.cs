@@ -6,10 +6,10 @@ namespace Ultrasound.CustomView {
 
         public void InitialLayout()
         {
-            button_ok.Size = new System.Drawing.Size((int)this.Width / 4, (int)this.Height / 10);
-            button_ok.Location = new System.Drawing.Point((int)this.Width - button_ok.Width - button_ok.Width / 4,(int)this.Height - button_ok.Height*2);
+            button_ok.Size = new System.Drawing.Size(this.Width / 4, this.Height / 10);
+            button_ok.Location = new System.Drawing.Point(this.Width - button_ok.Width - button_ok.Width / 4,this.Height - button_ok.Height*2);
             button_cancel.Size = button_ok.Size;
-            button_cancel.Location = new System.Drawing.Point((int)button_ok.Location.X - button_ok.Width/4 - button_cancel.Width, button_ok.Location.Y);
+            button_cancel.Location = new System.Drawing.Point(button_ok.Location.X - button_ok.Width/4 - button_cancel.Width, button_ok.Location.Y);
             label_export_tips.Location = new System.Drawing.Point((int)(this.Width * 0.08), (int)(this.Height * 0.1));
             label_export_video_content.Location = new System.Drawing.Point(label_export_tips.Location.X, label_export_tips.Location.Y + label_export_tips.Height * 2);
             // This resets the text, so OK raises 3 unless a caller sets the label again
