@@ -81,14 +81,14 @@ namespace Ultrasound
             float colorMaxFlowSpeed = LibManager.libGetColorMaxFlowSpeed();
             float colorAngle;
             // In PW mode the angle is read from mode group 3, parameter 31. Every other mode reads
-            // parameter 0x10 from its own mode group.
+            // parameter PARAM_COLOR_ANGLE (0x10) from its own mode group.
             if (LibManager.libGetMode() == EnumMode.MODE_PW)
             {
                 colorAngle = LibManager.DalvovikGetParam(3, 31);
             }
             else
             {
-                colorAngle = LibManager.DalvovikGetParam((int)LibManager.libGetMode(), (int)0x10);
+                colorAngle = LibManager.DalvovikGetParam((int)LibManager.libGetMode(), (int)ParamId.PARAM_COLOR_ANGLE);
             }
             // The exported speed is the color max flow speed divided by the cosine of the steering
             // angle in degrees. For example, 50 at an angle of 60 degrees gives 50 / 0.5 = 100. At
@@ -150,14 +150,14 @@ namespace Ultrasound
             bool MultiFocus = LibManager.libDalvovikGetParam(0, 49) >= 1;
             aryList.Add(Model.JsonData.getTagValue("MultiFocus", MultiFocus.ToString()));
 
-            bool MirrorUpDown = LibManager.libDalvovikGetParam((int)LibManager.libGetMode(), (int)0xD9) >= 1;
+            bool MirrorUpDown = LibManager.libDalvovikGetParam((int)LibManager.libGetMode(), EnumParamId.PARAM_IDX_MIRROR_UP_DOWN) >= 1;
             aryList.Add(Model.JsonData.getTagValue("MirrorUpDown", MirrorUpDown.ToString()));
 
             aryList.Add(Model.JsonData.getTagValue("Gain", LibManager.libDalvovikGetParam((int)LibManager.libGetMode(), 7).ToString()));
 
             aryList.Add(Model.JsonData.getTagValue("ColorAngle", LibManager.libDalvovikGetParam((int)LibManager.libGetMode(), 16).ToString()));
             aryList.Add(Model.JsonData.getTagValue("ColorAngleTan", LibManager.libGetColorAngleTan().ToString()));
-            if (LibManager.DalvovikGetParam((int)0, 252) >= 1)
+            if (LibManager.DalvovikGetParam(0, 252) >= 1)
             {
                 aryList.Add(Model.JsonData.getTagValue("Elastography", true.ToString()));
             }

@@ -77,8 +77,8 @@ namespace Ultrasound
                 // the proposed rectangle unchanged.
                 switch (m.WParam.ToInt32())
                 {
-                    case 1:
-                    case 2:
+                    case WMSZ_LEFT:
+                    case WMSZ_RIGHT:
                         newScale = (width) / X;
                         // Height follows width so the ratio holds. For example, with X=1280, Y=800
                         // and a drag to 1600 wide, newScale is 1.25 and the bottom is placed 1000
@@ -87,8 +87,8 @@ namespace Ultrasound
                         rc.Right = rc.Left + width;
                         break;
 
-                    case 6:
-                    case 3:
+                    case WMSZ_BOTTOM:
+                    case WMSZ_TOP:
                         newScale = (height) / Y;
                         rc.Bottom = rc.Top + height;
                         // Width follows height. With Y=800 and a drag to 1000 high, newScale is
