@@ -315,12 +315,9 @@ namespace DALVOVIK.ScreenShare
             }
             finally
             {
-                WebSocket _;
                 _socketsByChannelId.TryRemove(channelId, out _);
-                DateTime __;
-                _lastActivityByChannelId.TryRemove(channelId, out __);
-                SemaphoreSlim ___;
-                _sendLocks.TryRemove(socket, out ___);
+                _lastActivityByChannelId.TryRemove(channelId, out _);
+                _sendLocks.TryRemove(socket, out _);
                 if (Session != System.IntPtr.Zero)
                     ScreenShareBridge.bridge_webrtc_on_channel_closed(Session, channelId);
                 Log.i("[screen-share server] ws closed, channel=" + channelId);
