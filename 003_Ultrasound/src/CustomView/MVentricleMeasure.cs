@@ -662,8 +662,7 @@ namespace Ultrasound.CustomView
             // Measures against a throwaway 1×1 bitmap, so no on-screen surface is needed.
             using (var g = Graphics.FromImage(new Bitmap(1, 1)))
             {
-                var textSize = g.MeasureString(text, font);
-                return textSize;
+                return g.MeasureString(text, font);
             }
         }
 

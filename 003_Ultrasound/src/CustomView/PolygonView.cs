@@ -788,8 +788,7 @@ namespace Ultrasound.CustomView
 
         public PointF GetPolygonStartPoint()
         {
-            PointF startPoint = this.startPoint.Value;
-            return startPoint;
+            return this.startPoint.Value;
         }
 
         public PointF GetPolygonMeasureMousePoint()

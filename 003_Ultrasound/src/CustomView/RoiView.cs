@@ -1669,8 +1669,7 @@ namespace Ultrasound.CustomView
         /// </summary>
         public float GetBallX(int id)
         {
-            float x = balls[id].point.X;
-            return x;
+            return balls[id].point.X;
         }
 
         public void SetBallX(int id, float x)
@@ -1680,8 +1679,7 @@ namespace Ultrasound.CustomView
 
         public float GetBallY(int id)
         {
-            float y = balls[id].point.Y;
-            return y;
+            return balls[id].point.Y;
         }
 
         public void SetBallY(int id, float y)

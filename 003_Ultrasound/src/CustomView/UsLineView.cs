@@ -79,18 +79,15 @@ namespace Ultrasound.CustomView
 
         private static float SinF(float a)
         {
-            float sinValue = (float)Sin(a);
-            return sinValue;
+            return (float)Sin(a);
         }
         private static float CosF(float a)
         {
-            float cosValue = (float)Cos(a);
-            return cosValue;
+            return (float)Cos(a);
         }
         private static float AtanF(float a)
         {
-            float atanValue = (float)Atan(a);
-            return atanValue;
+            return (float)Atan(a);
         }
 
         public UsLineView() { }  // C# No init problem
