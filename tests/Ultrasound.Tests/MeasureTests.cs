@@ -14,7 +14,7 @@ using Matrix = Ultrasound.Utils.Matrix;
 namespace Ultrasound.Tests
 {
     /// <summary>
-    /// The measurement views (issue 4): each tool is started, touched and drawn the way UsImageView
+    /// The measurement views: each tool is started, touched and drawn the way UsImageView
     /// drives it (image points mapped to the screen by the Matrix values, lengths converted with
     /// the cm per screen px that GetCmPerPx gives), and its result read back.
     /// </summary>

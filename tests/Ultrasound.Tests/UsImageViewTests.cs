@@ -10,7 +10,7 @@ using Xunit;
 namespace Ultrasound.Tests
 {
     /// <summary>
-    /// The scale every caliper rests on (issue 4): the pane is laid out as MainActivity2.ResetUsImage
+    /// The scale every caliper rests on: the pane is laid out as MainActivity2.ResetUsImage
     /// does it (Zoom fits the probe image into the pane, SetInitialUsImageFullInfo writes the fit scale
     /// into Matrix), then UsImageView.GetPxPerCm turns the probe's geometry into screen px per cm.
     /// </summary>
