@@ -52,15 +52,7 @@ namespace Ultrasound
                     // 2, so the height is 1150/2 = 575. For a 1000x920 canvas, ratio_width is
                     // 0.78125, so the height is 920/0.78125 = 1177.
                     float ratio_width = (float)bitmap.Width / (float)1280;
-                    float ratio_thumb = 0;
-                    if (ratio_width > 1)
-                    {
-                        ratio_thumb = bitmap.Height / ratio_width;
-                    }
-                    else
-                    {
-                        ratio_thumb = bitmap.Height / ratio_width;
-                    }
+                    float ratio_thumb = bitmap.Height / ratio_width;
                     myThumbnail = bitmap.GetThumbnailImage(1280, (int)ratio_thumb, null, IntPtr.Zero);
                     // Converts the thumbnail aspect into the printed height. With a height of 575,
                     // printscale is about 2.226, so the page height is 400/2.226, about 179.
@@ -113,7 +105,7 @@ namespace Ultrasound
 
                     Image bitmap = imageWithHeader;
                     float ratio_width = (float)bitmap.Width / 1280;
-                    float ratio_thumb = ratio_width > 1 ? bitmap.Height / ratio_width : bitmap.Height / ratio_width;
+                    float ratio_thumb = bitmap.Height / ratio_width;
                     Image myThumbnail = bitmap.GetThumbnailImage(1280, (int)ratio_thumb, null, IntPtr.Zero);
                     float printScale = 1280 / ratio_thumb;
                     e.Graphics.DrawImage(myThumbnail, new Rectangle(0, 0, 400, (int)(400 / printScale)), 
@@ -171,7 +163,7 @@ namespace Ultrasound
 
                     Image bitmap = image;
                     float ratio_width = (float)bitmap.Width / 1280;
-                    float ratio_thumb = ratio_width > 1 ? bitmap.Height / ratio_width : bitmap.Height / ratio_width;
+                    float ratio_thumb = bitmap.Height / ratio_width;
                     Image myThumbnail = bitmap.GetThumbnailImage(1280, (int)ratio_thumb, null, IntPtr.Zero);
                     float printScale = 1280 / ratio_thumb;
                     e.Graphics.DrawImage(myThumbnail, new Rectangle(0, 0, 400, (int)(400 / printScale)), new Rectangle(0, 0, 1280, (int)ratio_thumb), GraphicsUnit.Pixel);
