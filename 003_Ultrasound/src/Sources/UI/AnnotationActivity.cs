@@ -200,6 +200,18 @@ namespace Ultrasound.Sources.UI
 
 
 
+        /// <summary>
+        /// Empties the grid and disposes the rows it held; the template row is kept.
+        /// </summary>
+        private void ClearAnnotateRows()
+        {
+            List<Control> oldRows = flowLayoutPanel_annotate.Controls.Cast<Control>().ToList();
+            flowLayoutPanel_annotate.Controls.Clear();
+            foreach (Control oldRow in oldRows)
+                if (oldRow != tableLayoutPanel_demo)
+                    oldRow.Dispose();
+        }
+
         public void InitialLayout(bool searchingmode) // 初始化layout
         {
             this.SuspendLayout();
@@ -279,11 +291,7 @@ namespace Ultrasound.Sources.UI
             tableLayoutPanel_demo.Visible = false;
             // Every relayout empties the grid. Callers must refill it, either through
             // Changed_Group_Postition below or through a later content update.
-            List<Control> oldRows = flowLayoutPanel_annotate.Controls.Cast<Control>().ToList();
-            flowLayoutPanel_annotate.Controls.Clear();
-            foreach (Control oldRow in oldRows)
-                if (oldRow != tableLayoutPanel_demo)
-                    oldRow.Dispose();
+            ClearAnnotateRows();
 
 
             //pictureBox_clear
@@ -786,11 +794,7 @@ namespace Ultrasound.Sources.UI
                 this.flowLayoutPanel_annotate.Height = this.tableLayoutPanel_demo.Height;
             else
                 this.flowLayoutPanel_annotate.Height = HeightTable;
-            List<Control> oldRows = this.flowLayoutPanel_annotate.Controls.Cast<Control>().ToList();
-            this.flowLayoutPanel_annotate.Controls.Clear();
-            foreach (Control oldRow in oldRows)
-                if (oldRow != this.tableLayoutPanel_demo)
-                    oldRow.Dispose();
+            ClearAnnotateRows();
 
             // An empty list shows a single row holding the "empty" resource text, which is grey
             // and not clickable.
