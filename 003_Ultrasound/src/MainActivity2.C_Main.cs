@@ -147,10 +147,12 @@ namespace Ultrasound
                 }
                 catch (IndexOutOfRangeException)
                 {
-                    // Falls back to the deepest allowed gate. Here the raw position value is
-                    // rounded and shown as the mm label.
+                    // Falls back to the deepest allowed gate, labelled with its depth in mm. With
+                    // no gate inside the visible depth, the slider is not opened.
                     int last = pwGateRangeByAngle.Length - 1;
-                    CSBar.SetParam(Properties.Resources.adv_pw_gate + " : ", pwGateRangeByAngle[last], pwGateRangeByAngle, false, "mm", (float)Math.Round((pwGateRangeByAngle[last]), 1));
+                    if (last < 0)
+                        return;
+                    CSBar.SetParam(Properties.Resources.adv_pw_gate + " : ", pwGateRangeByAngle[last], pwGateRangeByAngle, false, "mm", (float)Math.Round((pwGateArray[last]), 1));
                 }
                 CSBar.isInitial = true;
                 CSBar.BringToFront();
@@ -252,7 +254,9 @@ namespace Ultrasound
         private void timer_WiFi_Strength_Tick(object sender, EventArgs e)
         {
             // Levels 1 to 5 pick the signal icon and show the stored channel. Any other value is
-            // treated as USB, and the channel is then read from the library.
+            // treated as USB, and the channel is then read from the library. The icon it replaces
+            // is disposed.
+            Image lastIcon = this.pictureBox_WiFi.BackgroundImage;
             if (DeviceConnActivity.WiFi_Strength_Range_Record == 1)
             {
                 // Image.FromFile loads the file again on every tick, and the path is relative to
@@ -286,6 +290,7 @@ namespace Ultrasound
 
                 this.label_WiFi_Channel.Text = Properties.Resources.set_channel_title + " " + LibManager.libGetWiFiChannel().ToString() + " (USB)";
             }
+            lastIcon?.Dispose();
 
             UpdateTopBarInformationsAndLocations();
         }

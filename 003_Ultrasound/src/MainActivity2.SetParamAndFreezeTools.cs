@@ -106,7 +106,7 @@ namespace Ultrasound
 			probeType = LibManager.libGetProbeType();
 			int count = 0;
 			int elemSize = 0;
-			String[] strArray = null;
+			String[] strArray = { "" };
 			unsafe
 			{
 				// The returned block is an array of char pointers read as 2*count entries. The
@@ -128,8 +128,8 @@ namespace Ultrasound
 					}
 				}
 			}
-			// strArray stays null when count is 0, so this line throws unless the library reports
-			// at least one probe entry. The first entry is taken as the probe name.
+			// The first entry is taken as the probe name. With no probe entry reported, the name
+			// stays empty.
 			label_RP_ProbeType.Text = RP_ProbeType_Name = strArray[0];
 
 			// With a dual-head probe, the preset group follows the active head. A name that

@@ -232,7 +232,7 @@ namespace Ultrasound
                 obOvineBPDView = new OBLivestockView();
                 // The measurement constant passed to init decides what the view treats this
                 // measurement as. The "Distance_OB_..." key only selects the branch.
-                obOvineBPDView.init(Measurement.OB_BOVINE_BPD);
+                obOvineBPDView.init(Measurement.OB_OVINE_BPD);
                 obOvineBPDView.startImportOBLivestock(Width, Height, p1x, p1y, p2x, p2y);
                 obOvineBPDView.setMeasureColor(color);
                 obOvineisMeasuring = true;
@@ -247,7 +247,7 @@ namespace Ultrasound
             {
                 if (obOvineCRLOn) return;
                 obOvineCRLView = new OBLivestockView();
-                obOvineCRLView.init(Measurement.OB_BOVINE_CRL);
+                obOvineCRLView.init(Measurement.OB_OVINE_CRL);
                 obOvineCRLView.startImportOBLivestock(Width, Height, p1x, p1y, p2x, p2y);
                 obOvineCRLView.setMeasureColor(color);
                 obOvineisMeasuring = true;

@@ -71,6 +71,47 @@ namespace Ultrasound.Tests
         }
 
         [Fact]
+        public void PWGateSliderFallsBackToTheDeepestVisibleGateInMm()
+        {
+            WithScanForm(form =>
+            {
+                Get<Button>(form, "button_PW").PerformClick();
+                WaitForMode(form, "button_PW", Listener.EnumMode.MODE_PW);
+                Control bar = Get<Control>(form, "CSBar");
+                Button gate = Get<Button>(form, "button_PW_Gate");
+
+                // The stand-in answers one gate step, inside the visible depth. The last step inside
+                // is dropped, so no step is left to offer.
+                gate.PerformClick();
+                Assert.False(bar.Visible);
+
+                // Gate steps 1 and 2: step 1 is kept, and the gate position lies past it.
+                int pw = (int)Listener.EnumMode.MODE_PW;
+                Lib("libDalvovikSetParamArray", pw, 30, new float[] { 1, 2 }, 2);
+                object[] read = { pw, 30, new float[301], 0 };
+                WaitFor(() => { Lib("libDalvovikGetParamArray", read); return (int)read[3] == 2; });
+                gate.PerformClick();
+                Assert.True(bar.Visible);
+                float mm = 1 * Lib<float>("libDalvovikGetParam", pw, 32) * Lib<float>("libGetDepth") * 1f / Lib<int>("libGetSampleNum") * 10;
+                Assert.EndsWith(" : " + (float)Math.Round(mm, 1) + " mm", Get<Label>(bar, "label_name").Text);
+            });
+        }
+
+        [Fact]
+        public void WiFiStrengthTickDisposesTheIconItReplaces()
+        {
+            WithScanForm(form =>
+            {
+                PictureBox wifi = Get<PictureBox>(form, "pictureBox_WiFi");
+                Invoke(form, "timer_WiFi_Strength_Tick", form, EventArgs.Empty);
+                System.Drawing.Image first = wifi.BackgroundImage;
+                Invoke(form, "timer_WiFi_Strength_Tick", form, EventArgs.Empty);
+                Assert.NotSame(first, wifi.BackgroundImage);
+                Assert.Throws<ArgumentException>(() => first.Width);
+            });
+        }
+
+        [Fact]
         public void KeysTriggerTheirButtons()
         {
             WithScanForm(form =>
@@ -133,6 +174,16 @@ namespace Ultrasound.Tests
         {
             Type libManager = typeof(MainActivity2).Assembly.GetType("Ultrasound.LibManager");
             return (Listener.EnumMode)libManager.GetMethod("libGetMode").Invoke(null, null);
+        }
+
+        private static T Lib<T>(string method, params object[] args)
+        {
+            return (T)typeof(MainActivity2).Assembly.GetType("Ultrasound.LibManager").GetMethod(method).Invoke(null, args);
+        }
+
+        private static void Lib(string method, params object[] args)
+        {
+            Lib<object>(method, args);
         }
 
         private static T Get<T>(object target, string field)
