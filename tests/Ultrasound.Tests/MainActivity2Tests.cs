@@ -92,7 +92,8 @@ namespace Ultrasound.Tests
                 WaitFor(() => { Lib("libDalvovikGetParamArray", read); return (int)read[3] == 2; });
                 gate.PerformClick();
                 Assert.True(bar.Visible);
-                float mm = 1 * Lib<float>("libDalvovikGetParam", pw, 32) * Lib<float>("libGetDepth") * 1f / Lib<int>("libGetSampleNum") * 10;
+                // Step 1's depth: position × decimation × depth / sample count, × 10 for mm.
+                float mm = Lib<float>("libDalvovikGetParam", pw, 32) * Lib<float>("libGetDepth") / Lib<int>("libGetSampleNum") * 10;
                 Assert.EndsWith(" : " + (float)Math.Round(mm, 1) + " mm", Get<Label>(bar, "label_name").Text);
             });
         }
@@ -172,8 +173,7 @@ namespace Ultrasound.Tests
 
         private static Listener.EnumMode LibMode()
         {
-            Type libManager = typeof(MainActivity2).Assembly.GetType("Ultrasound.LibManager");
-            return (Listener.EnumMode)libManager.GetMethod("libGetMode").Invoke(null, null);
+            return Lib<Listener.EnumMode>("libGetMode");
         }
 
         private static T Lib<T>(string method, params object[] args)

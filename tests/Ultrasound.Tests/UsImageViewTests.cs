@@ -126,16 +126,12 @@ namespace Ultrasound.Tests
             // A saved exam's OB lines and ellipses are imported again, then exported under the tag each was saved with.
             ConnectProbe("PROBE-C52-0001");
             PxPerCm(out _, out UsImageView view);
-            var tags = new System.Collections.Generic.List<string>();
-            foreach (string species in new[] { "OVINE_BPD", "OVINE_CRL" })
-            {
-                tags.Add("Distance_OB_" + species);
-                view.startImportOBMeasure(tags[tags.Count - 1], 100, 200, 200, 200, 1f, Color.Yellow, "");
-            }
-            tags.Add("Ellipse_OB_HC");
-            view.startImportOBEllipse(tags[tags.Count - 1], 250, 300, 350, 300, 300, 250, 300, 350, 300, 300, 1f, Color.Yellow, "");
+            view.startImportOBMeasure("Distance_OB_OVINE_BPD", 100, 200, 200, 200, 1f, Color.Yellow, "");
+            view.startImportOBMeasure("Distance_OB_OVINE_CRL", 100, 200, 200, 200, 1f, Color.Yellow, "");
+            view.startImportOBEllipse("Ellipse_OB_HC", 250, 300, 350, 300, 300, 250, 300, 350, 300, 300, 1f, Color.Yellow, "");
 
-            Assert.Equal(tags, view.getAllExportJsonMeasureArray().ConvertAll(json => (string)json[Ultrasound.Model.JsonData.TAG]));
+            Assert.Equal(new[] { "Distance_OB_OVINE_BPD", "Distance_OB_OVINE_CRL", "Ellipse_OB_HC" },
+                         view.getAllExportJsonMeasureArray().ConvertAll(json => (string)json[Ultrasound.Model.JsonData.TAG]));
         }
 
         /// <summary>Waits for the library's setter threads (they return before the value is set).</summary>
